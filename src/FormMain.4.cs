@@ -1,0 +1,774 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security;
+using System.Security.Cryptography;
+using System.ServiceModel;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using PGPWrapper;
+using StreamingServerServiceWCFInterface;
+using Melledor.StreamingServer.Comms.WCF;
+
+namespace StreamingServerServiceConfigurationToolWCF
+{
+    public partial class FormMain : Form, IMyContractCallback, IServerReplicationManipulation, IMainForm
+    {
+        private void DeleteStream(Stream stream)
+		{
+            if (stream == null)
+                return;
+
+            if (stream.LUI_Licenced && stream.StreamState != StreamState.Offline)
+            {
+                MessageBox.Show("Cannot delete a encoder that is LUI licenced while offline", "LUI Licence", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+
+            if(DialogResult.Yes.Equals(MessageBox.Show("Are you sure you want to delete this encoder?", "Confirm Delete - " + stream.Name, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2)))
+			{
+				try
+				{
+                    Thread tt = new Thread(new ThreadStart(() =>
+                    {
+                        try
+                        {
+                            this._wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.StreamDelete, 1, WCFCommsHelper.ObjectToByteArray(stream.Guid, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+
+                            // do 2nd delete, use replication to delete off the other servers
+                            if (IsReplicationActive() && _selectedServerForConnect != null)
+                            {
+                                List<string> failedServers = new List<string>();
+                                bool removed = RemoveStream(_selectedServerForConnect, stream.Guid, out failedServers);
+                                if (!removed)
+                                {
+                                    MessageBox.Show("Stream Delete Replication" + HelperFunctions.GenerateFailedOnServersMessage(failedServers), "Stream Update", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                                }
+                            }
+                        }
+                        catch (Exception)
+                        { }
+                    }));
+                    tt.Start();
+                }
+                catch (Exception ex)
+				{
+					MessageBox.Show(this, string.Format("Error deleting encoder: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				}
+			}
+		}
+
+
+		private void bindingSourceStreams_CurrentItemChanged(object sender, EventArgs e)
+		{
+			Stream stream = bindingSourceStreams.Current as Stream;
+			this.toolStripButtonEditStream.Enabled = stream != null;
+			this.toolStripButtonDeleteStream.Enabled = stream != null;
+		}
+
+		private void toolStripButtonAddStream_Click(object sender, EventArgs e)
+		{
+			try
+			{
+                ServerLicence licence = this._serverLicence;
+                if (licence == null)
+                {
+                    MessageBox.Show(this, string.Format("No licence information. Contact {0} for licensing information.", Branding.Resources.CompanyName), "Licence", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
+                StreamingServerServiceWCFInterface.WCFCommsMessage response = this._wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.StreamGetList, 1, new byte[0], Program.LocalSettings.ClientTransport));
+                if (response == null || response.MessageVersion != 1)
+                    return;
+
+                List<Stream> streams = (List<Stream>)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(List<Stream>));
+                int streamCount = streams.Count;
+                if (streamCount >= licence.MaxEncoders)
+                {
+                    MessageBox.Show(this, string.Format("You cannot exceed the maximimum number of allowed encoders. Contact {0} for licensing information.", Branding.Resources.CompanyName), "Maximum encoder limit reached", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
+
+                AddStream();
+            }
+			catch(Exception ex)
+			{
+				MessageBox.Show(this, string.Format("Error adding stream: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		private void addStreamToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			this.AddStream();
+		}
+
+		public void AddStream()
+		{
+            if (_wcfServiceClient == null || _selectedServerForConnect == null)
+                return;
+
+            using (FormStream frm = new FormStream(_wcfServiceClient, this, _selectedServerForConnect, _serverLicence, _externalHostName))
+            {
+                lock (_formStreamLock)
+                {
+                    _formStream = frm;
+                }
+
+                frm.ShowDialog(this);
+
+                lock (_formStreamLock)
+                {
+                    _formStream = null;
+                }
+            }
+        }
+
+
+
+		private void toolStripButtonEditStream_Click(object sender, EventArgs e)
+		{
+			this.EditStream(_selectedStreamForSort);
+        }
+
+		private void editStreamToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			this.EditStream(_contextStreamConnection);
+        }
+
+        private void EditStream(Stream stream)
+		{
+			if(stream != null && _wcfServiceClient != null && _selectedServerForConnect != null)
+			{
+                using (FormStream frm = new FormStream(stream, _wcfServiceClient, this, _selectedServerForConnect, _serverLicence, _externalHostName))
+                {
+                    lock (_formStreamLock)
+                    {
+                        _formStream = frm;
+                    }
+
+                    frm.ShowDialog(this);
+
+                    lock (_formStreamLock)
+                    {
+                        _formStream = null;
+                    }
+                }
+            }
+		}
+
+		private void disconnectPlayerToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			if(_contextPlayerConnection != null)
+			{
+                Thread tt = new Thread(new ThreadStart(() =>
+                {
+                    try
+                    {
+                        if(_wcfServiceClient != null)
+                            _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.PlayerConnectionForceDisconnect, 1, PlayerConnection.ToBytes(_contextPlayerConnection, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    }
+                    catch(Exception)
+                    {}
+                }));
+                tt.Start();
+            }
+		}
+
+        private void disconnectToolStripMenuItem_Click(object sender, EventArgs e)
+		{
+			if(_contextStreamConnection != null)
+			{
+                Thread tt = new Thread(new ThreadStart(() =>
+                {
+                    try
+                    {
+                        if(_wcfServiceClient != null)
+                            _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.StreamConnectionForceDisconnect, 1, Stream.ToBytes(_contextStreamConnection, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    }
+                    catch(Exception)
+                    {}
+                }));
+                tt.Start();
+            }
+		}
+
+        private void toolStripButtonUsers_Click(object sender, EventArgs e)
+        {
+            if (_wcfServiceClient == null || _selectedServerForConnect == null)
+                return;
+
+            using (FormUsers frm = new FormUsers(_wcfServiceClient, this, _selectedServerForConnect))
+            {
+                lock (_formUsersLock)
+                {
+                    _formUsers = frm;
+                }
+
+                frm.ShowDialog(this);
+
+                lock (_formUsersLock)
+                {
+                    _formUsers = null;
+                }
+            }
+
+            // check there is an admin user, and if there is not, warn the end-user
+            try
+            {
+                StreamingServerServiceWCFInterface.WCFCommsMessage response = this._wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.UsersGetList, 1, new byte[0], Program.LocalSettings.ClientTransport));
+                if (response == null || response.MessageVersion != 1)
+                    return;
+
+                List<User> users = (List<User>)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(List<User>));
+                bool adminUserFound = false;
+                foreach (User user in users)
+                {
+                    if (user.AllowAdmin)
+                        adminUserFound = true;
+                }
+
+                if (!adminUserFound && !adminUserFound)
+                    MessageBox.Show(this, "No Admin User Detected,\r\nPlease set at least One Admin User", "Admin User", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            catch(Exception)
+            {}
+
+
+
+        }
+
+        private void toolStripButtonClientLicenses_Click(object sender, EventArgs e)
+        {
+            if (_wcfServiceClient == null || _selectedServerForConnect == null)
+                return;
+
+            lock (_formClientLicencesLock)
+            {
+                _formClientLicences = new FormClientLicenses(_wcfServiceClient, this, _selectedServerForConnect);
+            }
+
+            _formClientLicences.ShowDialog(this);
+
+            lock (_formClientLicencesLock)
+            {
+                _formClientLicences = null;
+            }
+        }
+
+        private void toolStripButtonAbout_Click(object sender, EventArgs e)
+        {
+            string currentServerInfo = "";
+            if (_selectedServerForConnect != null)
+                currentServerInfo = _selectedServerForConnect.ToString();
+
+            using (FormAbout frm = new FormAbout(_wcfServiceClient, currentServerInfo, _serverData, this, this))
+            {
+                lock (_formAboutLock)
+                {
+                    frm.ServerLicenceChanged += this.OnServerLicenceChanged;
+                    _formAbout = frm;
+                    _formAbout.SetServerVersion(_serverVersionInfo);
+                }
+
+                frm.SetCurrentServerData(_selectedServerForConnect);
+
+                frm.Owner = this;
+                frm.ShowDialog(this);
+
+                lock (_formAboutLock)
+                {
+                    _formAbout = null;
+                    frm.ServerLicenceChanged -= this.OnServerLicenceChanged;
+                }
+            }
+        }
+
+        private void OnServerLicenceChanged(object sender, ServerLicenceEventArgs e)
+        {
+            try
+            {
+                if (_wcfServiceClient != null)
+                {
+                    _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.ServerLicenceSet, 1, ServerLicence.ToBytes(e.ServerLicence, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    ReconnectToService();
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            }
+        }
+
+		private void contextMenuConnections_Opening(object sender, CancelEventArgs e)
+		{
+			PlayerConnection playerConnection =  bindingSourceConnectedClients.Current as PlayerConnection;
+
+			this.disconnectToolStripMenuItem1.Enabled = playerConnection != null;
+			if(playerConnection == null)
+				e.Cancel = true;
+        }
+
+        public void ThreadedReplicationGuiSet()
+        {
+            Thread t = new Thread(new ThreadStart(() =>
+            {
+                SetupReplicationGui();
+            }));
+            t.Start();
+        }
+
+        private void SetupReplicationGui()
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new DelSetupReplicationGui(SetupReplicationGui));
+                return;
+            }
+
+            try
+            {
+                bool isReplicationEnabled = Program.LocalSettings.ReplicationEnabled;
+                StartUdpListener();
+                SetupBroadcastNetworkSockets();
+
+                if (isReplicationEnabled == this._isReplicationEnabled)
+                    return;
+
+                this._isReplicationEnabled = isReplicationEnabled;
+                this.toolStripButtonReplication.Visible = this._isReplicationEnabled;
+            }
+            catch (Exception)
+            { }
+        }
+
+        private void toolStripButtonReplication_Click(object sender, EventArgs e)
+        {
+            lock (_formServerReplicationLock)
+            {
+                this._formServerReplication = new FormServerReplication(_serverData, this, this._selectedServerForConnect, Program.LocalSettings);
+                this._formServerReplication.Owner = this;
+            }
+
+            this._formServerReplication.ShowDialog();
+
+            lock (_formServerReplicationLock)
+            {
+                this._formServerReplication = null;
+            }
+        }
+
+
+
+        private void _checkServersTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Del_checkServersTimer_Elapsed(_checkServersTimer_Elapsed), new object[] { sender, e });
+                return;
+            }
+
+            lock (_serverDataLock)
+            {
+                string machineName = System.Environment.MachineName.Replace(',', ' ');
+                try
+                {
+                    DateTime now = DateTime.Now;
+                    for (int i = _serverData.Count - 1; i > 0; i--)
+                    {
+                        ServerData sd = _serverData[i];
+                        if (sd.MachineName != machineName && now - sd.LastUpdated > new TimeSpan(0, 0, 5) && !sd.ManuallyAdded)
+                        {
+                            _serverData.RemoveAt(i);
+                        }
+                    }
+                }
+                catch (Exception)
+                { }
+            }
+        }
+
+        public void StartUdpListener()
+        {
+            try
+            {
+                int serverInfoUDPListenPort = Program.LocalSettings.ServerInformationListenPort;
+                if (_udpListener != null)
+                {
+                    if (serverInfoUDPListenPort != _udpListenPort)
+                    {
+                        this._udpListener.Close();
+                        this._udpListener.Dispose();
+                        this._udpListener = null;
+                    }
+                }
+
+
+                if (this._udpListener == null)
+                {
+                    this._udpListener = new UdpClient();
+                    this._udpListener.ExclusiveAddressUse = false; // only if you want to send/receive on same machine.
+                    this._udpListener.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                    this._udpListener.Client.Bind(new IPEndPoint(IPAddress.Any, serverInfoUDPListenPort));
+
+                    _udpListener.BeginReceive(new AsyncCallback(UdpListenerReceiveCallback), this);
+                }
+
+                _checkServersTimer.Start();
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new MethodInvoker(() => { this.toolStripStatusUDPWarning.Visible = false; }));
+                }
+                else
+                {
+                    this.toolStripStatusUDPWarning.Visible = false;
+                }
+            }
+            catch (SocketException)
+            {
+                if (this.InvokeRequired)
+                {
+                    this.BeginInvoke(new MethodInvoker(() => { this.toolStripStatusUDPWarning.Visible = true; }));
+                }
+                else
+                {
+                    this.toolStripStatusUDPWarning.Visible = true;
+                }
+            }
+            catch (Exception)
+            { }
+        }
+
+        public void ShutdownUdpListener()
+        {
+            try
+            {
+                this._checkServersTimer.Stop();
+                if (this._udpListener != null)
+                {
+                    this._udpListener.Close();
+                    this._udpListener.Dispose();
+                    this._udpListener = null;
+                }
+            }
+            catch (Exception)
+            {
+                this._udpListener = null;
+            }
+        }
+
+        private void UdpListenerReceiveCallback(IAsyncResult ar)
+        {
+            try
+            {
+                string fromUDP = "";
+                IPEndPoint ep = null;
+                if (this._udpListener != null)
+                {
+                    ep = new IPEndPoint(IPAddress.Any, _udpListenPort);
+                    byte[] b = this._udpListener.EndReceive(ar, ref ep);
+                    fromUDP = Encoding.ASCII.GetString(b);
+                }
+
+                ParseStringForReplicationItem(fromUDP, ep);
+            }
+            catch (Exception)
+            { }
+
+            try
+            {
+                if (this._udpListener != null)
+                    this._udpListener.BeginReceive(new AsyncCallback(UdpListenerReceiveCallback), this);
+            }
+            catch (Exception)
+            { }
+        }
+
+        private void ParseStringForReplicationItem(string dataFromUDP, IPEndPoint ep)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new DelParseStringForReplicationItem(ParseStringForReplicationItem), new object[] { dataFromUDP, ep });
+                return;
+            }
+
+            ServerData sd = ServerData.ParseStringForData(dataFromUDP, ep);
+            if (sd == null)
+                return;
+
+            lock (_serverDataLock)
+            {
+                if (!_serverData.Contains(sd))
+                {
+                    if(sd.MachineName == _thisMachineName)
+                    {
+                        sd.ServerName = "^ " + sd.ServerName;
+                    }
+                    _serverData.Add(sd);
+                    _serverData.Sort("DisplayString", ListSortDirection.Ascending);
+
+                    if (_serverData.Count == 1)
+                    {
+                        serversComboBox.SelectedIndex = 0;
+                        serversComboBox_SelectionChangeCommitted(null, null);
+                    }
+
+                    return;
+                }
+
+                int index = _serverData.IndexOf(sd);
+                if (index > -1 && index < _serverData.Count)
+                {
+                    for (int i = 0; i < sd.ServersToReplicateTo.Count; i++)
+                    {
+                        if (!_serverData[index].ServersToReplicateTo.Contains(sd.ServersToReplicateTo[i]))
+                        {
+                            _serverData[index].ServersToReplicateTo.Add(sd.ServersToReplicateTo[i]);
+                        }
+                    }
+
+                    for (int i = _serverData[index].ServersToReplicateTo.Count - 1; i > -1; i--)
+                    {
+                        if (!sd.ServersToReplicateTo.Contains(_serverData[index].ServersToReplicateTo[i]))
+                        {
+                            _serverData[index].ServersToReplicateTo.RemoveAt(i);
+                        }
+                    }
+
+                    _serverData[index].TriggerServersToReplicateToUpdate();
+                    _serverData[index].LastUpdated = DateTime.Now;
+                }
+            }
+        }
+
+        private StreamingServerServiceWCFInterface.IStreamingServerServiceWCFInterface CreateQuickWCFConnection(string machineName, int wcfPort, out ServerInfo serverInfo, out DuplexChannelFactory<IStreamingServerServiceWCFInterface> wcfChannelFactory)
+        {
+            StreamingServerServiceWCFInterface.IStreamingServerServiceWCFInterface wcfServiceClient = null;
+            serverInfo = null;
+            wcfChannelFactory = null;
+            try
+            {
+                int connectionTimeOut = Program.LocalSettings.GeneralConnectionTimeOut;
+                var myNetTcpBinding = new MyNetTcpBinding();
+                myNetTcpBinding.Security.Mode = SecurityMode.None;
+                myNetTcpBinding.OpenTimeout = new TimeSpan(0, 0, connectionTimeOut);
+                myNetTcpBinding.SetConnectionTimeOut(connectionTimeOut);
+                myNetTcpBinding.MaxBufferSize = WCF_MAX_BYTES_RECEIVE;
+                myNetTcpBinding.MaxReceivedMessageSize = 104857600;
+                myNetTcpBinding.ReaderQuotas.MaxArrayLength = WCF_MAX_BYTES_RECEIVE;
+                myNetTcpBinding.OpenTimeout = new TimeSpan(0, 0, connectionTimeOut);
+                myNetTcpBinding.ReceiveTimeout = new TimeSpan(0, 0, connectionTimeOut);
+                myNetTcpBinding.SendTimeout = new TimeSpan(0, 0, connectionTimeOut);
+                myNetTcpBinding.CloseTimeout = new TimeSpan(0, 0, connectionTimeOut);
+
+                var myServiceAddress = new EndpointAddress(HelperFunctions.GenerateWCFConnectionAddressForSSS(machineName, wcfPort));
+                wcfChannelFactory = new DuplexChannelFactory<IStreamingServerServiceWCFInterface>(this, myNetTcpBinding, myServiceAddress);
+                wcfServiceClient = wcfChannelFactory.CreateChannel();
+                if (!((IClientChannel)wcfServiceClient).BeginOpen(null, null).AsyncWaitHandle.WaitOne(connectionTimeOut * 1000, true))
+                    wcfServiceClient = null;
+
+                bool isRemotingAService = _thisMachineName.ToLower() != machineName.ToLower();
+
+                StreamingServerServiceWCFInterface.SaltInfo saltInfo = wcfServiceClient.Salt();
+                serverInfo = ParseServerInfo(saltInfo.Params);
+
+                string userName = "";
+                string password = "";
+                if (isRemotingAService)
+                {
+                    // setup logon form with remembered usernames and passwords
+                    if (Program.LocalSettings.ConnectionProfiles == null)
+                    {
+                        Program.LocalSettings.ConnectionProfiles = new Melledor.StreamingServer.Comms.WCF.ConnectionProfiles();
+                    }
+
+                    bool userConnectionProfileExists = false;
+                    foreach (Melledor.StreamingServer.Comms.WCF.ConnectionProfile cp in Program.LocalSettings.ConnectionProfiles)
+                    {
+                        if (cp.MachineName == machineName && cp.ServerPort == wcfPort)
+                        {
+                            userName = cp.UserName;
+                            password = cp.Password;
+                            userConnectionProfileExists = true;
+                            break;
+                        }
+                    }
+
+                    if (!userConnectionProfileExists)
+                    {
+                        FormLogOn frm = new FormLogOn(machineName, wcfPort, Program.LocalSettings);
+                        frm.Owner = this;
+                        if (frm.ShowDialog() != DialogResult.OK)
+                        {
+                            SafeCloseQuickWCFClient(wcfServiceClient, wcfChannelFactory);
+                            return null;
+                        }
+
+                        userName = frm.UserName;
+                        password = frm.Password;
+                        frm.Dispose();
+                        frm = null;
+                    }
+                }
+
+                byte[] encUserPass = this.GenerateSecureRawBytesFromUserNamePassword(userName, password, saltInfo.Salt, false);
+                if (!wcfServiceClient.LogOn(encUserPass))
+                {
+                    SafeCloseQuickWCFClient(wcfServiceClient, wcfChannelFactory);
+                    return null;
+                }
+
+                return wcfServiceClient;
+            }
+            catch (Exception)
+            {
+                try
+                {
+                    ((IClientChannel)wcfServiceClient).Abort();
+                }
+                catch
+                { }
+
+                return null;
+            }
+        }
+
+        private void SafeCloseQuickWCFClient(IStreamingServerServiceWCFInterface client, DuplexChannelFactory<IStreamingServerServiceWCFInterface> wcfChannelFactory)
+        {
+            if (client == null && wcfChannelFactory == null)
+            {
+                return;
+            }
+
+            if (client != null)
+            {
+                try
+                {
+                    client.LogOff();
+                    ((IClientChannel)client).Close();
+                }
+                catch (Exception)
+                {
+                    ((IClientChannel)client).Abort();
+                }
+                client = null;
+            }
+
+            if (wcfChannelFactory != null)
+            {
+                try
+                {
+                    wcfChannelFactory.Close();
+                }
+                catch
+                { }
+            }
+            wcfChannelFactory = null;
+        }
+
+        public bool IsReplicationActive()
+        {
+            return this._isReplicationEnabled;
+        }
+
+        public bool AddReplicationToServer(ServerData selected, ServerToReplicate newServerToAdd)
+        {
+            if (selected == null || newServerToAdd == null)
+                return false;
+
+            ServerInfo serverInfo = null;
+            DuplexChannelFactory<IStreamingServerServiceWCFInterface> wcfChannelFactory = null;
+            IStreamingServerServiceWCFInterface client = this.CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out serverInfo, out wcfChannelFactory);
+            try
+            {
+                bool success = false;
+                if (client != null)
+                {
+                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.ServerToReplicateAdd, 1, ServerToReplicate.ToBytes(newServerToAdd, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    if (response != null && response.MessageVersion == 1)
+                    {
+                        success = (bool)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(bool));
+                    }
+                }
+                SafeCloseQuickWCFClient(client, wcfChannelFactory);
+                return success;
+            }
+            catch (Exception)
+            {
+                SafeCloseQuickWCFClient(client, wcfChannelFactory);
+            }
+            return false;
+        }
+
+        public bool RemoveReplicationToServer(ServerData selected, ServerToReplicate serverToRemove)
+        {
+            if (selected == null || serverToRemove == null)
+                return false;
+
+            ServerInfo serverInfo = null;
+            DuplexChannelFactory<IStreamingServerServiceWCFInterface> wcfChannelFactory = null;
+            IStreamingServerServiceWCFInterface client = this.CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out serverInfo, out wcfChannelFactory);
+            try
+            {
+                bool success = false;
+                if (client != null)
+                {
+                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.ServerToReplicateRemove, 1, WCFCommsHelper.ObjectToByteArray(serverToRemove, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    if (response != null && response.MessageVersion == 1)
+                    {
+                        success = (bool)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(bool));
+                    }
+                }
+                SafeCloseQuickWCFClient(client, wcfChannelFactory);
+                return success;
+            }
+            catch (Exception)
+            {
+                SafeCloseQuickWCFClient(client, wcfChannelFactory);
+            }
+            return false;
+        }
+
+        public bool SyncReplicationServers(ServerData selectedServerData, List<ServerToReplicate> servers, out List<string> failedUpdates)
+        {
+            failedUpdates = new List<string>();
+            if (selectedServerData == null || servers == null)
+                return false;
+
+            bool success = true;
+            foreach (ServerToReplicate serverToUpdate in selectedServerData.ServersToReplicateTo)
+            {
+                StreamingServerServiceWCFInterface.IStreamingServerServiceWCFInterface client = null;
+                DuplexChannelFactory<IStreamingServerServiceWCFInterface> wcfChannelFactory = null;
+                try
+                {
+                    ServerInfo serverInfo = null;
+                    client = this.CreateQuickWCFConnection(serverToUpdate.MachineName, serverToUpdate.WCFPort, out serverInfo, out wcfChannelFactory);
+                    bool updated = false;
+                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.ServerToReplicateSync, 1, WCFCommsHelper.ObjectToByteArray(servers, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    if (response != null && response.MessageVersion == 1)
+                    {
+                        updated = (bool)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(bool));
+                    }
+
+                    if (!updated)
+                    {
+                        success = false;
+                        failedUpdates.Add(serverToUpdate.ToString());
+                    }
+
+                    SafeCloseQuickWCFClient(client, wcfChannelFactory);
+                }
+                catch (Exception)
+                {
+                    SafeCloseQuickWCFClient(client, wcfChannelFactory);
+                    success = false;
+                    failedUpdates.Add(serverToUpdate.ToString());
+                }
+            }
+            return success;
+        }
+    }
+}
