@@ -1,6 +1,3 @@
-using StreamingServer.Common;
-using System;
-
 namespace StreamingServerServiceConfigurationToolWCF
 {
     public class Filter

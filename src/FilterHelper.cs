@@ -1,4 +1,3 @@
-using StreamingServer.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

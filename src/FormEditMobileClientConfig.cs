@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Runtime.Versioning;
 
-using System.Threading;
 using System.Windows.Forms;
 
 namespace StreamingServerServiceConfigurationToolWCF

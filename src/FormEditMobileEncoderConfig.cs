@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 using Melledor.StreamingServer.Comms.WCF;
 using StreamingServerServiceWCFInterface;
-using System.ServiceModel;
 
 namespace StreamingServerServiceConfigurationToolWCF
 {

@@ -1,18 +1,9 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Runtime.InteropServices;
-using System.Security.Policy;
 using System.Collections.Generic;
-using System.Net;
-using System.Timers;
-using System.IO;
-using Microsoft.Win32;
-using System.Linq;
 using StreamingServerServiceWCFInterface;
-using System.ServiceModel;
 using Melledor.StreamingServer.Comms.WCF;
-using Melledor.StreamingServer.Server.Common.Utils;
 namespace StreamingServerServiceConfigurationToolWCF
 {
     public partial class FormMain : Form, IMyContractCallback, IServerReplicationManipulation, IMainForm
@@ -785,11 +776,6 @@ namespace StreamingServerServiceConfigurationToolWCF
         }
 
         #region LUI wcf connection checker
-        /// <summary>
-        /// The delegate is used for the BeginInvoke re-post, because this method passes its
-        /// argument as an object array rather than through a lambda.
-        /// </summary>
-        private delegate void Del_WcfClientsChanged(List<string> conn);
         private void WcfClientsChanged(List<string> conn)
         {
             //iterate the rows 

@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Security;
-using System.Security.Cryptography;
 using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using PGPWrapper;
 using StreamingServerServiceWCFInterface;
 using Melledor.StreamingServer.Comms.WCF;
 

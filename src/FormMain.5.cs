@@ -2,14 +2,11 @@ namespace StreamingServerServiceConfigurationToolWCF
 {
 	using System;
 	using System.Drawing;
-	using System.ServiceModel;
 	using System.Windows.Forms;
 
-	using ExtensionMethods;
 
 	using Melledor.StreamingServer.Comms.WCF;
 
-	using WashingtonDCNodeSelection;
 
 	public partial class FormMain : Form, StreamingServerServiceWCFInterface.IMyContractCallback, IServerReplicationManipulation, IMainForm
 	{

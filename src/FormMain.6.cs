@@ -1,30 +1,10 @@
 namespace StreamingServerServiceConfigurationToolWCF
 {
-	using Microsoft.VisualBasic.Devices;
-	using Microsoft.Win32;
-	using MyVersionControl;
-	using Org.BouncyCastle.Crypto;
-	using Org.BouncyCastle.Crypto.Parameters;
-	using Org.BouncyCastle.Security;
-	using PGPWrapper;
-	using StreamingServerServiceConfigurationToolWCF.Forms;
-	using StreamingServerServiceConfigurationToolWCF.Properties;
 	using StreamingServerServiceWCFInterface;
-	using StreamingServerServiceWCFInterface.Communication;
-	using StreamingServerServiceWCFInterface.DbSerialization;
-	using StreamingServerServiceWCFInterface.SDIPro;
-	using StreamingServerServiceWCFInterface.VSS4;
 	using System;
 	using System.Collections.Generic;
-	using System.IO.Compression;
 	using System.Net;
-	using System.ServiceModel;
-	using System.ServiceModel.Channels;
 	using System.Timers;
-	using System.Windows.Forms;
-	using System.Xml.Serialization;
-	using WCFDataContracts;
-	using WCFDataContracts.Common;
 
 	public partial class FormMain : System.Windows.Forms.Form, IMyContractCallback, IServerReplicationManipulation, IMainForm
 	{

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using System.Timers;
@@ -14,11 +13,7 @@ using System.Reflection;
 using StreamingServerServiceWCFInterface;
 using Melledor.StreamingServer.Comms.WCF;
 
-using System.Linq;
-
-using StreamingServer.Common.LoggingHelpers;
 using Timer = System.Timers.Timer;
-using System.Security.Cryptography.X509Certificates;
 
 namespace StreamingServerServiceConfigurationToolWCF
 {
@@ -110,8 +105,8 @@ namespace StreamingServerServiceConfigurationToolWCF
 		bool _quickClientSearchTriggeredMidTimeInterval = false;
 
 		List<WCFClientConnection> _wcfConnections = new List<WCFClientConnection>();
-		FormFENNODEXClients _formFENNODEXClients;
-		object _formFENNODEXClientsLock = new object();
+		FormVSSClients _formVSSClients;
+		object _formVSSClientsLock = new object();
 		object _formClientLicencesLock = new object();
         private FormLogOn _frmLogOn;
 		object _formServerReplicationLock = new object();

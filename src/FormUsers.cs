@@ -3,13 +3,10 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using System.ServiceModel;
 using StreamingServerServiceWCFInterface;
 using Melledor.StreamingServer.Comms.WCF;
-using StreamingServerServiceConfigurationToolWCF;
 
 #endregion
 

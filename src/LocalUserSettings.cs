@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Xml.Serialization;
 
 using StreamingServerServiceWCFInterface;
+using Melledor.StreamingServer.Comms.WCF;
 
 namespace StreamingServerServiceConfigurationToolWCF
 {
@@ -99,6 +100,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 GeneralConnectionTimeOut = localSettings.GeneralConnectionTimeOut;
                 RememberUsernamePassword = localSettings.RememberUsernamePassword;
                 ServerInformationListenPort = localSettings.ServerInformationListenPort;
+                ServerInformationBroadcastPort = localSettings.ServerInformationBroadcastPort;
                 ShowManuallyAddedColumn = localSettings.ShowManuallyAddedColumn;
                 ShowRecordingButtons = localSettings.ShowRecordingButtons;
                 ClientTransport = localSettings.ClientTransport;

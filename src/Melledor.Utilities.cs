@@ -1,7 +1,6 @@
 namespace StreamingServerServiceConfigurationToolWCF
 {
     using System;
-    using PGPWrapper;
     using System.Collections.Generic;
     using Melledor.StreamingServer.Comms.WCF;
 

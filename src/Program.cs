@@ -2,7 +2,6 @@ namespace StreamingServerServiceConfigurationToolWCF
 {
     using StreamingServerServiceWCFInterface;
     using System;
-    using System.IO;
     using System.ServiceModel;
     using System.Windows.Forms;
     using Melledor.StreamingServer.Comms.WCF;

@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using Melledor.StreamingServer.Comms;
 using System.ComponentModel;
 using Melledor.StreamingServer.Comms.WCF;
 

@@ -1,8 +1,3 @@
-using System.Windows.Forms;
-using System.Xml.Serialization;
-
-using Melledor.StreamingServer.Comms.WCF;
-
 namespace StreamingServerServiceConfigurationToolWCF
 {
     internal interface IMainForm
