@@ -1,0 +1,47 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Answers the dialogs a handler opens: a timer on the test's thread ticks inside the modal loop
+/// of ShowDialog or MessageBox.Show and hands the first visible new form it finds to answer.
+/// </summary>
+static class Ui
+{
+    public static T Answer<T>(Action<T> answer, Action action) where T : Form
+    {
+        T found = null;
+        Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+        using (Timer timer = new Timer { Interval = 50 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f));
+                if (form == null || found != null)
+                    return;
+                found = form;
+                timer.Stop();
+                answer(form);
+            };
+            timer.Start();
+            action();
+        }
+        return found;
+    }
+
+    /// <summary>
+    /// Closes the message box that action shows and returns its caption, or null when none showed.
+    /// </summary>
+    public static string MessageBox(Action action, DialogResult result = DialogResult.OK)
+    {
+        Form box = Answer<Form>(f => { f.DialogResult = result; f.Close(); }, action);
+        return box?.Text;
+    }
+
+    public static T Find<T>(Control parent, string name) where T : Control
+    {
+        return (T)parent.Controls.Find(name, true).Single();
+    }
+}
