@@ -84,7 +84,9 @@ namespace StreamingServerServiceWCFInterface
         ServerLicenceSet = 11,
         ServerToReplicateAdd = 20,
         ServerToReplicateRemove = 21,
-        ServerToReplicateSync = 22
+        ServerToReplicateSync = 22,
+        ClientLicencesGetList = 24,
+        StreamRecordingSet = 25
     }
 
     public enum WCFCommands
