@@ -282,11 +282,10 @@ namespace StreamingServerServiceConfigurationToolWCF
 
         public static bool operator ==(ServerData a, ServerData b)
         {
-            // If either is null, return false
+            // If either is null, they are equal only when both are, so x == null tests for null
             if (((object)a == null) || ((object)b == null))
             {
-                // Two nulls also compare unequal, so test for null with (object)x == null.
-                return false;
+                return (object)a == (object)b;
             }
 
             return a.Equals(b);
