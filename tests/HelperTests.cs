@@ -20,7 +20,7 @@ public class HelperTests
 
         Assert.Empty(ServerData.ParseStringForData("StreamingServerServiceAdvertisementData,host1,Main,Lab,8060", ep).ServersToReplicateTo);
         Assert.Null(ServerData.ParseStringForData("StreamingServerServiceAdvertisementData,host1,Main,Lab,port", ep));
-        Assert.Null(ServerData.ParseStringForData("Other,host1,Main,Lab,8060", ep));
+        Assert.True(ServerData.ParseStringForData("Other,host1,Main,Lab,8060", ep) == null);
     }
 
     [Fact]
