@@ -227,8 +227,8 @@ namespace Melledor.StreamingServer.Comms.WCF
     }
 
     /// <summary>
-    /// The configuration one server copies to another. Two instances are equal when their XML
-    /// forms are the same.
+    /// The configuration one server copies to another. Two instances are equal when the XML
+    /// forms of their lists are the same.
     /// </summary>
     [Serializable]
     public class ReplicationData
@@ -241,7 +241,8 @@ namespace Melledor.StreamingServer.Comms.WCF
         {
             using (StringWriter writer = new StringWriter())
             {
-                new XmlSerializer(typeof(ReplicationData)).Serialize(writer, this);
+                foreach (object list in new object[] { Streams, Users, ClientLicences })
+                    new XmlSerializer(list.GetType()).Serialize(writer, list);
                 return writer.ToString();
             }
         }
