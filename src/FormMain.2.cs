@@ -78,6 +78,11 @@ namespace StreamingServerServiceConfigurationToolWCF
             t.Start();
         }
 
+        public void Reconnect()
+        {
+            ThreadedReconnect();
+        }
+
         void InvokeReconnectToService()
         {
             if (this.InvokeRequired)
@@ -637,7 +642,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                         if (_wcfServiceClient.State == System.ServiceModel.CommunicationState.Opened)
                             _wcfServiceClient.LogOff();
 
-                        _wcfServiceClient.Close();
+                        _wcfServiceClient.Close(TimeSpan.FromSeconds(Program.LocalSettings.GeneralConnectionTimeOut));
                     }
 
                     _wcfServiceClient = null;

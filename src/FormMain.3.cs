@@ -1083,11 +1083,48 @@ namespace StreamingServerServiceConfigurationToolWCF
                 e.ColumnIndex >= 0 && e.RowIndex >= 0 &&
                 e.Button == MouseButtons.Right)
             {
-                (sender as DataGridView).Rows[e.RowIndex].Cells[e.ColumnIndex].Selected = true;
+                (sender as DataGridView).CurrentCell = (sender as DataGridView).Rows[e.RowIndex].Cells[e.ColumnIndex];
                 // The stream under the right-click is kept here, and the context menu's delete
                 // acts on this stream rather than on whatever is selected later.
                 _contextStreamConnection = bindingSourceStreams.Current as Melledor.StreamingServer.Comms.WCF.Stream;
             }
+        }
+
+        private void dataGridViewConnectedClients_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (sender is DataGridView &&
+                e.ColumnIndex >= 0 && e.RowIndex >= 0 &&
+                e.Button == MouseButtons.Right)
+            {
+                (sender as DataGridView).CurrentCell = (sender as DataGridView).Rows[e.RowIndex].Cells[e.ColumnIndex];
+                _contextPlayerConnection = bindingSourceConnectedClients.Current as PlayerConnection;
+            }
+        }
+
+        /// <summary>
+        /// A click on a record button asks the server to start or stop recording that stream; the
+        /// row follows the server's callback.
+        /// </summary>
+        private void dataGridViewStreams_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || dataGridViewStreams.Columns[e.ColumnIndex] != ColumnRecording)
+                return;
+
+            Melledor.StreamingServer.Comms.WCF.Stream stream = dataGridViewStreams.Rows[e.RowIndex].DataBoundItem as Melledor.StreamingServer.Comms.WCF.Stream;
+            if (stream == null || _wcfServiceClient == null)
+                return;
+
+            List<object> request = new List<object>() { stream.Guid, !stream.Recording };
+            System.Threading.Thread tt = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    _wcfServiceClient.GenericCall(new WCFCommsMessage((int)GenericCallCommands.StreamRecordingSet, 1, WCFCommsHelper.ObjectToByteArray(request, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                }
+                catch (Exception)
+                { }
+            });
+            tt.Start();
         }
 
         private void dataGridViewStreams_KeyDown(object sender, KeyEventArgs e)
@@ -1159,6 +1196,13 @@ namespace StreamingServerServiceConfigurationToolWCF
             toolStripSeparator1.Visible = contextMenuStreamsSep1.Visible = disconnectToolStripMenuItem.Visible = selStr != null;
         }
 
+        private void editUsersStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The Users button is enabled only for a licensed server, so the menu item follows it.
+            if (toolStripButtonUsers.Enabled)
+                toolStripButtonUsers_Click(sender, e);
+        }
+
         private void deleteStreamToolStripMenuItem_Click(object sender, EventArgs e)
         {
             DeleteStream(_contextStreamConnection);
@@ -1166,6 +1210,18 @@ namespace StreamingServerServiceConfigurationToolWCF
         #endregion Context menus
 
         #region Toolstrip
+        private void toolStripButtonOptions_Click(object sender, EventArgs e)
+        {
+            using (FormOptions frm = new FormOptions(Program.LocalSettings))
+            {
+                if (frm.ShowDialog(this) != DialogResult.OK)
+                    return;
+            }
+
+            ThreadedReplicationGuiSet();
+            UpdateUIBasedOnRecordingLicence();
+        }
+
         private void toolStripButtonDeleteStream_Click(object sender, EventArgs e)
         {
             // The toolstrip delete uses _selectedStreamForSort, not the context-menu stream, so

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Net;
+using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Text;
@@ -21,7 +22,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             if (stream.LUI_Licenced && stream.StreamState != StreamState.Offline)
             {
-                MessageBox.Show("Cannot delete a encoder that is LUI licenced while offline", "LUI Licence", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Cannot delete a encoder that is LUI licenced while online", "LUI Licence", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
@@ -372,7 +373,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 try
                 {
                     DateTime now = DateTime.Now;
-                    for (int i = _serverData.Count - 1; i > 0; i--)
+                    for (int i = _serverData.Count - 1; i >= 0; i--)
                     {
                         ServerData sd = _serverData[i];
                         if (sd.MachineName != machineName && now - sd.LastUpdated > new TimeSpan(0, 0, 5) && !sd.ManuallyAdded)
@@ -452,6 +453,79 @@ namespace StreamingServerServiceConfigurationToolWCF
             catch (Exception)
             {
                 this._udpListener = null;
+            }
+        }
+
+        /// <summary>
+        /// One socket per up IPv4 interface, sending to that interface's broadcast address, and one
+        /// to this machine; servers answer each request with their advert on the listen port.
+        /// </summary>
+        private void SetupBroadcastNetworkSockets()
+        {
+            ShutdownBroadcastNetworkSockets();
+            lock (_broadcastSockets)
+            {
+                try
+                {
+                    int port = Program.LocalSettings.ServerInformationBroadcastPort;
+                    foreach (NetworkInterface networkInterface in NetworkInterface.GetAllNetworkInterfaces())
+                    {
+                        if (networkInterface.OperationalStatus != OperationalStatus.Up && networkInterface.NetworkInterfaceType != NetworkInterfaceType.Loopback)
+                            continue;
+
+                        foreach (UnicastIPAddressInformation address in networkInterface.GetIPProperties().UnicastAddresses)
+                        {
+                            if (address.Address.AddressFamily != AddressFamily.InterNetwork || address.IPv4Mask == null)
+                                continue;
+
+                            byte[] broadcast = address.Address.GetAddressBytes();
+                            byte[] mask = address.IPv4Mask.GetAddressBytes();
+                            for (int i = 0; i < broadcast.Length; i++)
+                                broadcast[i] |= (byte)~mask[i];
+
+                            UdpClient client = new UdpClient(new IPEndPoint(address.Address, 0));
+                            client.EnableBroadcast = true;
+                            client.Connect(new IPEndPoint(new IPAddress(broadcast), port));
+                            _broadcastSockets.Add(client);
+                        }
+                    }
+
+                    UdpClient local = new UdpClient();
+                    local.Connect(IPAddress.Parse(LOCAL_SERVER_IP), port);
+                    _broadcastSockets.Add(local);
+                }
+                catch (Exception)
+                { }
+            }
+            _broadcastTimer.Start();
+        }
+
+        private void ShutdownBroadcastNetworkSockets()
+        {
+            lock (_broadcastSockets)
+            {
+                foreach (UdpClient client in _broadcastSockets)
+                {
+                    client.Close();
+                }
+                _broadcastSockets.Clear();
+            }
+        }
+
+        private void _broadcastTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        {
+            byte[] request = Encoding.ASCII.GetBytes("StreamingServerServiceAdvertisementRequest");
+            lock (_broadcastSockets)
+            {
+                foreach (UdpClient client in _broadcastSockets)
+                {
+                    try
+                    {
+                        client.Send(request, request.Length);
+                    }
+                    catch (Exception)
+                    { }
+                }
             }
         }
 
@@ -562,8 +636,11 @@ namespace StreamingServerServiceConfigurationToolWCF
                 var myServiceAddress = new EndpointAddress(HelperFunctions.GenerateWCFConnectionAddressForSSS(machineName, wcfPort));
                 wcfChannelFactory = new DuplexChannelFactory<IStreamingServerServiceWCFInterface>(this, myNetTcpBinding, myServiceAddress);
                 wcfServiceClient = wcfChannelFactory.CreateChannel();
-                if (!((IClientChannel)wcfServiceClient).BeginOpen(null, null).AsyncWaitHandle.WaitOne(connectionTimeOut * 1000, true))
+                IAsyncResult openResult = ((IClientChannel)wcfServiceClient).BeginOpen(null, null);
+                if (!openResult.AsyncWaitHandle.WaitOne(connectionTimeOut * 1000, true))
                     wcfServiceClient = null;
+                else
+                    ((IClientChannel)wcfServiceClient).EndOpen(openResult);
 
                 bool isRemotingAService = _thisMachineName.ToLower() != machineName.ToLower();
 
@@ -643,7 +720,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 try
                 {
                     client.LogOff();
-                    ((IClientChannel)client).Close();
+                    ((IClientChannel)client).Close(TimeSpan.FromSeconds(Program.LocalSettings.GeneralConnectionTimeOut));
                 }
                 catch (Exception)
                 {
@@ -765,6 +842,60 @@ namespace StreamingServerServiceConfigurationToolWCF
                 }
             }
             return success;
+        }
+
+        public void RefreshServerReplication(ServerData selectedServerData)
+        {
+            if (selectedServerData == null)
+                return;
+
+            ServerInfo serverInfo = null;
+            DuplexChannelFactory<IStreamingServerServiceWCFInterface> wcfChannelFactory = null;
+            IStreamingServerServiceWCFInterface client = this.CreateQuickWCFConnection(selectedServerData.MachineName, selectedServerData.WCFPort, out serverInfo, out wcfChannelFactory);
+            try
+            {
+                if (client != null)
+                {
+                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)enCallTypesGeneric.GetServerToReplicate, 1, new byte[0], Program.LocalSettings.ClientTransport));
+                    if (response != null && response.MessageVersion == 1)
+                    {
+                        List<ServerToReplicate> servers = (List<ServerToReplicate>)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(List<ServerToReplicate>));
+                        selectedServerData.ServersToReplicateTo.Clear();
+                        foreach (ServerToReplicate server in servers)
+                        {
+                            selectedServerData.ServersToReplicateTo.Add(server);
+                        }
+                        selectedServerData.TriggerServersToReplicateToUpdate();
+                    }
+                }
+            }
+            catch (Exception)
+            { }
+            SafeCloseQuickWCFClient(client, wcfChannelFactory);
+        }
+
+        /// <summary>
+        /// Stores the hand-added servers in the settings and rebuilds them in the server list.
+        /// </summary>
+        public void UpdateManualServersConfigurationFileAndServersDataSource(List<ServerData> manualServerData)
+        {
+            List<ManuallyAddedServer> servers = new List<ManuallyAddedServer>();
+            foreach (ServerData serverData in manualServerData)
+            {
+                servers.Add(new ManuallyAddedServer() { MachineName = serverData.MachineName, ServerName = serverData.ServerName, WCFPort = serverData.WCFPort });
+            }
+            Program.LocalSettings.ManuallyAddedServers = servers;
+            Program.LocalSettings.Save();
+
+            lock (_serverDataLock)
+            {
+                for (int i = _serverData.Count - 1; i >= 0; i--)
+                {
+                    if (_serverData[i].ManuallyAdded)
+                        _serverData.RemoveAt(i);
+                }
+                LoadManuallyAddedServers();
+            }
         }
     }
 }

@@ -54,6 +54,92 @@ namespace StreamingServerServiceConfigurationToolWCF
 
 
 		/// <summary>
+		/// Throttles the encoder filter the same way as the players' one below.
+		/// </summary>
+		private void txbQuickFindEncoder_TextChangedTriggerChange()
+		{
+			if (_encoderQuickSearchUpdate.Enabled)
+			{
+				_quickEncoderSearchTriggeredMidTimeInterval = true;
+			}
+			else
+			{
+				_quickEncoderSearchTriggeredMidTimeInterval = false;
+
+				_encoderQuickSearchUpdate.Enabled = true;
+				txbQuickFindEncoder_TextChanged(null, null);
+			}
+		}
+
+		private void _encoderQuickSearchUpdate_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+		{
+			_encoderQuickSearchUpdate.Enabled = false;
+			if (_quickEncoderSearchTriggeredMidTimeInterval)
+			{
+				txbQuickFindEncoder_TextChanged(null, null);
+				_quickEncoderSearchTriggeredMidTimeInterval = false;
+			}
+		}
+
+		/// <summary>
+		/// Rebuilds the visible encoders from the full list: empty text keeps every encoder,
+		/// otherwise one of the shown text fields must contain the text, ignoring case.
+		/// </summary>
+		private void txbQuickFindEncoder_TextChanged(object sender, EventArgs e)
+		{
+			if (this.InvokeRequired)
+			{
+				this.BeginInvoke(new Del_txbQuickFindEncoder_TextChanged(this.txbQuickFindEncoder_TextChanged), new object[] { sender, e });
+				return;
+			}
+
+			string findText = txbQuickFindEncoder.Text.ToLower();
+
+			CurrencyManager cm = (CurrencyManager)this.BindingContext[this.dataGridViewStreams.DataSource];
+			cm.SuspendBinding();
+
+			_scrollingIndexForSort = dataGridViewStreams.FirstDisplayedCell != null ? dataGridViewStreams.FirstDisplayedCell.RowIndex : -1;
+
+			if (this.dataGridViewStreams.SelectedRows.Count > 0)
+			{
+				_selectedStreamForSort = this.dataGridViewStreams.SelectedRows[0].DataBoundItem as Stream;
+			}
+
+			this._bindingSourceStreamsSortableVisableItems.Clear();
+
+			foreach (Stream stream in this._bindingSourceStreamsSortable)
+			{
+				if (findText.Length == 0 || stream.Name.ToLower().Contains(findText) || stream.Guid.ToLower().Contains(findText)
+					|| stream.EncoderIPAddress.ToLower().Contains(findText) || stream.StreamState.ToString().ToLower().Contains(findText)
+					|| stream.EncoderLicenceType.ToString().ToLower().Contains(findText))
+				{
+					this._bindingSourceStreamsSortableVisableItems.Add(stream);
+				}
+			}
+
+			cm.ResumeBinding();
+
+			foreach (DataGridViewRow row in this.dataGridViewStreams.Rows)
+			{
+				if (_selectedStreamForSort == row.DataBoundItem as Stream)
+				{
+					row.Selected = true;
+				}
+			}
+
+			if (findText.Length > 0)
+			{
+				panel2.Location = new Point(11, 2);
+				btnCancelEncoderSearch.Visible = true;
+			}
+			else
+			{
+				panel2.Location = new Point(34, 2);
+				btnCancelEncoderSearch.Visible = false;
+			}
+		}
+
+		/// <summary>
 		/// Throttles filtering. The first change filters at once and starts the timer. Further
 		/// changes while the timer runs only set a flag, so a burst of typing costs one more filter
 		/// when the timer fires.

@@ -435,6 +435,20 @@ namespace StreamingServerServiceConfigurationToolWCF
             }
         }
 
+        /// <summary>
+        /// Takes the chosen server and, once the window has been shown, connects to it.
+        /// </summary>
+        private void serversComboBox_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            ServerData selected = serversComboBox.SelectedItem as ServerData;
+            if (selected == null)
+                return;
+
+            _selectedServerForConnect = selected;
+            if (_formLoaded)
+                ReconnectToService();
+        }
+
         void LoadManuallyAddedServers()
         {
             try
@@ -677,11 +691,13 @@ namespace StreamingServerServiceConfigurationToolWCF
                     _wcfServiceClient = _wcfChannelFactory.CreateChannel();
 
                     //attempts to quickly close if the port is closed and will timeout
-                    if (!((IClientChannel)_wcfServiceClient).BeginOpen(null, null).AsyncWaitHandle.WaitOne(Program.LocalSettings.GeneralConnectionTimeOut * 1000, true))
+                    IAsyncResult openResult = ((IClientChannel)_wcfServiceClient).BeginOpen(null, null);
+                    if (!openResult.AsyncWaitHandle.WaitOne(Program.LocalSettings.GeneralConnectionTimeOut * 1000, true))
                     {
                         FailedToConnectWCFProc();
                         return;
                     }
+                    ((IClientChannel)_wcfServiceClient).EndOpen(openResult);
 
                     bool machineNamesActuallyDifferent = (_thisMachineName.ToLower() != _selectedServerForConnect.MachineName.ToLower());
 
@@ -761,6 +777,29 @@ namespace StreamingServerServiceConfigurationToolWCF
             //So that a fault during login phases etc are not handled
             ((ICommunicationObject)_wcfServiceClient).Faulted += new EventHandler(FormMain_Faulted);
             ConnectedToWCF();
+        }
+
+        /// <summary>
+        /// One byte, 1 for the main connection and 0 for a quick one, followed by SHA-256 over the
+        /// salt, the user name, a zero byte and the password (UTF-8).
+        /// </summary>
+        byte[] GenerateSecureRawBytesFromUserNamePassword(string userName, string password, byte[] salt, bool isMainConnection)
+        {
+            byte[] user = System.Text.Encoding.UTF8.GetBytes(userName);
+            byte[] pass = System.Text.Encoding.UTF8.GetBytes(password);
+            byte[] data = new byte[salt.Length + user.Length + 1 + pass.Length];
+            salt.CopyTo(data, 0);
+            user.CopyTo(data, salt.Length);
+            pass.CopyTo(data, salt.Length + user.Length + 1);
+
+            using (SHA256 sha = SHA256.Create())
+            {
+                byte[] hash = sha.ComputeHash(data);
+                byte[] result = new byte[hash.Length + 1];
+                result[0] = (byte)(isMainConnection ? 1 : 0);
+                hash.CopyTo(result, 1);
+                return result;
+            }
         }
 
         void LogOnCode(string machineName, int wcfPort, StreamingServerServiceWCFInterface.SaltInfo saltInfo)

@@ -725,5 +725,63 @@ namespace StreamingServerServiceConfigurationToolWCF
             }
             return flag;
         }
+
+        /// <summary>
+        /// Removes the user with this guid on every server to replicate to.
+        /// </summary>
+        public bool RemoveUser(ServerData selectedServer, string guid, out System.Collections.Generic.List<string> failedUpdates)
+        {
+            return SendToServersToReplicateTo(selectedServer, 0x38, WCFCommsHelper.ObjectToByteArray(guid, Program.LocalSettings.ZipTransportPayloadData), out failedUpdates);
+        }
+
+        /// <summary>
+        /// Asks every server to replicate to to save its configuration.
+        /// </summary>
+        public bool Save(ServerData selectedServer, out System.Collections.Generic.List<string> failedUpdates)
+        {
+            return SendToServersToReplicateTo(selectedServer, 0x2d, null, out failedUpdates);
+        }
+
+        /// <summary>
+        /// Sends one request to each server to replicate to; a server fails unless it answers true.
+        /// </summary>
+        private bool SendToServersToReplicateTo(ServerData selected, int messageType, byte[] data, out System.Collections.Generic.List<string> failedUpdates)
+        {
+            failedUpdates = new System.Collections.Generic.List<string>();
+            if (selected == null)
+            {
+                return false;
+            }
+            bool flag = true;
+            foreach (ServerToReplicate replicate in selected.ServersToReplicateTo)
+            {
+                IStreamingServerServiceWCFInterface iface2 = null;
+                DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
+                try
+                {
+                    ServerInfo localServerInfo = null;
+                    iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
+                    bool flag2 = false;
+                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(messageType, 1, data, Program.LocalSettings.ClientTransport));
+                    if ((message != null) && (message.MessageVersion == 1))
+                    {
+                        flag2 = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
+                    }
+                    if (!flag2)
+                    {
+                        failedUpdates.Add(replicate.ToString());
+                        flag = false;
+                    }
+                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                }
+                catch (Exception)
+                {
+                    failedUpdates.Add(replicate.ToString());
+                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    flag = false;
+                }
+            }
+            return flag;
+        }
     }
 }
