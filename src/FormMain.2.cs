@@ -333,7 +333,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             statusLableServerReplicationActive.Visible = status.ServerReplicationActive;
 
-            Version clientVersion = System.Reflection.Assembly.GetEntryAssembly().GetName().Version;
+            Version clientVersion = _clientVersion;
 
             string serverVersionString = status.ServerVersionInfo;
 

@@ -373,7 +373,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			this.panelReplication.Dock = System.Windows.Forms.DockStyle.Top;
 			this.panelReplication.Location = new System.Drawing.Point(0, 25);
 			this.panelReplication.Name = "panelReplication";
-			this.panelReplication.Size = new System.Drawing.Size(1000, 32);
+			this.panelReplication.Size = new System.Drawing.Size(1000, 56);
 			this.panelReplication.TabIndex = 1;
 			// 
 			// label3
@@ -398,7 +398,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			// label4
 			// 
 			this.label4.AutoSize = true;
-			this.label4.Location = new System.Drawing.Point(286, 9);
+			this.label4.Location = new System.Drawing.Point(9, 35);
 			this.label4.Name = "label4";
 			this.label4.Size = new System.Drawing.Size(40, 13);
 			this.label4.TabIndex = 2;
@@ -408,7 +408,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			// 
 			this.panelConnectionStatus.BackgroundImage = global::StreamingServerServiceConfigurationToolWCF.Properties.Resources.cross;
 			this.panelConnectionStatus.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Center;
-			this.panelConnectionStatus.Location = new System.Drawing.Point(330, 7);
+			this.panelConnectionStatus.Location = new System.Drawing.Point(56, 33);
 			this.panelConnectionStatus.Name = "panelConnectionStatus";
 			this.panelConnectionStatus.Size = new System.Drawing.Size(18, 18);
 			this.panelConnectionStatus.TabIndex = 3;
@@ -418,9 +418,9 @@ namespace StreamingServerServiceConfigurationToolWCF
 			this.txtServerConnectionStatus.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
 			| System.Windows.Forms.AnchorStyles.Right)));
 			this.txtServerConnectionStatus.AutoEllipsis = true;
-			this.txtServerConnectionStatus.Location = new System.Drawing.Point(352, 9);
+			this.txtServerConnectionStatus.Location = new System.Drawing.Point(78, 35);
 			this.txtServerConnectionStatus.Name = "txtServerConnectionStatus";
-			this.txtServerConnectionStatus.Size = new System.Drawing.Size(480, 13);
+			this.txtServerConnectionStatus.Size = new System.Drawing.Size(900, 13);
 			this.txtServerConnectionStatus.TabIndex = 4;
 			this.txtServerConnectionStatus.Text = "No Server Selected";
 			// 
@@ -440,7 +440,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			// splitContainer1
 			// 
 			this.splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;
-			this.splitContainer1.Location = new System.Drawing.Point(0, 57);
+			this.splitContainer1.Location = new System.Drawing.Point(0, 81);
 			this.splitContainer1.Name = "splitContainer1";
 			// 
 			// splitContainer1.Panel1
@@ -450,7 +450,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			// splitContainer1.Panel2
 			// 
 			this.splitContainer1.Panel2.Controls.Add(this.tableLayoutPanel2);
-			this.splitContainer1.Size = new System.Drawing.Size(1000, 521);
+			this.splitContainer1.Size = new System.Drawing.Size(1000, 497);
 			this.splitContainer1.SplitterDistance = 540;
 			this.splitContainer1.TabIndex = 2;
 			// 
@@ -593,6 +593,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			// ColumnStatus
 			// 
 			this.ColumnStatus.DataPropertyName = "StreamState";
+			this.ColumnStatus.DefaultCellStyle.NullValue = null;
 			this.ColumnStatus.HeaderText = "Status";
 			this.ColumnStatus.Name = "ColumnStatus";
 			this.ColumnStatus.ReadOnly = true;
@@ -658,6 +659,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			// LUI_Licenced
 			// 
 			this.LUI_Licenced.DataPropertyName = "LUI_Licenced";
+			this.LUI_Licenced.DefaultCellStyle.NullValue = null;
 			this.LUI_Licenced.HeaderText = "LUI";
 			this.LUI_Licenced.Name = "LUI_Licenced";
 			this.LUI_Licenced.ReadOnly = true;
@@ -667,6 +669,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			// IsPool
 			// 
 			this.IsPool.DataPropertyName = "IsPoolLicence";
+			this.IsPool.DefaultCellStyle.NullValue = null;
 			this.IsPool.HeaderText = "Pool";
 			this.IsPool.Name = "IsPool";
 			this.IsPool.ReadOnly = true;
