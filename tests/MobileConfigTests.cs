@@ -1,0 +1,150 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Melledor.StreamingServer.Common;
+using Melledor.StreamingServer.Comms.WCF;
+using StreamingServerServiceConfigurationToolWCF;
+using Xunit;
+
+public class MobileConfigTests
+{
+    static object Call(object form, string method, params object[] args) =>
+        form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+
+    static Action Click(object form, string handler) => () => Call(form, handler, null, EventArgs.Empty);
+
+    /// <summary>
+    /// Answers the dialog T that handler opens: sets the named controls (text, number, tick or list
+    /// index) and clicks its OK.
+    /// </summary>
+    static void Answer<T>(Action handler, params object[] nameValues) where T : Form =>
+        Ui.Answer<T>(f =>
+        {
+            for (int i = 0; i < nameValues.Length; i += 2)
+            {
+                Control c = Ui.Find<Control>(f, (string)nameValues[i]);
+                object v = nameValues[i + 1];
+                if (c is NumericUpDown n) n.Value = (int)v;
+                else if (c is CheckBox b) b.Checked = (bool)v;
+                else if (c is ComboBox cmb) cmb.SelectedIndex = (int)v;
+                else c.Text = (string)v;
+            }
+            Ui.Find<Button>(f, "buttonOK").PerformClick();
+        }, handler);
+
+    /// <summary>
+    /// As Answer, then returns the caption of the message box that follows the dialog.
+    /// </summary>
+    static string Refused<T>(Action handler, params object[] nameValues) where T : Form
+    {
+        string caption = null;
+        Answer<T>(() => caption = Ui.MessageBox(handler), nameValues);
+        return caption;
+    }
+
+    [Fact]
+    public void ClientConfigurationOfAUserIsEditedAndHandedBackOnOK()
+    {
+        MobileClientConfigHelper given = new MobileClientConfigHelper { ShowBandwidth = true, PtzLockDuration = -1 };
+        given.Themecolour.A = 128;
+        given.Servers.ServerList.Add(new ClientServer { Host = "host1", Username = "one" });
+        FormUser formUser = new FormUser(new User { Name = "u", MobileApplictionConfigXml = given.GenerateConfigXml() }, null, null, null);
+
+        Ui.Answer<FormEditMobileClientConfig>(editor =>
+        {
+            Assert.True(Ui.Find<CheckBox>(editor, "chkShowBandwidth").Checked);
+            Assert.Equal("Never", Ui.Find<ComboBox>(editor, "cmbPtzLockDuration").Text);
+            Assert.Equal(Color.FromArgb(128, 0, 120, 215), Ui.Find<Panel>(editor, "panelThemeSwatch").BackColor);
+            Assert.Equal(1, Ui.Find<DataGridView>(editor, "dataServers").Rows.Count);
+
+            Ui.Find<CheckBox>(editor, "chkShowBandwidth").Checked = false;
+            Answer<FormMobileClientServer>(Click(editor, "btnAddServer_Click"), "txbHost", "host2", "txbName", "two", "numericPort", 5555, "chkEncryption", true);
+            Answer<ColourDialogRGBA>(Click(editor, "panelThemeSwatch_Click"), "numericRed", 10, "numericAlpha", 64);
+            Call(editor, "btnOK_Click", null, EventArgs.Empty);
+        }, Click(formUser, "btnEditMobileClientConfiguration_Click"));
+
+        MobileClientConfigHelper back = new MobileClientConfigHelper();
+        back.ImportConfigFromXml((string)typeof(FormUser).GetField("_mobileApplictionConfigXml", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(formUser));
+        Assert.False(back.ShowBandwidth);
+        Assert.Equal(-1, back.PtzLockDuration);
+        Assert.Equal((64, 10, 120, 215), (back.Themecolour.A, back.Themecolour.R, back.Themecolour.G, back.Themecolour.B));
+        Assert.Equal(new[] { "host1|one|4444|0", "host2|two|5555|1" }, back.Servers.ServerList.Select(s => $"{s.Host}|{s.Username}|{s.Port}|{s.Encryption}"));
+    }
+
+    [Fact]
+    public void ClientServerMatchingAnotherIsRefusedOnAddAndEdit()
+    {
+        MobileClientConfigHelper given = new MobileClientConfigHelper();
+        given.Servers.ServerList.Add(new ClientServer { Host = "host1" });
+        given.Servers.ServerList.Add(new ClientServer { Host = "host2" });
+        FormEditMobileClientConfig editor = new FormEditMobileClientConfig(given.GenerateConfigXml(), null);
+
+        Assert.Equal("Client Server", Refused<FormMobileClientServer>(Click(editor, "btnAddServer_Click"), "txbHost", "host1"));
+        Assert.Equal("Client Server", Refused<FormMobileClientServer>(() => Call(editor, "EditClientServer", 1), "txbHost", "host1"));
+        Assert.Null(Refused<FormMobileClientServer>(() => Call(editor, "EditClientServer", 0), "txbName", "first"));
+
+        Call(editor, "btnOK_Click", null, EventArgs.Empty);
+        MobileClientConfigHelper back = new MobileClientConfigHelper();
+        back.ImportConfigFromXml(editor.MobileApplictionConfigXml);
+        Assert.Equal(new[] { "host1|first", "host2|" }, back.Servers.ServerList.Select(s => $"{s.Host}|{s.Username}"));
+    }
+
+    [Fact]
+    public void EncoderConfigurationIsEditedAndReturnedOnOK()
+    {
+        MobileEncoderConfigHelper given = new MobileEncoderConfigHelper { Layout = 2 };
+        given.Servers.ServerList.Add(new EncoderServer { Host = "host1", Streamid = "s1" });
+        given.Rtspsources.Sources.Add(new RTSPSource { Address = "rtsp://cam1" });
+        FormEditMobileEncoderConfig editor = new FormEditMobileEncoderConfig(given.GenerateConfigXml(), null, null);
+        Assert.Equal(3, Ui.Find<DataGridView>(editor, "dataProfiles").Rows.Count);
+        Assert.Equal("Portrait", Ui.Find<ComboBox>(editor, "cmbLayout").Text);
+        Assert.Equal("rtsp://cam1", Ui.Find<ListBox>(editor, "listRTSPSources").Items[0].ToString());
+
+        Answer<FormMobileEncoderProfile>(Click(editor, "btnAddProfile_Click"), "txbName", "Top", "numericWidth", 1920, "numericHeight", 1080);
+        Answer<FormMobileEncoderProfile>(() => Call(editor, "EditProfile", 2), "numericBitrate", 3000);
+        Answer<FormMobileEncoderServer>(Click(editor, "btnAddServer_Click"), "txbHost", "host2", "txbName", "s2", "chkEncryption", true);
+        Answer<FormEditMobileEncoderRTSPSource>(Click(editor, "buttonAddRTSPSource_Click"), "txbAddress", "rtsp://cam2", "cmbTransport", 0);
+        Call(editor, "btnOK_Click", null, EventArgs.Empty);
+
+        MobileEncoderConfigHelper back = new MobileEncoderConfigHelper();
+        back.ImportConfigFromXml(editor.MobileApplictionConfigXml);
+        Assert.Equal((2, "Medium"), (back.Layout, back.DefaultProfile));
+        Assert.Equal(new[] { "Low|10|256|352*288", "Medium|15|768|640*480", "High|25|3000|1280*720", "Top|6|100|1920*1080" }, back.Profiles.ProfileList.Select(p => $"{p.Name}|{p.Frames}|{p.Bitrate}|{p.Resolution}"));
+        Assert.Equal(new[] { "host1|s1|8000|0", "host2|s2|8000|1" }, back.Servers.ServerList.Select(s => $"{s.Host}|{s.Streamid}|{s.Port}|{s.Encryption}"));
+        Assert.Equal(new[] { "rtsp://cam1|1", "rtsp://cam2|0" }, back.Rtspsources.Sources.Select(r => $"{r.Address}|{r.Transport}"));
+    }
+
+    [Fact]
+    public void EncoderEditorKeepsItsLimitsAndRefusesDuplicates()
+    {
+        MobileEncoderConfigHelper given = new MobileEncoderConfigHelper();
+        for (int i = 4; i <= 6; i++)
+            given.Profiles.ProfileList.Add(new Profile { Name = "P" + i, Frames = 5, Bitrate = 100, Resolution = "320*240" });
+        given.Servers.ServerList.Add(new EncoderServer { Host = "host1" });
+        given.Rtspsources.Sources.Add(new RTSPSource { Address = "rtsp://cam1" });
+        FormEditMobileEncoderConfig editor = new FormEditMobileEncoderConfig(given.GenerateConfigXml(), null, null);
+
+        Assert.Equal("Profile", Refused<FormMobileEncoderProfile>(Click(editor, "btnAddProfile_Click"), "txbName", "Low"));
+        Assert.Equal("Profile", Refused<FormMobileEncoderProfile>(() => Call(editor, "EditProfile", 1), "txbName", "Low"));
+        Answer<FormMobileEncoderProfile>(Click(editor, "btnAddProfile_Click"), "txbName", "P7");
+        Assert.Equal("Profile", Ui.MessageBox(Click(editor, "btnAddProfile_Click")));
+
+        Assert.Equal("Encoder Server", Refused<FormMobileEncoderServer>(Click(editor, "btnAddServer_Click"), "txbHost", "host1"));
+        Answer<FormMobileEncoderServer>(Click(editor, "btnAddServer_Click"), "txbHost", "host1", "numericPort", 8001);
+        Assert.Equal("Encoder Server", Refused<FormMobileEncoderServer>(() => Call(editor, "EditServers", 1), "numericPort", 8000));
+
+        Assert.Equal("RTSP Source", Refused<FormEditMobileEncoderRTSPSource>(Click(editor, "buttonAddRTSPSource_Click"), "txbAddress", "rtsp://cam1", "cmbTransport", 0));
+        Answer<FormEditMobileEncoderRTSPSource>(Click(editor, "buttonAddRTSPSource_Click"), "txbAddress", "rtsp://cam2");
+        Assert.Equal("RTSP Source", Refused<FormEditMobileEncoderRTSPSource>(() => Call(editor, "EditRTSPSource", 1), "txbAddress", "rtsp://cam1"));
+        Assert.Equal("RTSP Source", Ui.MessageBox(Click(editor, "buttonAddRTSPSource_Click")));
+
+        Call(editor, "btnOK_Click", null, EventArgs.Empty);
+        MobileEncoderConfigHelper back = new MobileEncoderConfigHelper();
+        back.ImportConfigFromXml(editor.MobileApplictionConfigXml);
+        Assert.Equal(new[] { "Low", "Medium", "High", "P4", "P5", "P6", "P7" }, back.Profiles.ProfileList.Select(p => p.Name));
+        Assert.Equal(new[] { "host1|8000", "host1|8001" }, back.Servers.ServerList.Select(s => $"{s.Host}|{s.Port}"));
+        Assert.Equal(new[] { "rtsp://cam1", "rtsp://cam2" }, back.Rtspsources.Sources.Select(r => r.Address));
+    }
+}
