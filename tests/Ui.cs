@@ -10,7 +10,7 @@ using System.Windows.Forms;
 /// </summary>
 static class Ui
 {
-    public static T Answer<T>(Action<T> answer, Action action) where T : Form
+    public static T Answer<T>(Action<T> answer, Action action, Func<T, bool> match = null) where T : Form
     {
         T found = null;
         Form[] before = Application.OpenForms.Cast<Form>().ToArray();
@@ -18,7 +18,7 @@ static class Ui
         {
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f));
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !before.Contains(f) && (match == null || match(f)));
                 if (form == null || found != null)
                     return;
                 found = form;
@@ -36,8 +36,22 @@ static class Ui
     /// </summary>
     public static string MessageBox(Action action, DialogResult result = DialogResult.OK)
     {
-        Form box = Answer<Form>(f => { f.DialogResult = result; f.Close(); }, action);
+        Form box = Answer<Form>(f => { f.DialogResult = result; f.Close(); }, action, f => f.GetType().Name == "MessageBoxForm");
         return box?.Text;
+    }
+
+    /// <summary>
+    /// Runs the message loop until condition holds; fails after ten seconds.
+    /// </summary>
+    public static void WaitFor(Func<bool> condition)
+    {
+        DateTime end = DateTime.Now.AddSeconds(10);
+        while (!condition())
+        {
+            Xunit.Assert.True(DateTime.Now < end, "Timed out waiting " + string.Join(" | ", Application.OpenForms.Cast<Form>().Select(f => f.Text)));
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(20);
+        }
     }
 
     public static T Find<T>(Control parent, string name) where T : Control

@@ -1,0 +1,58 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using StreamingServer;
+using StreamingServerServiceConfigurationToolWCF;
+using Xunit;
+
+/// <summary>
+/// A stand-in server on a free loopback port with a copy of the sample state, and the main window
+/// connected to it the way the program joins them: the server is a hand-added one, last connected to.
+/// </summary>
+sealed class Connected : IDisposable
+{
+    public readonly StandInServer Server;
+    public readonly FormMain Form;
+
+    public Connected(bool sample = true)
+    {
+        string state = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+        if (sample)
+            File.Copy("sample-state.xml", state);
+        Server = StandInServer.Start(FreePort(), "Test", state);
+
+        LocalUserSettings settings = Program.LocalSettings;
+        settings.ManuallyAddedServers = new List<ManuallyAddedServer> { new ManuallyAddedServer { MachineName = Environment.MachineName, ServerName = "Test", WCFPort = Server.Port } };
+        settings.LastConnectedWCFMachineName = Environment.MachineName;
+        settings.LastConnectedWCFPort = Server.Port;
+        settings.Save();
+
+        Form = new FormMain();
+        Form.Show();
+        Ui.WaitFor(() => Status.StartsWith("Connected - Protocol Version"));
+        Ui.WaitFor(() => Grid("dataGridViewStreams").Rows.Count == Server.State.Streams.Count);
+    }
+
+    public string Status => Ui.Find<Label>(Form, "txtServerConnectionStatus").Text;
+
+    public DataGridView Grid(string name) => Ui.Find<DataGridView>(Form, name);
+
+    public static int FreePort()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+
+    public void Dispose()
+    {
+        Form.Close();
+        Form.Dispose();
+        Server.Dispose();
+    }
+}
