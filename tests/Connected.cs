@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -17,17 +18,22 @@ sealed class Connected : IDisposable
     public readonly StandInServer Server;
     public readonly FormMain Form;
 
-    public Connected(bool sample = true)
+    /// <param name="sample">start the server with a copy of the sample state, else empty</param>
+    /// <param name="prepare">changes the server's state before the window connects</param>
+    /// <param name="configure">changes the settings the window starts with (all others are the defaults)</param>
+    public Connected(bool sample = true, Action<StandInServer> prepare = null, Action<LocalUserSettings> configure = null)
     {
         string state = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
         if (sample)
             File.Copy("sample-state.xml", state);
         Server = StandInServer.Start(FreePort(), "Test", state);
+        prepare?.Invoke(Server);
 
-        LocalUserSettings settings = Program.LocalSettings;
-        settings.ManuallyAddedServers = new List<ManuallyAddedServer> { new ManuallyAddedServer { MachineName = Environment.MachineName, ServerName = "Test", WCFPort = Server.Port } };
+        LocalUserSettings settings = new LocalUserSettings();
+        settings.ManuallyAddedServers.Add(new ManuallyAddedServer { MachineName = Environment.MachineName, ServerName = "Test", WCFPort = Server.Port });
         settings.LastConnectedWCFMachineName = Environment.MachineName;
         settings.LastConnectedWCFPort = Server.Port;
+        configure?.Invoke(settings);
         settings.Save();
 
         Form = new FormMain();
@@ -35,6 +41,11 @@ sealed class Connected : IDisposable
         Ui.WaitFor(() => Status.StartsWith("Connected - Protocol Version"));
         Ui.WaitFor(() => Grid("dataGridViewStreams").Rows.Count == Server.State.Streams.Count);
     }
+
+    /// <summary>
+    /// The objects bound to the rows of a grid of the window, in their order.
+    /// </summary>
+    public List<T> Rows<T>(string grid) => Grid(grid).Rows.Cast<DataGridViewRow>().Select(r => (T)r.DataBoundItem).ToList();
 
     public string Status => Ui.Find<Label>(Form, "txtServerConnectionStatus").Text;
 

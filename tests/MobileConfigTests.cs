@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Melledor.StreamingServer.Common;
 using Melledor.StreamingServer.Comms.WCF;
@@ -10,40 +9,6 @@ using Xunit;
 
 public class MobileConfigTests
 {
-    static object Call(object form, string method, params object[] args) =>
-        form.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-
-    static Action Click(object form, string handler) => () => Call(form, handler, null, EventArgs.Empty);
-
-    /// <summary>
-    /// Answers the dialog T that handler opens: sets the named controls (text, number, tick or list
-    /// index) and clicks its OK.
-    /// </summary>
-    static void Answer<T>(Action handler, params object[] nameValues) where T : Form =>
-        Ui.Answer<T>(f =>
-        {
-            for (int i = 0; i < nameValues.Length; i += 2)
-            {
-                Control c = Ui.Find<Control>(f, (string)nameValues[i]);
-                object v = nameValues[i + 1];
-                if (c is NumericUpDown n) n.Value = (int)v;
-                else if (c is CheckBox b) b.Checked = (bool)v;
-                else if (c is ComboBox cmb) cmb.SelectedIndex = (int)v;
-                else c.Text = (string)v;
-            }
-            Ui.Find<Button>(f, "buttonOK").PerformClick();
-        }, handler);
-
-    /// <summary>
-    /// As Answer, then returns the caption of the message box that follows the dialog.
-    /// </summary>
-    static string Refused<T>(Action handler, params object[] nameValues) where T : Form
-    {
-        string caption = null;
-        Answer<T>(() => caption = Ui.MessageBox(handler), nameValues);
-        return caption;
-    }
-
     [Fact]
     public void ClientConfigurationOfAUserIsEditedAndHandedBackOnOK()
     {
@@ -60,13 +25,13 @@ public class MobileConfigTests
             Assert.Equal(1, Ui.Find<DataGridView>(editor, "dataServers").Rows.Count);
 
             Ui.Find<CheckBox>(editor, "chkShowBandwidth").Checked = false;
-            Answer<FormMobileClientServer>(Click(editor, "btnAddServer_Click"), "txbHost", "host2", "txbName", "two", "numericPort", 5555, "chkEncryption", true);
-            Answer<ColourDialogRGBA>(Click(editor, "panelThemeSwatch_Click"), "numericRed", 10, "numericAlpha", 64);
-            Call(editor, "btnOK_Click", null, EventArgs.Empty);
-        }, Click(formUser, "btnEditMobileClientConfiguration_Click"));
+            Ui.Fill<FormMobileClientServer>(Ui.Click(editor, "btnAddServer_Click"), "txbHost", "host2", "txbName", "two", "numericPort", 5555, "chkEncryption", true);
+            Ui.Fill<ColourDialogRGBA>(Ui.Click(editor, "panelThemeSwatch_Click"), "numericRed", 10, "numericAlpha", 64);
+            Ui.Call(editor, "btnOK_Click", null, EventArgs.Empty);
+        }, Ui.Click(formUser, "btnEditMobileClientConfiguration_Click"));
 
         MobileClientConfigHelper back = new MobileClientConfigHelper();
-        back.ImportConfigFromXml((string)typeof(FormUser).GetField("_mobileApplictionConfigXml", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(formUser));
+        back.ImportConfigFromXml(Ui.Field<string>(formUser, "_mobileApplictionConfigXml"));
         Assert.False(back.ShowBandwidth);
         Assert.Equal(-1, back.PtzLockDuration);
         Assert.Equal((64, 10, 120, 215), (back.Themecolour.A, back.Themecolour.R, back.Themecolour.G, back.Themecolour.B));
@@ -81,11 +46,11 @@ public class MobileConfigTests
         given.Servers.ServerList.Add(new ClientServer { Host = "host2" });
         FormEditMobileClientConfig editor = new FormEditMobileClientConfig(given.GenerateConfigXml(), null);
 
-        Assert.Equal("Client Server", Refused<FormMobileClientServer>(Click(editor, "btnAddServer_Click"), "txbHost", "host1"));
-        Assert.Equal("Client Server", Refused<FormMobileClientServer>(() => Call(editor, "EditClientServer", 1), "txbHost", "host1"));
-        Assert.Null(Refused<FormMobileClientServer>(() => Call(editor, "EditClientServer", 0), "txbName", "first"));
+        Assert.Equal("Client Server", Ui.Refused<FormMobileClientServer>(Ui.Click(editor, "btnAddServer_Click"), "txbHost", "host1"));
+        Assert.Equal("Client Server", Ui.Refused<FormMobileClientServer>(() => Ui.Call(editor, "EditClientServer", 1), "txbHost", "host1"));
+        Assert.Null(Ui.Refused<FormMobileClientServer>(() => Ui.Call(editor, "EditClientServer", 0), "txbName", "first"));
 
-        Call(editor, "btnOK_Click", null, EventArgs.Empty);
+        Ui.Call(editor, "btnOK_Click", null, EventArgs.Empty);
         MobileClientConfigHelper back = new MobileClientConfigHelper();
         back.ImportConfigFromXml(editor.MobileApplictionConfigXml);
         Assert.Equal(new[] { "host1|first", "host2|" }, back.Servers.ServerList.Select(s => $"{s.Host}|{s.Username}"));
@@ -102,11 +67,11 @@ public class MobileConfigTests
         Assert.Equal("Portrait", Ui.Find<ComboBox>(editor, "cmbLayout").Text);
         Assert.Equal("rtsp://cam1", Ui.Find<ListBox>(editor, "listRTSPSources").Items[0].ToString());
 
-        Answer<FormMobileEncoderProfile>(Click(editor, "btnAddProfile_Click"), "txbName", "Top", "numericWidth", 1920, "numericHeight", 1080);
-        Answer<FormMobileEncoderProfile>(() => Call(editor, "EditProfile", 2), "numericBitrate", 3000);
-        Answer<FormMobileEncoderServer>(Click(editor, "btnAddServer_Click"), "txbHost", "host2", "txbName", "s2", "chkEncryption", true);
-        Answer<FormEditMobileEncoderRTSPSource>(Click(editor, "buttonAddRTSPSource_Click"), "txbAddress", "rtsp://cam2", "cmbTransport", 0);
-        Call(editor, "btnOK_Click", null, EventArgs.Empty);
+        Ui.Fill<FormMobileEncoderProfile>(Ui.Click(editor, "btnAddProfile_Click"), "txbName", "Top", "numericWidth", 1920, "numericHeight", 1080);
+        Ui.Fill<FormMobileEncoderProfile>(() => Ui.Call(editor, "EditProfile", 2), "numericBitrate", 3000);
+        Ui.Fill<FormMobileEncoderServer>(Ui.Click(editor, "btnAddServer_Click"), "txbHost", "host2", "txbName", "s2", "chkEncryption", true);
+        Ui.Fill<FormEditMobileEncoderRTSPSource>(Ui.Click(editor, "buttonAddRTSPSource_Click"), "txbAddress", "rtsp://cam2", "cmbTransport", 0);
+        Ui.Call(editor, "btnOK_Click", null, EventArgs.Empty);
 
         MobileEncoderConfigHelper back = new MobileEncoderConfigHelper();
         back.ImportConfigFromXml(editor.MobileApplictionConfigXml);
@@ -126,21 +91,21 @@ public class MobileConfigTests
         given.Rtspsources.Sources.Add(new RTSPSource { Address = "rtsp://cam1" });
         FormEditMobileEncoderConfig editor = new FormEditMobileEncoderConfig(given.GenerateConfigXml(), null, null);
 
-        Assert.Equal("Profile", Refused<FormMobileEncoderProfile>(Click(editor, "btnAddProfile_Click"), "txbName", "Low"));
-        Assert.Equal("Profile", Refused<FormMobileEncoderProfile>(() => Call(editor, "EditProfile", 1), "txbName", "Low"));
-        Answer<FormMobileEncoderProfile>(Click(editor, "btnAddProfile_Click"), "txbName", "P7");
-        Assert.Equal("Profile", Ui.MessageBox(Click(editor, "btnAddProfile_Click")));
+        Assert.Equal("Profile", Ui.Refused<FormMobileEncoderProfile>(Ui.Click(editor, "btnAddProfile_Click"), "txbName", "Low"));
+        Assert.Equal("Profile", Ui.Refused<FormMobileEncoderProfile>(() => Ui.Call(editor, "EditProfile", 1), "txbName", "Low"));
+        Ui.Fill<FormMobileEncoderProfile>(Ui.Click(editor, "btnAddProfile_Click"), "txbName", "P7");
+        Assert.Equal("Profile", Ui.MessageBox(Ui.Click(editor, "btnAddProfile_Click")));
 
-        Assert.Equal("Encoder Server", Refused<FormMobileEncoderServer>(Click(editor, "btnAddServer_Click"), "txbHost", "host1"));
-        Answer<FormMobileEncoderServer>(Click(editor, "btnAddServer_Click"), "txbHost", "host1", "numericPort", 8001);
-        Assert.Equal("Encoder Server", Refused<FormMobileEncoderServer>(() => Call(editor, "EditServers", 1), "numericPort", 8000));
+        Assert.Equal("Encoder Server", Ui.Refused<FormMobileEncoderServer>(Ui.Click(editor, "btnAddServer_Click"), "txbHost", "host1"));
+        Ui.Fill<FormMobileEncoderServer>(Ui.Click(editor, "btnAddServer_Click"), "txbHost", "host1", "numericPort", 8001);
+        Assert.Equal("Encoder Server", Ui.Refused<FormMobileEncoderServer>(() => Ui.Call(editor, "EditServers", 1), "numericPort", 8000));
 
-        Assert.Equal("RTSP Source", Refused<FormEditMobileEncoderRTSPSource>(Click(editor, "buttonAddRTSPSource_Click"), "txbAddress", "rtsp://cam1", "cmbTransport", 0));
-        Answer<FormEditMobileEncoderRTSPSource>(Click(editor, "buttonAddRTSPSource_Click"), "txbAddress", "rtsp://cam2");
-        Assert.Equal("RTSP Source", Refused<FormEditMobileEncoderRTSPSource>(() => Call(editor, "EditRTSPSource", 1), "txbAddress", "rtsp://cam1"));
-        Assert.Equal("RTSP Source", Ui.MessageBox(Click(editor, "buttonAddRTSPSource_Click")));
+        Assert.Equal("RTSP Source", Ui.Refused<FormEditMobileEncoderRTSPSource>(Ui.Click(editor, "buttonAddRTSPSource_Click"), "txbAddress", "rtsp://cam1", "cmbTransport", 0));
+        Ui.Fill<FormEditMobileEncoderRTSPSource>(Ui.Click(editor, "buttonAddRTSPSource_Click"), "txbAddress", "rtsp://cam2");
+        Assert.Equal("RTSP Source", Ui.Refused<FormEditMobileEncoderRTSPSource>(() => Ui.Call(editor, "EditRTSPSource", 1), "txbAddress", "rtsp://cam1"));
+        Assert.Equal("RTSP Source", Ui.MessageBox(Ui.Click(editor, "buttonAddRTSPSource_Click")));
 
-        Call(editor, "btnOK_Click", null, EventArgs.Empty);
+        Ui.Call(editor, "btnOK_Click", null, EventArgs.Empty);
         MobileEncoderConfigHelper back = new MobileEncoderConfigHelper();
         back.ImportConfigFromXml(editor.MobileApplictionConfigXml);
         Assert.Equal(new[] { "Low", "Medium", "High", "P4", "P5", "P6", "P7" }, back.Profiles.ProfileList.Select(p => p.Name));

@@ -54,6 +54,52 @@ static class Ui
         }
     }
 
+    /// <summary>
+    /// Answers the dialog T that handler opens: sets the named controls (text, number, tick or list
+    /// index) and clicks its OK.
+    /// </summary>
+    public static void Fill<T>(Action handler, params object[] nameValues) where T : Form =>
+        Answer<T>(f =>
+        {
+            for (int i = 0; i < nameValues.Length; i += 2)
+            {
+                Control c = Find<Control>(f, (string)nameValues[i]);
+                object v = nameValues[i + 1];
+                if (c is NumericUpDown n) n.Value = (int)v;
+                else if (c is CheckBox b) b.Checked = (bool)v;
+                else if (c is ComboBox cmb) cmb.SelectedIndex = (int)v;
+                else c.Text = (string)v;
+            }
+            Find<Button>(f, "buttonOK").PerformClick();
+        }, handler);
+
+    /// <summary>
+    /// As Fill, then returns the caption of the message box that follows the dialog.
+    /// </summary>
+    public static string Refused<T>(Action handler, params object[] nameValues) where T : Form
+    {
+        string caption = null;
+        Fill<T>(() => caption = MessageBox(handler), nameValues);
+        return caption;
+    }
+
+    /// <summary>
+    /// Calls a private method of the program, such as an event handler.
+    /// </summary>
+    public static object Call(object target, string method, params object[] args) =>
+        target.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).Invoke(target, args);
+
+    /// <summary>
+    /// An action that calls a private event handler as a click would.
+    /// </summary>
+    public static Action Click(object target, string handler) => () => Call(target, handler, null, EventArgs.Empty);
+
+    /// <summary>
+    /// Reads a private field of the program.
+    /// </summary>
+    public static T Field<T>(object target, string field) =>
+        (T)target.GetType().GetField(field, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(target);
+
     public static T Find<T>(Control parent, string name) where T : Control
     {
         return (T)parent.Controls.Find(name, true).Single();
