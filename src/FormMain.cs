@@ -638,8 +638,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 return;
             }
 
-            txtServerConnectionStatus.Text = "Connecting to server...";
-            SetGUIItemsNotConnected(""); //good place to tidy up!
+            SetGUIItemsNotConnected("Connecting to server..."); //good place to tidy up!
 
             Thread connThread = new Thread(() =>
             {
