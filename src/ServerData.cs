@@ -38,6 +38,7 @@ namespace StreamingServerServiceConfigurationToolWCF
         #endregion
 
         #region Properties
+        [System.Xml.Serialization.XmlIgnore]
         public IPEndPoint EP
         {
             get
