@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Melledor.StreamingServer.Comms.WCF;
+using StreamingServer;
+using StreamingServerServiceConfigurationToolWCF;
+using StreamingServerServiceWCFInterface;
+using Xunit;
+using Stream = Melledor.StreamingServer.Comms.WCF.Stream;
+
+public class LiveUpdateTests
+{
+    const string FrontEntrance = "6f1d2c3a-8b4e-4a51-9d2e-1c7f0a9b3e01";
+
+    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+    /// <summary>
+    /// The text of the message box that action shows. Mono's MessageBoxForm keeps it in msgbox_text.
+    /// </summary>
+    static string BoxText(Action action)
+    {
+        string text = null;
+        Ui.Answer<Form>(f => { text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.Close(); }, action, f => f.GetType().Name == "MessageBoxForm");
+        return text;
+    }
+
+    /// <summary>
+    /// Opens file in the file dialog that action shows. Mono's dialog starts in a Desktop folder that
+    /// does not exist here and refuses any file until it is taken to one that does.
+    /// </summary>
+    static void OpenFile(Action action, string file) => Ui.Answer<Form>(d =>
+    {
+        foreach (string name in new[] { Path.GetDirectoryName(file), file })
+        {
+            All(d).OfType<ComboBox>().First(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
+            All(d).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+        }
+    }, action);
+
+    static string Names(Connected c) => string.Join(",", c.Rows<Stream>("dataGridViewStreams").Select(s => s.Name).OrderBy(n => n));
+
+    [Fact]
+    public void EmptyServerRefusesALicenceThenWarnsThatNoAdminUserExists()
+    {
+        string file = Path.GetTempFileName();
+        File.WriteAllBytes(file, ServerLicence.ToBytes(new ServerLicence { MaxEncoders = 10 }, false));
+        Connected c = null;
+        string said = null;
+        bool stayedOpen = false;
+        Ui.Answer<FormLicence>(f =>
+        {
+            said = BoxText(() => OpenFile(Ui.Click(f, "buttonLoad_Click"), file));
+            stayedOpen = f.Visible;
+            Ui.Find<Button>(f, "buttonCancel").PerformClick();
+        }, () => c = new Connected(false));
+        using (c)
+        {
+            Assert.Equal("The server refused the licence.", said);
+            Assert.True(stayedOpen);
+            Assert.Equal("Test - VSSAdmin", c.Form.Text);
+
+            Action usersClosed = () => Ui.Answer<FormUsers>(f => f.Close(), Ui.Click(c.Form, "toolStripButtonUsers_Click"));
+            Assert.Equal("No Admin User Detected,\r\nPlease set at least One Admin User", BoxText(usersClosed));
+            lock (c.Server.State)
+                c.Server.State.Users.Add(new User { Name = "admin", AllowAdmin = true });
+            Assert.Null(BoxText(usersClosed));
+        }
+    }
+
+    [Fact]
+    public void KeepAliveShowsANewCountAndReconnectsToARestartedServer()
+    {
+        using (Connected c = new Connected())
+        {
+            Label count = Ui.Find<Label>(c.Form, "labelStreamCount");
+            Assert.Equal("(2/0)", count.Text);
+            lock (c.Server.State)
+                c.Server.State.Streams.Add(new Stream { Guid = "g3", Name = "Side Gate" });
+            Ui.Call(c.Form, "_wcfCallbackKeepAliveTimer_Elapsed", null, null);
+            Assert.Equal("(3/0)", count.Text);
+
+            c.Server.Dispose();
+            string state = Path.GetTempFileName();
+            File.Copy("sample-state.xml", state, true);
+            using (StandInServer again = StandInServer.Start(c.Server.Port, "Again", state))
+            {
+                lock (again.State)
+                    again.State.Streams.RemoveAt(1);
+                Ui.Call(c.Form, "_wcfCallbackKeepAliveTimer_Elapsed", null, null);
+                Ui.WaitFor(() => c.Form.Text == "Again - VSSAdmin" && c.Status.StartsWith("Connected - Protocol Version"));
+                Assert.Equal("Front Entrance", Names(c));
+                Assert.Equal("(1/0)", count.Text);
+            }
+        }
+    }
+
+    [Fact]
+    public void ChangesMadeOnTheServerShowWithoutARefresh()
+    {
+        using (Connected c = new Connected(prepare: s => s.State.Users.Add(new User { Guid = "g-guest", Name = "guest" })))
+        {
+            Ui.WaitFor(() => Ui.Find<LinkLabel>(c.Form, "linkConnectedAdminTools").Text == "Connected VSSAdmins: 1");
+
+            c.Server.SetStreamState(FrontEntrance, StreamState.Offline);
+            Ui.WaitFor(() => c.Rows<Stream>("dataGridViewStreams").All(s => s.StreamState == StreamState.Offline));
+            c.Server.ConnectPlayer(new PlayerConnection { Id = 3, StreamName = "Loading Bay", User = "guest" });
+            Ui.WaitFor(() => c.Grid("dataGridViewConnectedClients").Rows.Count == 3);
+
+            // Another admin tool changes the server: the program's own quick connection stands in for it.
+            IStreamingServerServiceWCFInterface other = (IStreamingServerServiceWCFInterface)Ui.Call(c.Form, "CreateQuickWCFConnection", Environment.MachineName, c.Server.Port, null, null);
+            Action<int, object> send = (id, data) => other.GenericCall(new WCFCommsMessage(id, 1, WCFCommsHelper.ObjectToByteArray(data, false), enClientTransport.NetTcp));
+            send(0x30, new Stream { Guid = "g3", Name = "Side Gate" });
+            Ui.WaitFor(() => Names(c) == "Front Entrance,Loading Bay,Side Gate" && Ui.Find<Label>(c.Form, "labelStreamCount").Text == "(3/0)");
+            send(0x31, new List<object> { "g3", Stream.ToBytes(new Stream { Name = "Back Gate" }, false) });
+            Ui.WaitFor(() => Names(c) == "Back Gate,Front Entrance,Loading Bay");
+            // A message of a newer version than the tool knows is dropped.
+            ((IMyContractCallback)c.Form).GenericCallbackFunction(new WCFCommsMessage((int)enCallbackMessageTypes.ServerStreamRemoved, 2, Stream.ToBytes(new Stream { Guid = FrontEntrance }, false), enClientTransport.NetTcp));
+            send(50, "g3");
+            Ui.WaitFor(() => Names(c) == "Front Entrance,Loading Bay");
+            send((int)GenericCallCommands.PlayerConnectionForceDisconnect, new PlayerConnection { Id = 3 });
+            Ui.WaitFor(() => c.Grid("dataGridViewConnectedClients").Rows.Count == 2);
+
+            int users = 0;
+            Ui.Answer<FormUsers>(f =>
+            {
+                send((int)WCFMessageType.ServiceClientDeleteUser, "g-guest");
+                Ui.WaitFor(() => (users = Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count) == 1);
+                f.Close();
+            }, Ui.Click(c.Form, "toolStripButtonUsers_Click"));
+            Assert.Equal(1, users);
+            other.Abort();
+        }
+    }
+
+    [Fact]
+    public void OptionsAreSavedAndApplied()
+    {
+        using (Connected c = new Connected())
+        {
+            ToolStripButton replication = Ui.Field<ToolStripButton>(c.Form, "toolStripButtonReplication");
+            Assert.False(replication.Visible);
+            Ui.Answer<FormOptions>(f =>
+            {
+                Ui.Find<CheckBox>(f, "chkReplicationEnabled").Checked = true;
+                Ui.Find<Button>(f, "buttonCancel").PerformClick();
+            }, Ui.Click(c.Form, "toolStripButtonOptions_Click"));
+            Assert.False(Program.LocalSettings.ReplicationEnabled);
+
+            Ui.Fill<FormOptions>(Ui.Click(c.Form, "toolStripButtonOptions_Click"), "chkReplicationEnabled", true, "chkShowRecordingButtons", true, "numericUpDownConnectionTimeOut", 5);
+            LocalUserSettings saved = new LocalUserSettings();
+            Assert.True(saved.Load());
+            Assert.Equal((true, true, 5), (saved.ReplicationEnabled, saved.ShowRecordingButtons, saved.GeneralConnectionTimeOut));
+            Ui.WaitFor(() => replication.Visible);
+            // The unlicensed server allows no recording, so the column stays hidden.
+            Assert.False(Ui.Field<DataGridViewColumn>(c.Form, "ColumnRecording").Visible);
+        }
+    }
+}
