@@ -409,6 +409,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                     this._udpListener.ExclusiveAddressUse = false; // only if you want to send/receive on same machine.
                     this._udpListener.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                     this._udpListener.Client.Bind(new IPEndPoint(IPAddress.Any, serverInfoUDPListenPort));
+                    _udpListenPort = serverInfoUDPListenPort;
 
                     _udpListener.BeginReceive(new AsyncCallback(UdpListenerReceiveCallback), this);
                 }
