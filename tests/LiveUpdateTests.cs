@@ -156,6 +156,13 @@ public class LiveUpdateTests
             Ui.WaitFor(() => replication.Visible);
             // The unlicensed server allows no recording, so the column stays hidden.
             Assert.False(Ui.Field<DataGridViewColumn>(c.Form, "ColumnRecording").Visible);
+
+            // A listen port changed and set back is bound again.
+            foreach (int port in new[] { 9262, 8262 })
+            {
+                Ui.Fill<FormOptions>(Ui.Click(c.Form, "toolStripButtonOptions_Click"), "numericUpDownListenPort", port);
+                Ui.WaitFor(() => (Ui.Field<System.Net.Sockets.UdpClient>(c.Form, "_udpListener")?.Client.LocalEndPoint as System.Net.IPEndPoint)?.Port == port);
+            }
         }
     }
 }
