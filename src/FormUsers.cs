@@ -213,16 +213,16 @@ namespace StreamingServerServiceConfigurationToolWCF
                 _sortUsers = new SortableBindingList<User>(users);
                 bindingSourceUsers.DataSource = _sortUsersVisible;
                 dataGridView1.DataSource = bindingSourceUsers;
-                //Find this record again
-                if (!string.IsNullOrEmpty(lastGuid))
-                {
-                    bindingSourceUsers.Position = bindingSourceUsers.IndexOf(users.FirstOrDefault(u => u.Guid == lastGuid));
-                }
                 // Rebuilds _sortUsersVisible from the freshly loaded _sortUsers using the current
                 // search text; without this call the grid keeps showing the previous list. It
                 // relies on the DataSource being set above, because the filter looks up the
                 // CurrencyManager for dataGridView1.DataSource.
                 this.txbQuickFindEncoder_TextChanged(null, null);
+                //Find this record again
+                if (!string.IsNullOrEmpty(lastGuid))
+                {
+                    bindingSourceUsers.Position = bindingSourceUsers.IndexOf(users.FirstOrDefault(u => u.Guid == lastGuid));
+                }
             }
             catch (Exception)
             {
