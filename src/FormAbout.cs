@@ -55,8 +55,7 @@ namespace StreamingServerServiceConfigurationToolWCF
         public void SetCurrentServerData(ServerData server)
         {
             _currentServer = server;
-            // ServerData's == is false against null, so the check goes through object.
-            bool hasServer = (object)server != null;
+            bool hasServer = server != null;
             buttonBackupSettings.Enabled = hasServer;
             buttonBackupLogs.Enabled = hasServer;
             buttonRestore.Enabled = hasServer;
