@@ -409,6 +409,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                 // at least 4 bytes. A shorter payload throws and triggers a reconnect.
                 StreamingServerServiceWCFInterface.WCFCommsMessage msgGetProtocol = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((short)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetProtocol, (short)StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
 
+                // A reload after a replication update replaces the version shown, not adds another.
+                txtServerConnectionStatus.Text = txtServerConnectionStatus.Text.Split(new[] { " - Protocol Version: " }, StringSplitOptions.None)[0];
                 if (msgGetProtocol == null || msgGetProtocol.MessageVersion != StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
                 {
                     _serverProtocolVersion = -1;
