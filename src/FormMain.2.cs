@@ -441,6 +441,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                     }
                     else
                         _serverVersionInfo = "Unknown";
+                    // An open About window was given the version before it was read.
+                    lock (_formAboutLock)
+                        if (_formAbout != null)
+                            _formAbout.SetServerVersion(_serverVersionInfo);
 
                     m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((short)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetServerToReplicate, (short)StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
 
