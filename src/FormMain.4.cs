@@ -896,6 +896,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                         _serverData.RemoveAt(i);
                 }
                 LoadManuallyAddedServers();
+                serversComboBox.SelectedItem = _selectedServerForConnect;
             }
         }
     }
