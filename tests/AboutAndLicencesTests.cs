@@ -10,19 +10,6 @@ using Xunit;
 
 public class AboutAndLicencesTests
 {
-    // As in ReplicationTests: quick connections must get a pool thread within 2 s.
-    static AboutAndLicencesTests() => System.Threading.ThreadPool.SetMinThreads(32, 32);
-
-    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-
-    // Answers the file dialog that action opens with path. Mono's dialog starts in the last folder
-    // or on the desktop and says so in a message box when there is none: it gets the file's folder.
-    static void FileDialog(Action action, string path) => Ui.Answer<Form>(d =>
-    {
-        All(d).OfType<ComboBox>().First(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-        All(d).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
-    }, () => { Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.GetDirectoryName(path)); action(); }, d => d.GetType().Name == "DialogForm");
-
     static void About(Connected c, Action<FormAbout> use) => Ui.Answer<FormAbout>(f => { use(f); f.Close(); }, Ui.Click(c.Form, "toolStripButtonAbout_Click"));
 
     static void Reconnected(Connected c, int streams) => Ui.WaitFor(() => c.Status.StartsWith("Connected - Protocol Version") && c.Grid("dataGridViewStreams").Rows.Count == streams);
@@ -39,7 +26,7 @@ public class AboutAndLicencesTests
                 string labels() => string.Join("|", new[] { "labelToolVersion", "labelServer", "labelServerVersion" }.Select(n => Ui.Find<Label>(f, n).Text));
                 string shown = $"Version: {typeof(FormAbout).Assembly.GetName().Version}|Server: Test - {Environment.MachineName}:{c.Server.Port}|Server version: {typeof(StandInServer).Assembly.GetName().Version}";
                 Assert.Equal(shown, labels());
-                FileDialog(Ui.Click(f, "buttonUpdateLicence_Click"), file);
+                Ui.FileDialog(Ui.Click(f, "buttonUpdateLicence_Click"), file);
                 Assert.False(c.Status.StartsWith("Connected"));
                 Reconnected(c, 2);
                 Assert.Equal(shown, labels());
@@ -56,15 +43,15 @@ public class AboutAndLicencesTests
         {
             About(c, f =>
             {
-                FileDialog(Ui.Click(f, "buttonBackupSettings_Click"), settings);
-                FileDialog(Ui.Click(f, "buttonBackupLogs_Click"), logs);
+                Ui.FileDialog(Ui.Click(f, "buttonBackupSettings_Click"), settings);
+                Ui.FileDialog(Ui.Click(f, "buttonBackupLogs_Click"), logs);
                 Assert.Equal("PK", File.ReadAllText(logs).Substring(0, 2));
 
                 lock (c.Server.State)
                     c.Server.State.Streams.RemoveAt(1);
-                Assert.Equal("Restore settings", Ui.MessageBox(() => FileDialog(Ui.Click(f, "buttonRestore_Click"), logs)));
+                Assert.Equal("Restore settings", Ui.MessageBox(() => Ui.FileDialog(Ui.Click(f, "buttonRestore_Click"), logs)));
                 Reconnected(c, 1);
-                Assert.Null(Ui.MessageBox(() => FileDialog(Ui.Click(f, "buttonRestore_Click"), settings)));
+                Assert.Null(Ui.MessageBox(() => Ui.FileDialog(Ui.Click(f, "buttonRestore_Click"), settings)));
                 Reconnected(c, 2);
             });
         }

@@ -15,6 +15,10 @@ using Xunit;
 /// </summary>
 sealed class Connected : IDisposable
 {
+    // The stand-ins keep threads of the tests' pool busy; past its small minimum a new one can
+    // take longer than the 2 s in which a quick connection must open.
+    static Connected() => System.Threading.ThreadPool.SetMinThreads(32, 32);
+
     public readonly StandInServer Server;
     public readonly FormMain Form;
 

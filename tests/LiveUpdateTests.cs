@@ -15,31 +15,6 @@ public class LiveUpdateTests
 {
     const string FrontEntrance = "6f1d2c3a-8b4e-4a51-9d2e-1c7f0a9b3e01";
 
-    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-
-    /// <summary>
-    /// The text of the message box that action shows. Mono's MessageBoxForm keeps it in msgbox_text.
-    /// </summary>
-    static string BoxText(Action action)
-    {
-        string text = null;
-        Ui.Answer<Form>(f => { text = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); f.Close(); }, action, f => f.GetType().Name == "MessageBoxForm");
-        return text;
-    }
-
-    /// <summary>
-    /// Opens file in the file dialog that action shows. Mono's dialog starts in a Desktop folder that
-    /// does not exist here and refuses any file until it is taken to one that does.
-    /// </summary>
-    static void OpenFile(Action action, string file) => Ui.Answer<Form>(d =>
-    {
-        foreach (string name in new[] { Path.GetDirectoryName(file), file })
-        {
-            All(d).OfType<ComboBox>().First(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = name;
-            All(d).OfType<Button>().First(b => b.Text == "Open").PerformClick();
-        }
-    }, action);
-
     static string Names(Connected c) => string.Join(",", c.Rows<Stream>("dataGridViewStreams").Select(s => s.Name).OrderBy(n => n));
 
     [Fact]
@@ -52,7 +27,7 @@ public class LiveUpdateTests
         bool stayedOpen = false;
         Ui.Answer<FormLicence>(f =>
         {
-            said = BoxText(() => OpenFile(Ui.Click(f, "buttonLoad_Click"), file));
+            said = Ui.Says(() => Ui.FileDialog(Ui.Click(f, "buttonLoad_Click"), file));
             stayedOpen = f.Visible;
             Ui.Find<Button>(f, "buttonCancel").PerformClick();
         }, () => c = new Connected(false));
@@ -63,10 +38,10 @@ public class LiveUpdateTests
             Assert.Equal("Test - VSSAdmin", c.Form.Text);
 
             Action usersClosed = () => Ui.Answer<FormUsers>(f => f.Close(), Ui.Click(c.Form, "toolStripButtonUsers_Click"));
-            Assert.Equal("No Admin User Detected,\r\nPlease set at least One Admin User", BoxText(usersClosed));
+            Assert.Equal("No Admin User Detected,\r\nPlease set at least One Admin User", Ui.Says(usersClosed));
             lock (c.Server.State)
                 c.Server.State.Users.Add(new User { Name = "admin", AllowAdmin = true });
-            Assert.Null(BoxText(usersClosed));
+            Assert.Null(Ui.Says(usersClosed));
         }
     }
 

@@ -12,10 +12,6 @@ public class ReplicationTests
 {
     const string Servers = "dataGridViewAvailableServers", Members = "dataGridViewReplicationServersForSelected";
 
-    // The stand-ins keep threads of the tests' pool busy; past its small minimum a new one can
-    // take longer than the 2 s in which a quick connection must open.
-    static ReplicationTests() => System.Threading.ThreadPool.SetMinThreads(32, 32);
-
     // Replication on, second hand-added and adverts unheard: the lists change only through the tool.
     static Connected Connect(StandInServer second, bool grouped) => new Connected(prepare: s =>
         {
@@ -46,30 +42,6 @@ public class ReplicationTests
 
     static void Select(Form f, int row) => Grid(f).CurrentCell = Grid(f).Rows[row].Cells[1];
 
-    /// <summary>
-    /// Runs action, answers Yes (or OK) to each message box it shows and returns the last one's text.
-    /// </summary>
-    static string Says(Action action)
-    {
-        string text = null;
-        List<Form> seen = new List<Form>();
-        using (Timer timer = new Timer { Interval = 50 })
-        {
-            timer.Tick += (s, e) =>
-            {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm" && !seen.Contains(f));
-                if (box == null)
-                    return;
-                seen.Add(box);
-                text = Ui.Field<string>(box, "msgbox_text");
-                box.DialogResult = DialogResult.Yes;
-                box.Close();
-            };
-            timer.Start();
-            action();
-        }
-        return text;
-    }
 
     [Fact]
     public void ReplicationOpensOnTheConnectedServerAndRefreshReadsItsGroup()
@@ -105,7 +77,7 @@ public class ReplicationTests
             Replication(c, f =>
             {
                 // Offered: every listed server but the selected one and its members.
-                Assert.Equal("Added to server", Says(() => Ui.Answer<FormAvailableServersForReplication>(a =>
+                Assert.Equal("Added to server", Ui.Says(() => Ui.Answer<FormAvailableServersForReplication>(a =>
                 {
                     Assert.Equal(new[] { Member(second) }, Rows<ServerToReplicate>(a, "dataGridViewServers"));
                     Ui.Find<Button>(a, "buttonOK").PerformClick();
@@ -116,13 +88,13 @@ public class ReplicationTests
                 Ui.WaitFor(() => Ui.Field<ToolStripItem>(c.Form, "statusLableServerReplicationActive").Visible);
                 Assert.Equal("Connected - Protocol Version: 1", c.Status);
 
-                Assert.Equal("Deleted from server", Says(Ui.Click(f, "btnRemoveReplicationServerToSelected_Click")));
+                Assert.Equal("Deleted from server", Ui.Says(Ui.Click(f, "btnRemoveReplicationServerToSelected_Click")));
                 Assert.Empty(Group(c.Server));
                 Assert.Empty(Shown(f));
             });
 
             using (FormServerReplication none = new FormServerReplication(new BindingList<ServerData>(), c.Form, null, new LocalUserSettings()))
-                Assert.Equal("Please select a server", Says(Ui.Click(none, "btnAddReplicationServerToSelected_Click")));
+                Assert.Equal("Please select a server", Ui.Says(Ui.Click(none, "btnAddReplicationServerToSelected_Click")));
         }
     }
 
@@ -134,7 +106,7 @@ public class ReplicationTests
         {
             Replication(c, f =>
             {
-                Func<string, string> says = button => Says(Ui.Click(f, button + "_Click"));
+                Func<string, string> says = button => Ui.Says(Ui.Click(f, button + "_Click"));
                 Select(f, 0);
                 Assert.Equal("No servers to update replicate settings to", says("btnSyncToSelected"));
                 Assert.Equal("No Server selected to copy configuration to", says("btnPushChangesToSelected"));

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -82,6 +84,41 @@ static class Ui
         Fill<T>(() => caption = MessageBox(handler), nameValues);
         return caption;
     }
+
+    /// <summary>
+    /// Runs action, answers Yes (or OK) to each message box it shows and returns the last one's text.
+    /// </summary>
+    public static string Says(Action action)
+    {
+        string text = null;
+        List<Form> seen = new List<Form>();
+        using (Timer timer = new Timer { Interval = 50 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm" && !seen.Contains(f));
+                if (box == null)
+                    return;
+                seen.Add(box);
+                text = Field<string>(box, "msgbox_text");
+                box.DialogResult = DialogResult.Yes;
+                box.Close();
+            };
+            timer.Start();
+            action();
+        }
+        return text;
+    }
+
+    static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+
+    // Answers the file dialog that action opens with path. Mono's dialog starts in the last folder
+    // or on the desktop and says so in a message box when there is none: it gets the file's folder.
+    public static void FileDialog(Action action, string path) => Answer<Form>(d =>
+    {
+        All(d).OfType<ComboBox>().First(b => b.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+        All(d).OfType<Button>().First(b => b.Text == "Open" || b.Text == "Save").PerformClick();
+    }, () => { Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", Path.GetDirectoryName(path)); action(); }, d => d.GetType().Name == "DialogForm");
 
     /// <summary>
     /// Calls a private method of the program, such as an event handler.
