@@ -426,6 +426,8 @@ namespace StreamingServerServiceConfigurationToolWCF
             }
             catch (SocketException)
             {
+                this._udpListener?.Close();
+                this._udpListener = null;
                 if (this.InvokeRequired)
                 {
                     this.BeginInvoke(new MethodInvoker(() => { this.toolStripStatusUDPWarning.Visible = true; }));
@@ -579,6 +581,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                     }
                     _serverData.Add(sd);
                     _serverData.Sort("DisplayString", ListSortDirection.Ascending);
+                    serversComboBox.SelectedItem = _selectedServerForConnect;
 
                     if (_serverData.Count == 1)
                     {

@@ -829,7 +829,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                     this.txtServerConnectionStatus.Text = "Connection aborted";
                     this.panelConnectionStatus.BackgroundImage = global::StreamingServerServiceConfigurationToolWCF.Properties.Resources.cross;
                     System.Windows.Forms.Application.DoEvents();
-                    FailedToConnectWCFProc();
+                    FailedToConnectWCFProc("Connection aborted");
                     return;
                 }
 

@@ -42,8 +42,11 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             protected virtual int CompareAscending(object xValue, object yValue)
             {
-                // Values that are not comparable but differ are ordered by their ToString text.
-                return xValue is IComparable
+                // Empty values come first; values that are not comparable but differ are ordered
+                // by their ToString text.
+                return xValue == null || yValue == null
+                    ? (xValue == null ? (yValue == null ? 0 : -1) : 1)
+                    : xValue is IComparable
                     ? ((IComparable)xValue).CompareTo(yValue)
                     : !xValue.Equals(yValue)
                     ? xValue.ToString().CompareTo(yValue.ToString())
@@ -263,6 +266,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             _sortProperty = property;
             _sortDirection = direction;
             _isSorted = true;
+            OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
         protected override bool IsSortedCore => _isSorted;

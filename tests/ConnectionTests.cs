@@ -38,6 +38,12 @@ public class ConnectionTests
             Assert.True(Item(c.Form, "toolStripStatusUDPWarning").Visible);
             Assert.Equal(1, Sessions(c.Server));
 
+            // Once the port is free, OK in Options binds it.
+            taken.Close();
+            Ui.Fill<FormOptions>(Ui.Click(c.Form, "toolStripButtonOptions_Click"));
+            Ui.WaitFor(() => (Ui.Field<UdpClient>(c.Form, "_udpListener")?.Client.LocalEndPoint as IPEndPoint)?.Port == 8262);
+            Assert.False(Item(c.Form, "toolStripStatusUDPWarning").Visible);
+
             c.Form.Close();
             Assert.Equal(0, Sessions(c.Server));
         }
@@ -48,6 +54,24 @@ public class ConnectionTests
     {
         using (Connected c = new Connected(configure: s => { s.ManuallyAddedServers.Clear(); s.LastConnectedWCFMachineName = ""; }))
             Assert.Equal("^ Test - " + Environment.MachineName + ":" + c.Server.Port, Ui.Find<ComboBox>(c.Form, "serversComboBox").Text);
+    }
+
+    [Fact]
+    public void AServerFoundWhileConnectedIsListedInOrderAndTheBoxKeepsTheConnectedOne()
+    {
+        string state = Path.GetTempFileName();
+        File.Copy("sample-state.xml", state, true);
+        using (StandInServer other = StandInServer.Start(Connected.FreePort(), "Other", state))
+        using (Connected c = new Connected())
+        {
+            ComboBox box = Ui.Find<ComboBox>(c.Form, "serversComboBox");
+            Ui.WaitFor(() => box.Items.Count == 2);
+            Assert.Equal(new[] { "^ Other", "Test" }, box.Items.Cast<ServerData>().Select(s => s.ServerName));
+            Assert.Equal("Test", ((ServerData)box.SelectedItem).ServerName);
+            box.SelectedIndex = 0;
+            Ui.Call(c.Form, "serversComboBox_SelectionChangeCommitted", null, EventArgs.Empty);
+            Ui.WaitFor(() => c.Form.Text == "Other - VSSAdmin");
+        }
     }
 
     [Fact]
@@ -103,6 +127,7 @@ public class ConnectionTests
             Assert.Null(Ui.Answer<FormLogOn>(f => f.Close(), () => Assert.NotNull(c.Form.BackupServerAsZip(remote))));
 
             Assert.Equal("Log on", Ui.Refused<FormLogOn>(() => { Choose(c.Form, remote); Ui.WaitFor(() => c.Status == "Not Connected To Service"); }, "txbPassword", "wrong"));
+            Assert.NotNull(Ui.Answer<FormLogOn>(f => Ui.Find<Button>(f, "buttonCancel").PerformClick(), () => { Choose(c.Form, remote); Ui.WaitFor(() => c.Status == "Connection aborted"); }));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using Melledor.StreamingServer.Comms.WCF;
@@ -102,6 +103,19 @@ public class StreamsAndPlayersTests
             grid.CurrentCell = grid.Rows[Row(c, "Front Entrance")].Cells["ColumnName"];
             Ui.Call(c.Form, "dataGridViewStreams_KeyDown", grid, new KeyEventArgs(Keys.L));
             Assert.Equal(Row(c, "Loading Bay"), grid.CurrentCell.RowIndex);
+        }
+    }
+
+    [Fact]
+    public void EncodersThatNeverConnectedSortFirstByLastConnectedAndLastDescending()
+    {
+        using (Connected c = new Connected(prepare: s => { lock (s.State) s.State.Streams.Add(new Stream { Guid = "g3", Name = "Side Gate", LastConnected = new DateTime(2024, 6, 1) }); }))
+        {
+            DataGridView grid = c.Grid("dataGridViewStreams");
+            grid.Sort(grid.Columns["ColumnLastConnected"], ListSortDirection.Ascending);
+            Assert.Equal(new[] { "Loading Bay", "Front Entrance", "Side Gate" }, c.Rows<Stream>("dataGridViewStreams").Select(s => s.Name));
+            grid.Sort(grid.Columns["ColumnLastConnected"], ListSortDirection.Descending);
+            Assert.Equal(new[] { "Side Gate", "Front Entrance", "Loading Bay" }, c.Rows<Stream>("dataGridViewStreams").Select(s => s.Name));
         }
     }
 
