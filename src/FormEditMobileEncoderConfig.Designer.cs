@@ -675,6 +675,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             this.Default.DataPropertyName = "Default";
             this.Default.HeaderText = "Default";
             this.Default.Name = "Default";
+            this.Default.ReadOnly = true;
             this.Default.Width = 50;
             // 
             // Profile

@@ -56,8 +56,8 @@ namespace StreamingServerServiceConfigurationToolWCF
             _serversDataBindingSource.DataSource = _serverData;          
             dataGridViewAvailableServers.DataSource = _serversDataBindingSource;
             // Subscribed before the preselection below, so moving Position there raises
-            // CurrentItemChanged. That fills the replication group grid for the preselected
-            // server.
+            // CurrentItemChanged. A preselection at the first row does not move it, so the group
+            // grid is filled once more after it.
             _serversDataBindingSource.CurrentItemChanged += _serversReplicationDataBindingSource_CurrentItemChanged;
             dataGridViewReplicationServersForSelected.DataSource = _serversToReplicateToBindingSource;
 
@@ -81,6 +81,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
                 _loggedOnServerData.Add(_currentlySelected);
             }
+            _serversReplicationDataBindingSource_CurrentItemChanged(null, null);
         }
                                                
         private void _serversReplicationDataBindingSource_CurrentItemChanged(object sender, EventArgs e)
@@ -111,6 +112,7 @@ namespace StreamingServerServiceConfigurationToolWCF
      
         private void btnEditManuallyAddedServers_Click(object sender, EventArgs e)
         {                                                     
+            var selected = _serversDataBindingSource.Current as ServerData;
             var manualServers = new BindingList<ServerData>();
             var notAManualServer = new List<ServerData>();
             // Splits the list into manually added servers, which the child form edits, and the
@@ -146,6 +148,9 @@ namespace StreamingServerServiceConfigurationToolWCF
                 // written out, together with the servers data source.
                 _serverReplicationManipulation.UpdateManualServersConfigurationFileAndServersDataSource(
                     _formManuallyAddedServers.Data.ToList());
+                // The list was rebuilt in place: the selected server, or the first if it is gone.
+                _serversDataBindingSource.Position = Math.Max(0, _serversDataBindingSource.IndexOf(selected));
+                _serversReplicationDataBindingSource_CurrentItemChanged(null, null);
             }
         }
 
@@ -341,12 +346,19 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             // Copies from the server selected on the left to the group member selected on the
             // right.
-            if (_serverReplicationManipulation.PushReplicationConfigurationData(currentlySelectedServerData, selectedServerToReplicateTo))
-                MessageBox.Show("Configuration data successfully copied to server",
-                                "Copy Configuration", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-            else
-                MessageBox.Show("Configuration data FAILED to copy to server",
-                                 "Copy Configuration", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            try
+            {
+                if (_serverReplicationManipulation.PushReplicationConfigurationData(currentlySelectedServerData, selectedServerToReplicateTo))
+                    MessageBox.Show("Configuration data successfully copied to server",
+                                    "Copy Configuration", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                else
+                    MessageBox.Show("Configuration data FAILED to copy to server",
+                                     "Copy Configuration", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void btnCheckSelectedServer_Click(object sender, EventArgs e)

@@ -82,6 +82,27 @@ public class MobileConfigTests
     }
 
     [Fact]
+    public void ClickingAProfilesDefaultBoxMakesItTheOnlyDefault()
+    {
+        using (FormEditMobileEncoderConfig editor = new FormEditMobileEncoderConfig("", null, null))
+        {
+            DataGridView grid = Ui.Find<DataGridView>(editor, "dataProfiles");
+            editor.Show();
+            ((TabControl)grid.Parent.Parent).SelectedTab = (TabPage)grid.Parent;
+            // Pressed and released on the High row's box, as the mouse does.
+            Rectangle box = grid.GetCellDisplayRectangle(0, 2, false);
+            MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+            foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                Ui.Call(grid, step, click);
+            Assert.Equal(new object[] { false, false, true }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].EditedFormattedValue));
+            Ui.Call(editor, "btnOK_Click", null, EventArgs.Empty);
+            MobileEncoderConfigHelper back = new MobileEncoderConfigHelper();
+            back.ImportConfigFromXml(editor.MobileApplictionConfigXml);
+            Assert.Equal("High", back.DefaultProfile);
+        }
+    }
+
+    [Fact]
     public void EncoderEditorKeepsItsLimitsAndRefusesDuplicates()
     {
         MobileEncoderConfigHelper given = new MobileEncoderConfigHelper();

@@ -32,7 +32,7 @@ public class ReplicationTests
             return s.State.ServersToReplicateTo.ToList();
     }
 
-    static void Replication(Connected c, Action<FormServerReplication> use) => Ui.Answer<FormServerReplication>(f => { use(f); f.Close(); }, Ui.Click(c.Form, "toolStripButtonReplication_Click"));
+    static void Replication(Connected c, Action<FormServerReplication> use) => Assert.NotNull(Ui.Answer<FormServerReplication>(f => { use(f); f.Close(); }, Ui.Click(c.Form, "toolStripButtonReplication_Click")));
 
     static List<T> Rows<T>(Form f, string grid) => Ui.Find<DataGridView>(f, grid).Rows.Cast<DataGridViewRow>().Select(r => (T)r.DataBoundItem).ToList();
 
@@ -46,24 +46,27 @@ public class ReplicationTests
     [Fact]
     public void ReplicationOpensOnTheConnectedServerAndRefreshReadsItsGroup()
     {
-        using (StandInServer second = StandInServer.Start(Connected.FreePort(), "Second"))
-        using (Connected c = Connect(second, false))
+        // The connected server sorts first: its group shows although the preselection moves nothing.
+        using (StandInServer second = StandInServer.Start(Connected.FreePort(), "Upstairs"))
+        using (Connected c = Connect(second, true))
         {
             ToolStripItem button = Ui.Field<ToolStripItem>(c.Form, "toolStripButtonReplication");
             Assert.True(button.Visible && button.Enabled);
             Replication(c, f =>
             {
-                Assert.Equal(new[] { "Second", "Test" }, Rows<ServerData>(f, Servers).Select(s => s.ServerName));
-                Assert.Equal(1, Grid(f).CurrentRow.Index);
+                Assert.Equal(new[] { "Test", "Upstairs" }, Rows<ServerData>(f, Servers).Select(s => s.ServerName));
+                Assert.Equal(0, Grid(f).CurrentRow.Index);
+                Assert.Equal(new[] { Member(second) }, Shown(f));
+                Select(f, 1);
                 Assert.Empty(Shown(f));
+                Select(f, 0);
+                Assert.Equal(new[] { Member(second) }, Shown(f));
 
                 lock (c.Server.State)
-                    c.Server.State.ServersToReplicateTo.Add(Member(second));
+                    c.Server.State.ServersToReplicateTo.Clear();
                 Ui.Click(f, "refreshToolStripMenuItem_Click")();
-                Assert.Equal(new[] { Member(second) }, Shown(f));
-                Assert.Equal(1, Grid(f).Rows[1].Cells["ReplicationServers"].Value);
-                Select(f, 0);
                 Assert.Empty(Shown(f));
+                Assert.Equal(0, Grid(f).Rows[0].Cells["ReplicationServers"].Value);
             });
         }
     }
@@ -107,6 +110,7 @@ public class ReplicationTests
             Replication(c, f =>
             {
                 Func<string, string> says = button => Ui.Says(Ui.Click(f, button + "_Click"));
+                Assert.Equal(new[] { Member(second) }, Shown(f));
                 Select(f, 0);
                 Assert.Equal("No servers to update replicate settings to", says("btnSyncToSelected"));
                 Assert.Equal("No Server selected to copy configuration to", says("btnPushChangesToSelected"));
@@ -123,6 +127,7 @@ public class ReplicationTests
 
                 second.Dispose();
                 Assert.Equal($"Failed to create connection to {Environment.MachineName} : {second.Port}", says("btnCheckSelectedServer"));
+                Assert.Equal($"Failed to create connection to {Environment.MachineName} : {second.Port}", says("btnPushChangesToSelected"));
             });
         }
     }
@@ -131,16 +136,23 @@ public class ReplicationTests
     public void HandAddedServersAreEditedAndListedAfterARestart()
     {
         using (StandInServer second = StandInServer.Start(Connected.FreePort(), "Second"))
-        using (Connected c = Connect(second, false))
+        using (Connected c = Connect(second, true))
         {
-            Replication(c, f => Ui.Answer<FormManuallyAddedServers>(m =>
+            Replication(c, f =>
             {
-                Ui.Find<TextBox>(m, "txbMachineName").Text = "far-host";
-                Ui.Find<TextBox>(m, "txbServerName").Text = "Far";
-                Ui.Find<NumericUpDown>(m, "numericUpDownWCFPort").Value = 8070;
-                Ui.Find<Button>(m, "buttonAdd").PerformClick();
-                Ui.Find<Button>(m, "buttonOK").PerformClick();
-            }, Ui.Click(f, "btnEditManuallyAddedServers_Click")));
+                Assert.NotNull(Ui.Answer<FormManuallyAddedServers>(m =>
+                {
+                    Ui.Find<TextBox>(m, "txbMachineName").Text = "far-host";
+                    Ui.Find<TextBox>(m, "txbServerName").Text = "Far";
+                    Ui.Find<NumericUpDown>(m, "numericUpDownWCFPort").Value = 8070;
+                    Ui.Find<Button>(m, "buttonAdd").PerformClick();
+                    Ui.Find<Button>(m, "buttonOK").PerformClick();
+                }, Ui.Click(f, "btnEditManuallyAddedServers_Click")));
+                // The list was rebuilt in place: the selected server stays highlighted and acted on.
+                Assert.Equal((2, "Test"), (Grid(f).CurrentRow.Index, ((ServerData)Ui.Field<BindingSource>(f, "_serversDataBindingSource").Current).ServerName));
+                Ui.Click(f, "refreshToolStripMenuItem_Click")();
+                Assert.Equal(new[] { Member(second) }, Shown(f));
+            });
             ComboBox servers = Ui.Find<ComboBox>(c.Form, "serversComboBox");
             Assert.Contains("* Far - far-host:8070", servers.Items.Cast<ServerData>().Select(s => s.ToString()));
             Assert.Equal("Test", ((ServerData)servers.SelectedItem).ServerName);
