@@ -10,7 +10,7 @@ using Xunit;
 
 public class AboutAndLicencesTests
 {
-    static void About(Connected c, Action<FormAbout> use) => Ui.Answer<FormAbout>(f => { use(f); f.Close(); }, Ui.Click(c.Form, "toolStripButtonAbout_Click"));
+    static void About(Connected c, Action<FormAbout> use) => Assert.NotNull(Ui.Answer<FormAbout>(f => { use(f); f.Close(); }, Ui.Click(c.Form, "toolStripButtonAbout_Click")));
 
     static void Reconnected(Connected c, int streams) => Ui.WaitFor(() => c.Status.StartsWith("Connected - Protocol Version") && c.Grid("dataGridViewStreams").Rows.Count == streams);
 
@@ -74,7 +74,7 @@ public class AboutAndLicencesTests
                     server.State.ClientLicences.Add(new ClientLicence { Name = "Desk", Identity = "ID-1" });
             }, configure: s => s.ReplicationEnabled = true))
         {
-            Ui.Answer<FormClientLicenses>(f =>
+            Assert.NotNull(Ui.Answer<FormClientLicenses>(f =>
             {
                 DataGridView grid = Ui.Find<DataGridView>(f, "dataGridViewLicences");
                 TextBox name = Ui.Find<TextBox>(f, "txbName"), identity = Ui.Find<TextBox>(f, "txbIdentity");
@@ -95,7 +95,7 @@ public class AboutAndLicencesTests
                 Assert.Equal("Delete Client Licence", Ui.MessageBox(Ui.Click(f, "buttonDelete_Click"), DialogResult.Yes));
                 Assert.Equal(1, grid.Rows.Count);
                 f.Close();
-            }, Ui.Click(c.Form, "toolStripButtonClientLicenses_Click"));
+            }, Ui.Click(c.Form, "toolStripButtonClientLicenses_Click")));
             Assert.All(new[] { c.Server, replica }, s => Assert.Equal("Front desk|ID-1", Licences(s)));
         }
     }

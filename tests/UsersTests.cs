@@ -29,11 +29,11 @@ public class UsersTests
     }
 
     // Opens the Users dialog through the main window's handler, runs act in it and closes it.
-    static void InUsers(Connected c, Action<FormUsers, DataGridView> act) => Ui.Answer<FormUsers>(f =>
+    static void InUsers(Connected c, Action<FormUsers, DataGridView> act) => Assert.NotNull(Ui.Answer<FormUsers>(f =>
     {
         act(f, Ui.Find<DataGridView>(f, "dataGridView1"));
         Ui.Find<Button>(f, "buttonClose").PerformClick();
-    }, Ui.Click(c.Form, "toolStripButtonUsers_Click"));
+    }, Ui.Click(c.Form, "toolStripButtonUsers_Click")));
 
     static string Names(DataGridView grid) => string.Join(",", grid.Rows.Cast<DataGridViewRow>().Select(r => ((User)r.DataBoundItem).Name));
 
@@ -90,7 +90,7 @@ public class UsersTests
         using (Connected c = WithUsers())
             InUsers(c, (f, grid) =>
             {
-                Ui.Answer<FormUser>(u =>
+                Assert.NotNull(Ui.Answer<FormUser>(u =>
                 {
                     Assert.False(Ui.Find<CheckBox>(u, "checkBoxAdmin").Enabled);
                     Assert.Equal("Username cannot be blank", Ok(u, " "));
@@ -98,7 +98,7 @@ public class UsersTests
                     Assert.Equal("Username already exists", Ok(u, "ADMIN"));
                     Ui.Find<TextBox>(u, "textPassword").Text = "secret";
                     Assert.Null(Ok(u, " bob "));
-                }, Ui.Click(f, "toolStripButtonAddUser_Click"));
+                }, Ui.Click(f, "toolStripButtonAddUser_Click")));
                 Assert.Equal("secret", Stored(c, "bob").Password);
                 Ui.WaitFor(() => Names(grid) == "admin,carol,dave,bob");
                 Assert.Equal("bob", Current(f).Name);
@@ -112,26 +112,26 @@ public class UsersTests
             InUsers(c, (f, grid) =>
             {
                 grid.CurrentCell = grid.Rows[1].Cells[1];
-                Ui.Answer<FormUser>(u =>
+                Assert.NotNull(Ui.Answer<FormUser>(u =>
                 {
                     Assert.Equal("Username already exists", Ok(u, "Admin"));
                     Ui.Find<TextBox>(u, "textPassword").Text = "new";
                     Ui.Find<DataGridView>(u, "dataGridViewEncoders").Rows[1].Cells["ColumnSelected"].Value = true;
                     Ui.Find<ComboBox>(u, "comboDefault").SelectedIndex = 2;
                     Assert.Null(Ok(u, "carol"));
-                }, () => Ui.Call(f, "dataGridView1_CellMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(1, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0))));
+                }, () => Ui.Call(f, "dataGridView1_CellMouseDoubleClick", grid, new DataGridViewCellMouseEventArgs(1, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)))));
                 User carol = Stored(c, "carol");
                 Assert.Equal(("new", Bay, Bay), (carol.Password, string.Join(",", carol.Streams), carol.DynamicStream));
 
                 // The list reloads on each change and keeps carol selected.
                 Ui.WaitFor(() => ((User)grid.Rows[1].DataBoundItem).Password == "new");
                 Assert.Equal("carol", Current(f).Name);
-                Ui.Answer<FormUser>(u =>
+                Assert.NotNull(Ui.Answer<FormUser>(u =>
                 {
                     Assert.Equal("Loading Bay", Ui.Find<ComboBox>(u, "comboDefault").Text);
                     Ui.Find<ComboBox>(u, "comboDefault").SelectedIndex = 0;
                     Assert.Null(Ok(u));
-                }, Ui.Click(f, "editUserToolStripMenuItem_Click"));
+                }, Ui.Click(f, "editUserToolStripMenuItem_Click")));
                 Assert.Equal("", Stored(c, "carol").DynamicStream);
             });
     }
@@ -166,7 +166,7 @@ public class UsersTests
         using (Connected c = WithUsers())
             InUsers(c, (f, grid) =>
             {
-                Ui.Answer<FormUser>(u =>
+                Assert.NotNull(Ui.Answer<FormUser>(u =>
                 {
                     Ui.Find<CheckBox>(u, "chkSelectAll").Checked = true;
                     Ui.Find<CheckBox>(u, "checkBoxPTZ").Checked = false;
@@ -174,20 +174,20 @@ public class UsersTests
                     Ui.Find<CheckBox>(u, "checkBoxSelectAll").Checked = true;
                     Ui.Click(u, "buttonRandomise_Click")();
                     Assert.Null(Ok(u, "bob"));
-                }, Ui.Click(f, "toolStripButtonAddUser_Click"));
+                }, Ui.Click(f, "toolStripButtonAddUser_Click")));
                 User bob = Stored(c, "bob");
                 Assert.Matches("^[A-Za-z0-9]{8}$", bob.Password);
                 Assert.Equal((false, true, true, true, true, 2), (bob.AllowPTZ, bob.AllowInput, bob.AllowRemoteServices, bob.AllowFileDelete && bob.AllowEventDelete, bob.AllowUserConfiguration, bob.Streams.Count));
 
                 grid.CurrentCell = grid.Rows[0].Cells[1];
-                Ui.Answer<FormUser>(u =>
+                Assert.NotNull(Ui.Answer<FormUser>(u =>
                 {
                     Func<string> enabled = () => string.Join(",", new[] { "groupBoxPermissions", "groupBox1", "comboDefault", "checkBoxSuperUser" }.Select(n => Ui.Find<Control>(u, n).Enabled));
                     Assert.Equal("False,False,False,False", enabled());
                     Ui.Find<CheckBox>(u, "checkBoxAdmin").Checked = false;
                     Assert.Equal("True,True,True,False", enabled());
                     u.Close();
-                }, Ui.Click(f, "editUserToolStripMenuItem_Click"));
+                }, Ui.Click(f, "editUserToolStripMenuItem_Click")));
             });
     }
 
@@ -196,7 +196,7 @@ public class UsersTests
     {
         using (Connected c = WithUsers(s => s.Users.Add(new User { Guid = "e", Name = "erin", AllowVB1XViewer = true })))
         using (FormEditMobileClientConfig editor = new FormEditMobileClientConfig("", Ui.Field<IStreamingServerServiceWCFInterface>(c.Form, "_wcfServiceClient")))
-            Ui.Answer<FormEditMobileClientConfig>(ed =>
+            Assert.NotNull(Ui.Answer<FormEditMobileClientConfig>(ed =>
             {
                 string defaults = new MobileClientConfigHelper().GenerateConfigXml();
                 Assert.Equal("carol,erin -> Mobile Client Configuration", Choose(Ui.Click(ed, "btnResetAllClients_Click")));
@@ -208,7 +208,7 @@ public class UsersTests
                 Assert.Equal(defaults, Stored(c, "carol").MobileApplictionConfigXml);
                 Assert.Contains("<ShowBandwidth>true</ShowBandwidth>", Stored(c, "erin").MobileApplictionConfigXml);
                 ed.Close();
-            }, () => editor.ShowDialog());
+            }, () => editor.ShowDialog()));
     }
 
     [Fact]
@@ -217,9 +217,9 @@ public class UsersTests
         using (Connected c = new Connected(prepare: s => { lock (s.State) s.State.Streams.Add(new Stream { Guid = "g", Name = "Side Gate", EncoderLicenceType = EncoderLicenceType.MobileLite }); }))
         {
             Func<string, string> xml = name => { lock (c.Server.State) return c.Server.State.Streams.Single(s => s.Name == name).MobileApplictionConfigXml; };
-            Ui.Answer<FormStream>(fs =>
+            Assert.NotNull(Ui.Answer<FormStream>(fs =>
             {
-                Ui.Answer<FormEditMobileEncoderConfig>(ed =>
+                Assert.NotNull(Ui.Answer<FormEditMobileEncoderConfig>(ed =>
                 {
                     string defaults = new MobileEncoderConfigHelper().GenerateConfigXml();
                     Assert.Equal("Loading Bay,Side Gate -> Mobile Encoder Configuration", Choose(Ui.Click(ed, "btnResetAllEncoders_Click")));
@@ -231,9 +231,9 @@ public class UsersTests
                     Assert.Contains("<H265>true</H265>", xml("Side Gate"));
                     Assert.Equal(defaults, xml("Loading Bay"));
                     ed.Close();
-                }, () => Ui.Find<Button>(fs, "btnEditMobileEncoderConfiguration").PerformClick());
+                }, () => Ui.Find<Button>(fs, "btnEditMobileEncoderConfiguration").PerformClick()));
                 fs.Close();
-            }, () => Ui.Call(c.Form, "EditStream", c.Rows<Stream>("dataGridViewStreams").Single(s => s.Name == "Loading Bay")));
+            }, () => Ui.Call(c.Form, "EditStream", c.Rows<Stream>("dataGridViewStreams").Single(s => s.Name == "Loading Bay"))));
         }
     }
 }
