@@ -68,8 +68,7 @@ public class ConnectionTests
             Ui.WaitFor(() => box.Items.Count == 2);
             Assert.Equal(new[] { "^ Other", "Test" }, box.Items.Cast<ServerData>().Select(s => s.ServerName));
             Assert.Equal("Test", ((ServerData)box.SelectedItem).ServerName);
-            box.SelectedIndex = 0;
-            Ui.Call(c.Form, "serversComboBox_SelectionChangeCommitted", null, EventArgs.Empty);
+            Choose(c.Form, (ServerData)box.Items[0]);
             Ui.WaitFor(() => c.Form.Text == "Other - VSSAdmin");
         }
     }
