@@ -311,10 +311,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             labelStreamCount.Text = string.Format("({0}/{1})", status.NumberOfStreams, status.MaxEncoders);
 
-            // The colour is compared against the licence's MaxEncoders, while the text shows
-            // status.MaxEncoders, so the two numbers can differ. For example, 12 streams against a
-            // licence of 10 turns the count red even when the text reads "(12/16)".
-            labelStreamCount.ForeColor = serverLicence.MaxEncoders >= status.NumberOfStreams ? System.Windows.Forms.Control.DefaultForeColor : System.Drawing.Color.Red;
+            labelStreamCount.ForeColor = status.MaxEncoders >= status.NumberOfStreams ? System.Windows.Forms.Control.DefaultForeColor : System.Drawing.Color.Red;
 
             // DateTime.MaxValue marks a licence that never expires. Any other expiry within 14
             // days of now, or already past, shows the warning banner.

@@ -51,7 +51,10 @@ public class LiveUpdateTests
         using (Connected c = new Connected())
         {
             Label count = Ui.Find<Label>(c.Form, "labelStreamCount");
-            Assert.Equal("(2/0)", count.Text);
+            Assert.Equal(("(2/0)", System.Drawing.Color.Red), (count.Text, count.ForeColor));
+            // The colour follows the numbers shown, not the licence's limit.
+            Ui.Call(c.Form, "SetGUIStatusData", new StatusData { NumberOfStreams = 2, MaxEncoders = 16 }, new ServerLicence());
+            Assert.Equal(("(2/16)", Control.DefaultForeColor), (count.Text, count.ForeColor));
             lock (c.Server.State)
                 c.Server.State.Streams.Add(new Stream { Guid = "g3", Name = "Side Gate" });
             Ui.Call(c.Form, "_wcfCallbackKeepAliveTimer_Elapsed", null, null);
