@@ -761,8 +761,6 @@ namespace StreamingServerServiceConfigurationToolWCF
                 //stream shouldnt really be null, but this has been know to happen
                 return;
             }
-            // After the thread switch this method does nothing more, so the client count received
-            // here is not shown anywhere.
             if (this.InvokeRequired)
             {
                 //this is not the GUI thread, so
@@ -772,6 +770,16 @@ namespace StreamingServerServiceConfigurationToolWCF
                         Internal_StreamClientsChanged(stream, clients);
                     }));
                 return;
+            }
+            //otherwise
+            foreach (Melledor.StreamingServer.Comms.WCF.Stream item in _bindingSourceStreamsSortable)
+            {
+                if (item.Guid == stream.Guid)
+                {
+                    item.Connections = clients;
+                    dataGridViewStreams.Refresh();
+                    break;
+                }
             }
         }
 

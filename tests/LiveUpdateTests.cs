@@ -84,8 +84,9 @@ public class LiveUpdateTests
 
             c.Server.SetStreamState(FrontEntrance, StreamState.Offline);
             Ui.WaitFor(() => c.Rows<Stream>("dataGridViewStreams").All(s => s.StreamState == StreamState.Offline));
+            Func<object> bayClients = () => c.Grid("dataGridViewStreams").Rows.Cast<DataGridViewRow>().Single(r => ((Stream)r.DataBoundItem).Name == "Loading Bay").Cells["ColumnClients"].Value;
             c.Server.ConnectPlayer(new PlayerConnection { Id = 3, StreamName = "Loading Bay", User = "guest" });
-            Ui.WaitFor(() => c.Grid("dataGridViewConnectedClients").Rows.Count == 3);
+            Ui.WaitFor(() => c.Grid("dataGridViewConnectedClients").Rows.Count == 3 && (int)bayClients() == 1);
 
             // Another admin tool changes the server: the program's own quick connection stands in for it.
             IStreamingServerServiceWCFInterface other = (IStreamingServerServiceWCFInterface)Ui.Call(c.Form, "CreateQuickWCFConnection", Environment.MachineName, c.Server.Port, null, null);
@@ -99,7 +100,7 @@ public class LiveUpdateTests
             send(50, "g3");
             Ui.WaitFor(() => Names(c) == "Front Entrance,Loading Bay");
             send((int)GenericCallCommands.PlayerConnectionForceDisconnect, new PlayerConnection { Id = 3 });
-            Ui.WaitFor(() => c.Grid("dataGridViewConnectedClients").Rows.Count == 2);
+            Ui.WaitFor(() => c.Grid("dataGridViewConnectedClients").Rows.Count == 2 && (int)bayClients() == 0);
 
             int users = 0;
             Ui.Answer<FormUsers>(f =>

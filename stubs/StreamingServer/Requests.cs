@@ -117,8 +117,11 @@ namespace StreamingServer
                 }
                 case 9:
                 {
-                    int player = PlayerConnection.FromBytes(d).Id;
-                    return Zip(Remove(s.Players, x => x.Id == player, CB.ServerPlayerDisconnected));
+                    PlayerConnection player = s.Players.Find(x => x.Id == PlayerConnection.FromBytes(d).Id);
+                    if (!Remove(s.Players, x => x == player, CB.ServerPlayerDisconnected))
+                        return Zip(false);
+                    CountPlayers(player.StreamName);
+                    return Zip(true);
                 }
                 case 10:
                 {

@@ -77,7 +77,20 @@ namespace StreamingServer
             {
                 State.Players.Add(player);
                 Notify(enCallbackMessageTypes.ServerPlayerConnected, player);
+                CountPlayers(player.StreamName);
             }
+        }
+
+        /// <summary>
+        /// Sets the named stream's Connections to the number of its players and tells the clients.
+        /// </summary>
+        void CountPlayers(string streamName)
+        {
+            Stream stream = State.Streams.Find(s => s.Name == streamName);
+            if (stream == null)
+                return;
+            stream.Connections = State.Players.Count(p => p.StreamName == streamName);
+            Notify(enCallbackMessageTypes.ServerStreamConnectionsChanged, new List<object> { Stream.ToBytes(stream, true), stream.Connections });
         }
 
         /// <summary>
