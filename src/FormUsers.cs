@@ -525,7 +525,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 if (e.Button == MouseButtons.Right)
                 {
-                    (sender as DataGridView).Rows[e.RowIndex].Cells[e.ColumnIndex].Selected = true;
+                    (sender as DataGridView).CurrentCell = (sender as DataGridView).Rows[e.RowIndex].Cells[e.ColumnIndex];
                 }
             }
         }

@@ -143,7 +143,8 @@ public class UsersTests
         {
             InUsers(c, (f, grid) =>
             {
-                grid.CurrentCell = grid.Rows[1].Cells[1];
+                // A right-click on carol while admin is current, as .NET sends it.
+                Ui.Call(f, "dataGridView_CellMouseDown", grid, new DataGridViewCellMouseEventArgs(1, 1, 0, 0, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0)));
                 Ui.Click(f, "toolStripMenuItemSetAdmin_Click")();
                 Assert.True(Stored(c, "carol").AllowAdmin);
                 Ui.WaitFor(() => (bool)grid.Rows[1].Cells[0].Value);
