@@ -779,9 +779,8 @@ namespace StreamingServerServiceConfigurationToolWCF
         }
 
         /// <summary>
-        /// The menu acts on the selected row. A right-click does not change the selection, so that
-        /// may not be the row under the pointer. Any item other than the two moves, which is Edit,
-        /// falls to the last branch.
+        /// The menu acts on the selected row, which a right-click makes the row under the pointer.
+        /// Any item other than the two moves, which is Edit, falls to the last branch.
         /// </summary>
         private void contextMenuProfiles_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
         {
@@ -929,6 +928,8 @@ namespace StreamingServerServiceConfigurationToolWCF
         {
             if (e.Button == MouseButtons.Right)
             {
+                if (e.RowIndex >= 0 && e.ColumnIndex >= 0)
+                    dataProfiles.CurrentCell = dataProfiles.Rows[e.RowIndex].Cells[e.ColumnIndex];
                 contextMenuProfiles.Show(Cursor.Position);
                 return;
             }
@@ -936,11 +937,9 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 if (_encoderProfiles.Count > 0)
                 {
-                    if (e.RowIndex < _encoderProfiles.Count)
+                    // A click on the column header arrives with RowIndex -1 and is ignored.
+                    if (e.RowIndex >= 0 && e.RowIndex < _encoderProfiles.Count)
                     {
-                        // A click on the column header arrives with RowIndex -1. That passes the
-                        // check above but matches no row, so every profile loses its Default flag,
-                        // and OK then asks for one to be chosen.
                         for(int i = 0; i < _encoderProfiles.Count; i++)
                         {
                             if (i == e.RowIndex)

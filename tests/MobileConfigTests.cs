@@ -103,6 +103,27 @@ public class MobileConfigTests
     }
 
     [Fact]
+    public void HeaderClickKeepsTheDefaultAndTheMenuActsOnTheRightClickedProfile()
+    {
+        using (FormEditMobileEncoderConfig editor = new FormEditMobileEncoderConfig("", null, null))
+        {
+            DataGridView grid = Ui.Find<DataGridView>(editor, "dataProfiles");
+            editor.Show();
+            // The events .NET sends: a header click has RowIndex -1, a right-click leaves Low current.
+            Action<MouseButtons, int> click = (button, row) => Ui.Call(editor, "dataProfiles_CellMouseClick", grid, new DataGridViewCellMouseEventArgs(0, row, 0, 0, new MouseEventArgs(button, 1, 0, 0, 0)));
+            click(MouseButtons.Left, -1);
+            grid.CurrentCell = grid.Rows[0].Cells[1];
+            click(MouseButtons.Right, 2);
+            Ui.Field<ContextMenuStrip>(editor, "contextMenuProfiles").Close();
+            Ui.Call(editor, "contextMenuProfiles_ItemClicked", null, new ToolStripItemClickedEventArgs(Ui.Field<ToolStripMenuItem>(editor, "toolStripMenuItemMoveUp")));
+            Assert.Null(Ui.MessageBox(() => Ui.Call(editor, "btnOK_Click", null, EventArgs.Empty)));
+            MobileEncoderConfigHelper back = new MobileEncoderConfigHelper();
+            back.ImportConfigFromXml(editor.MobileApplictionConfigXml);
+            Assert.Equal(("Medium", "Low,High,Medium"), (back.DefaultProfile, string.Join(",", back.Profiles.ProfileList.Select(p => p.Name))));
+        }
+    }
+
+    [Fact]
     public void EncoderEditorKeepsItsLimitsAndRefusesDuplicates()
     {
         MobileEncoderConfigHelper given = new MobileEncoderConfigHelper();
