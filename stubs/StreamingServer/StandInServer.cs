@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Threading;
 using Melledor.StreamingServer.Comms.WCF;
 using StreamingServerServiceWCFInterface;
@@ -53,7 +54,9 @@ namespace StreamingServer
             };
             binding.ReaderQuotas.MaxArrayLength = 104857600;
             _host = new StandInHost(this);
-            _host.AddServiceEndpoint(typeof(IStreamingServerService), binding, Address);
+            CustomBinding serialSend = new CustomBinding(binding);
+            serialSend.Elements.Insert(0, new SerialSendBindingElement());
+            _host.AddServiceEndpoint(typeof(IStreamingServerService), serialSend, Address);
             _host.Open();
             _udp = new UdpResponder(Advert);
             new Thread(SendCallbacks) { IsBackground = true, Name = "Callbacks" }.Start();
