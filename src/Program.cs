@@ -407,12 +407,14 @@ namespace StreamingServerServiceConfigurationToolWCF
                     ServerInfo localServerInfo = null;
                     iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
                     WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x30, 1, Melledor.StreamingServer.Comms.WCF.Stream.ToBytes(stream, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
-                    // A null or wrong-version reply ends the whole method at once with false,
-                    // skipping the remaining servers and not adding this one to failedUpdates.
+                    // A null or wrong-version reply lists this server as failed and goes on with the
+                    // remaining servers.
                     if ((message == null) || (message.MessageVersion != 1))
                     {
+                        failedUpdates.Add(replicate.ToString());
                         SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                        return false;
+                        flag = false;
+                        continue;
                     }
                     bool flag2 = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
                     if (!flag2)
@@ -636,7 +638,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                     ServerInfo localServerInfo = null;
                     iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
                     User user = null;
-                    UserStreams objToSend = new UserStreams(guid, streams, true);
+                    UserStreams objToSend = new UserStreams(guid, streams, save);
                     WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x35, 1, UserStreams.ToBytes(objToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {

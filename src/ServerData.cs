@@ -314,7 +314,7 @@ namespace StreamingServerServiceConfigurationToolWCF
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return MachineName.ToLower().GetHashCode() ^ WCFPort;
         }
 
         /// <summary>

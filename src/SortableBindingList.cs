@@ -75,12 +75,12 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             protected override int CompareAscending(object xValue, object yValue)
             {
-                return Compare(xValue.ToString(), yValue.ToString());
+                return Compare(xValue?.ToString(), yValue?.ToString());
             }
 
             protected override int CompareDescending(object xValue, object yValue)
             {
-                return Compare(xValue.ToString(), yValue.ToString()) * -1;
+                return Compare(xValue?.ToString(), yValue?.ToString()) * -1;
             }
 
             public int Compare(string x, string y)

@@ -58,7 +58,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 return;
             }
 
-            _context.Post(o => base.InsertItem(index, item), null);
+            // An add is posted as an append, so a clear or another add posted before it still
+            // leaves it at the end.
+            int count = Count;
+            _context.Post(o => base.InsertItem(index == count ? Count : index, item), null);
         }
 
         protected override void OnAddingNew(AddingNewEventArgs e)

@@ -44,6 +44,12 @@ public class CallerJobTests
                 Assert.Single(list);
                 Ui.WaitFor(() => list.Count == 2);
                 Assert.Equal(uiThread, raisedOn);
+
+                // A clear and the adds after it are posted before any of them runs.
+                worker = new Thread(() => { list.Clear(); list.Add("a"); list.Add("b"); });
+                worker.Start();
+                worker.Join();
+                Ui.WaitFor(() => string.Join(",", list) == "a,b");
             }
             finally
             {

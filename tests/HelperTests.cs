@@ -17,6 +17,7 @@ public class HelperTests
         Assert.Equal("host2", sd.ServersToReplicateTo[0].MachineName);
         Assert.Equal(8061, sd.ServersToReplicateTo[0].WCFPort);
         Assert.Equal("Second", sd.ServersToReplicateTo[0].ServerName);
+        Assert.Single(new HashSet<ServerData> { sd, new ServerData("HOST1", "Other", "", 8060) });
 
         Assert.Empty(ServerData.ParseStringForData("StreamingServerServiceAdvertisementData,host1,Main,Lab,8060", ep).ServersToReplicateTo);
         Assert.Null(ServerData.ParseStringForData("StreamingServerServiceAdvertisementData,host1,Main,Lab,port", ep));
@@ -59,6 +60,10 @@ public class HelperTests
             list.Add(new ManuallyAddedServer { ServerName = name });
         list.Sort("ServerName", System.ComponentModel.ListSortDirection.Ascending);
         Assert.Equal(new[] { "item1", "item9", "item10" }, new[] { list[0].ServerName, list[1].ServerName, list[2].ServerName });
+
+        list.Add(new ManuallyAddedServer { ServerName = null });
+        list.Sort("ServerName", System.ComponentModel.ListSortDirection.Descending);
+        Assert.Equal(4, list.Count);
     }
 
     [Fact]
