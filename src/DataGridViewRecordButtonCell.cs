@@ -50,9 +50,11 @@ namespace StreamingServerServiceConfigurationToolWCF
 			{
 				// An empty formatted value stops the button text from being drawn under the image.
 				base.Paint(graphics, clipBounds, cellBounds, rowIndex, elementState, value, string.Empty, errorText, cellStyle, advancedBorderStyle, paintParts);
-				Image img = this.Record ? Resources.recordon : Resources.recordoff;
-				// Centers the image: a 30-wide cell with a 16-wide image draws it at X + 7.
-				graphics.DrawImage(img, cellBounds.X + (cellBounds.Width - img.Width) / 2, cellBounds.Y + (cellBounds.Height - img.Height) / 2, img.Width, img.Height);
+				using (Image img = this.Record ? Resources.recordon : Resources.recordoff)
+				{
+					// Centers the image: a 30-wide cell with a 16-wide image draws it at X + 7.
+					graphics.DrawImage(img, cellBounds.X + (cellBounds.Width - img.Width) / 2, cellBounds.Y + (cellBounds.Height - img.Height) / 2, img.Width, img.Height);
+				}
 			}
 			else
 			{

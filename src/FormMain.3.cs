@@ -339,8 +339,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
         private void Internal_ConfigManager_StreamReplaced(Melledor.StreamingServer.Comms.WCF.Stream oldStream, Melledor.StreamingServer.Comms.WCF.Stream newStream)
         {
-            // Only newStream is checked for null here.
-            if (newStream == null)
+            if (oldStream == null || newStream == null)
             {
                 return;
             }
@@ -1139,8 +1138,9 @@ namespace StreamingServerServiceConfigurationToolWCF
         {
             // Only letter and digit keys start a jump-to-row search. For those keys the Keys value
             // equals the upper-case character code, so casting KeyCode to char gives the typed
-            // letter or digit. Any other key returns here and keeps its normal grid behaviour.
-            if(!Char.IsLetterOrDigit((Char)e.KeyCode))
+            // letter or digit. Any other key, the numpad and function keys past Z among them, returns
+            // here and keeps its normal grid behaviour.
+            if(e.KeyCode > Keys.Z || !Char.IsLetterOrDigit((Char)e.KeyCode))
                 return;
 
             // Without a current cell there is no column to decide whether to match on id or name.

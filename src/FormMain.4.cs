@@ -47,8 +47,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                                 }
                             }
                         }
-                        catch (Exception)
-                        { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(string.Format("Error deleting encoder: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        }
                     }));
                     tt.Start();
                 }
@@ -167,8 +169,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                         if(_wcfServiceClient != null)
                             _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.PlayerConnectionForceDisconnect, 1, PlayerConnection.ToBytes(_contextPlayerConnection, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     }
-                    catch(Exception)
-                    {}
+                    catch(Exception ex)
+                    {
+                        MessageBox.Show(string.Format("Error disconnecting player: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }
                 }));
                 tt.Start();
             }
@@ -185,8 +189,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                         if(_wcfServiceClient != null)
                             _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.StreamConnectionForceDisconnect, 1, Stream.ToBytes(_contextStreamConnection, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     }
-                    catch(Exception)
-                    {}
+                    catch(Exception ex)
+                    {
+                        MessageBox.Show(string.Format("Error disconnecting encoder: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    }
                 }));
                 tt.Start();
             }
@@ -251,6 +257,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             lock (_formClientLicencesLock)
             {
+                _formClientLicences?.Dispose();
                 _formClientLicences = null;
             }
         }
@@ -353,6 +360,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             lock (_formServerReplicationLock)
             {
+                this._formServerReplication?.Dispose();
                 this._formServerReplication = null;
             }
         }
@@ -679,6 +687,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                         frm.Owner = this;
                         if (frm.ShowDialog() != DialogResult.OK)
                         {
+                            frm.Dispose();
                             SafeCloseQuickWCFClient(wcfServiceClient, wcfChannelFactory);
                             return null;
                         }

@@ -76,8 +76,8 @@ namespace StreamingServerServiceConfigurationToolWCF
 			_encoderQuickSearchUpdate.Enabled = false;
 			if (_quickEncoderSearchTriggeredMidTimeInterval)
 			{
-				txbQuickFindEncoder_TextChanged(null, null);
 				_quickEncoderSearchTriggeredMidTimeInterval = false;
+				txbQuickFindEncoder_TextChanged(null, null);
 			}
 		}
 
@@ -168,8 +168,8 @@ namespace StreamingServerServiceConfigurationToolWCF
 			_clientQuickSearchUpdate.Enabled = false;
 			if (_quickClientSearchTriggeredMidTimeInterval)
 			{
-				txbQuickFindClient_TextChanged(null, null);
 				_quickClientSearchTriggeredMidTimeInterval = false;
+				txbQuickFindClient_TextChanged(null, null);
 			}
 		}
 
@@ -496,8 +496,8 @@ namespace StreamingServerServiceConfigurationToolWCF
 		#region Connected Admin Tools
 
 		/// <summary>
-		/// The lock guards only the field. ShowDialog blocks until the dialog closes. The field is
-		/// then cleared, so the next click builds a new dialog with the current server.
+		/// The lock guards only the field. ShowDialog blocks until the dialog closes. The dialog is
+		/// then disposed and the field cleared, so the next click builds a new dialog with the current server.
 		/// </summary>
 		private void linkConnectedAdminTools_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
@@ -514,6 +514,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
 			lock (_formVSSClientsLock)
 			{
+				_formVSSClients.Dispose();
 				_formVSSClients = null;
 			}
 		}
