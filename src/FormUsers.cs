@@ -559,7 +559,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                     User user = dataGridView1.Rows[i].DataBoundItem as User;
                     if (user != null && user.Name.StartsWith(e.KeyChar.ToString(), StringComparison.InvariantCultureIgnoreCase))
                     {
-                        dataGridView1.Rows[i].Cells[0].Selected = true;
+                        dataGridView1.CurrentCell = dataGridView1.Rows[i].Cells[0];
                         break;
                     }
                 }

@@ -80,6 +80,9 @@ public class UsersTests
                 Assert.Equal("dave", Names(grid));
                 Ui.Click(f, "btnCancelEncoderSearch_Click")();
                 Assert.Equal("admin,carol,dave", Names(grid));
+                // A letter makes the first user it starts current, so Edit and Delete act on that user.
+                Ui.Call(f, "dataGridView1_KeyPress", grid, new KeyPressEventArgs('D'));
+                Assert.Equal("dave", Current(f).Name);
             })));
         }
     }
