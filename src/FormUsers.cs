@@ -129,7 +129,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             }
             PopulateUsers();
             //Find this record again
-            bindingSourceUsers.Position = bindingSourceUsers.IndexOf(((SortableBindingList<User>)bindingSourceUsers.DataSource).FirstOrDefault(u => u.Guid == user.Guid));
+            bindingSourceUsers.Position = bindingSourceUsers.IndexOf(_sortUsersVisible.FirstOrDefault(u => u.Guid == user.Guid));
         }
 
         public void ConfigManager_UserRemoved(User user)
@@ -214,9 +214,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 bindingSourceUsers.DataSource = _sortUsersVisible;
                 dataGridView1.DataSource = bindingSourceUsers;
                 // Rebuilds _sortUsersVisible from the freshly loaded _sortUsers using the current
-                // search text; without this call the grid keeps showing the previous list. It
-                // relies on the DataSource being set above, because the filter looks up the
-                // CurrencyManager for dataGridView1.DataSource.
+                // search text; without this call the grid keeps showing the previous list.
                 this.txbQuickFindEncoder_TextChanged(null, null);
                 //Find this record again
                 if (!string.IsNullOrEmpty(lastGuid))
@@ -611,7 +609,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             // Binding is suspended while the visible list is cleared and refilled, so the grid is
             // not updated once per removed or added row.
-            CurrencyManager cm = (CurrencyManager)this.BindingContext[dataGridView1.DataSource];
+            CurrencyManager cm = (CurrencyManager)this.BindingContext[bindingSourceUsers];
             cm.SuspendBinding();
             _sortUsersVisible.Clear();
             foreach (User storageQSetting in _sortUsers)

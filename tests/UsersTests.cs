@@ -88,6 +88,23 @@ public class UsersTests
     }
 
     [Fact]
+    public void AListThatFailedToLoadTakesASearchAndAnAddedUser()
+    {
+        using (Connected c = WithUsers())
+        {
+            // The server is gone, so the dialog's first load fails.
+            c.Server.Dispose();
+            using (FormUsers f = new FormUsers(Ui.Field<IStreamingServerServiceWCFInterface>(c.Form, "_wcfServiceClient"), c.Form, null))
+            {
+                f.Show();
+                Ui.Find<TextBox>(f, "txbQuickFindEncoder").Text = "a";
+                f.ConfigManager_UserAdded(new User { Guid = "x" });
+                Assert.Equal(0, Ui.Find<DataGridView>(f, "dataGridView1").Rows.Count);
+            }
+        }
+    }
+
+    [Fact]
     public void AddedUserIsStoredAndListedAndBadOrTakenNamesAreRefused()
     {
         using (Connected c = WithUsers())
