@@ -416,9 +416,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 }
             }
 
-            catch (Exception)
+            catch (Exception ex)
             {
-                return true;
+                ShowError(string.Format("Failed to create user: {0}", ex.Message));
+                return false;
             }
 
             // Same sum as in Load. For example, limits of 2, 1, 3 and 0 allow 6 super users.

@@ -126,6 +126,19 @@ public class UsersTests
     }
 
     [Fact]
+    public void AUserNotCreatedForALostConnectionIsToldAndTheDialogStaysOpen()
+    {
+        using (Connected c = WithUsers())
+        using (FormUser u = new FormUser(Ui.Field<IStreamingServerServiceWCFInterface>(c.Form, "_wcfServiceClient"), c.Form, null))
+        {
+            u.Show();
+            c.Server.Dispose();
+            Assert.StartsWith("Failed to create user: ", Ok(u, "bob"));
+            Assert.Equal(DialogResult.None, u.DialogResult);
+        }
+    }
+
+    [Fact]
     public void EditedUserGetsPasswordEncodersAndDefaultStreamAndStaysSelected()
     {
         using (Connected c = WithUsers())
