@@ -637,8 +637,8 @@ namespace StreamingServerServiceConfigurationToolWCF
 
         /// <summary>
         /// Offers only encoders with a mobile licence type, including the one being edited. Each
-        /// selected encoder gets its own UpdateEncoder call and replies are not checked. An
-        /// exception partway through stops the loop with the earlier encoders already updated.
+        /// selected encoder gets its own UpdateEncoder call. A refused update or an exception
+        /// partway through stops the loop with the earlier encoders already updated.
         /// </summary>
         private void btnResetAllEncoders_Click(object sender, EventArgs e)
         {
@@ -682,7 +682,12 @@ namespace StreamingServerServiceConfigurationToolWCF
                             List<object> objectsToSend = new List<object>();
                             objectsToSend.Add(encoder.Guid);
                             objectsToSend.Add(Stream.ToBytes(encoder, Program.LocalSettings.ZipTransportPayloadData));
-                            _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.UpdateEncoder, 1, WCFCommsHelper.ObjectToByteArray(objectsToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                            reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.UpdateEncoder, 1, WCFCommsHelper.ObjectToByteArray(objectsToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                            if (reply == null || reply.MessageVersion != (int)Reply.Success || !true.Equals(WCFCommsHelper.ByteArrayToObject(reply.Data, typeof(bool))))
+                            {
+                                MessageBox.Show("Encoder not updated: " + encoder.Name, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
                         }
                     }
                     // This dialog is reset only after every selected encoder has been sent.
@@ -745,7 +750,12 @@ namespace StreamingServerServiceConfigurationToolWCF
                             List<object> objectsToSend = new List<object>();
                             objectsToSend.Add(encoder.Guid);
                             objectsToSend.Add(Stream.ToBytes(encoder, Program.LocalSettings.ZipTransportPayloadData));
-                            _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.UpdateEncoder, 1, WCFCommsHelper.ObjectToByteArray(objectsToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                            reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.UpdateEncoder, 1, WCFCommsHelper.ObjectToByteArray(objectsToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                            if (reply == null || reply.MessageVersion != (int)Reply.Success || !true.Equals(WCFCommsHelper.ByteArrayToObject(reply.Data, typeof(bool))))
+                            {
+                                MessageBox.Show("Encoder not updated: " + encoder.Name, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                return;
+                            }
                         }
                     }
                     MessageBox.Show("All Encoder Mobile Configuration set to current", "Mobile Encoder Configuration", MessageBoxButtons.OK, MessageBoxIcon.Information);

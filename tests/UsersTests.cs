@@ -264,6 +264,13 @@ public class UsersTests
                     Assert.Equal("Side Gate -> Mobile Encoder Configuration", Choose(Ui.Click(ed, "btnCopyToAllEncoders_Click")));
                     Assert.Contains("<H265>true</H265>", xml("Side Gate"));
                     Assert.Equal(defaults, xml("Loading Bay"));
+                    // An encoder deleted while the choice is open refuses the copy, and that is told.
+                    Assert.Equal("Error", Ui.MessageBox(() => Ui.Answer<FormCheckSelectItems>(f =>
+                    {
+                        lock (c.Server.State)
+                            c.Server.State.Streams.RemoveAll(s => s.Name == "Side Gate");
+                        Ui.Find<Button>(f, "buttonOK").PerformClick();
+                    }, Ui.Click(ed, "btnCopyToAllEncoders_Click"))));
                     ed.Close();
                 }, () => Ui.Find<Button>(fs, "btnEditMobileEncoderConfiguration").PerformClick()));
                 fs.Close();
