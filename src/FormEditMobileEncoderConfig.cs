@@ -921,10 +921,10 @@ namespace StreamingServerServiceConfigurationToolWCF
         {
             if (!_cellIsPressed)
                 return;
-            // A 4 by 4 box around the press point: a press at (10, 10) starts a drag for moves
-            // within x 8 to 11 and y 8 to 11.
+            // A 4 by 4 box around the press point: a press at (10, 10) starts a drag once the
+            // pointer leaves x 8 to 11 or y 8 to 11.
             Rectangle dragRectangle = new Rectangle(new Point(_cellPressedPoint.X - 2, _cellPressedPoint.Y - 2), new Size(4, 4));
-            if (dragRectangle.Contains(e.Location))
+            if (!dragRectangle.Contains(e.Location))
             {
                 // DoDragDrop blocks until the drop ends. Clearing the flag afterwards stops a
                 // further move from starting a second drag.

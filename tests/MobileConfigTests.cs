@@ -103,6 +103,23 @@ public class MobileConfigTests
     }
 
     [Fact]
+    public void AProfileIsDraggedOnlyOnceThePointerLeavesTheBoxAroundThePress()
+    {
+        using (FormEditMobileEncoderConfig editor = new FormEditMobileEncoderConfig("", null, null))
+        {
+            DataGridView grid = Ui.Find<DataGridView>(editor, "dataProfiles");
+            // Not shown, so a drag that starts returns at once; it clears the pressed flag.
+            grid.Rows[0].Selected = true;
+            Action<string, int> mouse = (handler, x) => Ui.Call(editor, "dataProfiles_" + handler, grid, new DataGridViewCellMouseEventArgs(1, 0, x, 10, new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0)));
+            mouse("CellMouseDown", 10);
+            mouse("CellMouseMove", 11);
+            Assert.True(Ui.Field<bool>(editor, "_cellIsPressed"));
+            mouse("CellMouseMove", 30);
+            Assert.False(Ui.Field<bool>(editor, "_cellIsPressed"));
+        }
+    }
+
+    [Fact]
     public void HeaderClickKeepsTheDefaultAndTheMenuActsOnTheRightClickedProfile()
     {
         using (FormEditMobileEncoderConfig editor = new FormEditMobileEncoderConfig("", null, null))
