@@ -136,7 +136,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                 _formManuallyAddedServers = new FormManuallyAddedServers(manualServers, notAManualServer);
                 _formManuallyAddedServers.Owner = this;
             }          
-            _formManuallyAddedServers.ShowDialog();
+            using (_formManuallyAddedServers)
+                _formManuallyAddedServers.ShowDialog();
             lock (_formManuallyAddedServersLock)
             {
                 // SafeClose can run during ShowDialog's modal message loop and set the field to
@@ -195,8 +196,9 @@ namespace StreamingServerServiceConfigurationToolWCF
             }
             
             // Anything other than OK leaves the group unchanged.
-            if (_formAvailableServersForReplication.ShowDialog() != DialogResult.OK)
-                return;
+            using (_formAvailableServersForReplication)
+                if (_formAvailableServersForReplication.ShowDialog() != DialogResult.OK)
+                    return;
 
             lock (_formAvailableServersForReplicationLock)
             {
