@@ -1181,6 +1181,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 _mobileApplictionConfigXml = formEditMobileClientConfig.MobileApplictionConfigXml;
             }
+            formEditMobileClientConfig.Dispose();
         }
 
         /// <summary>

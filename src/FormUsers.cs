@@ -299,7 +299,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                     _frmUser = new FormUser(_wcfServiceClient, this._serverReplicationManipulation, _selectedServer);
                 }
                 // ShowDialog blocks until the child closes, so it is called outside the lock.
-                _frmUser.ShowDialog(this);
+                using (_frmUser)
+                    _frmUser.ShowDialog(this);
             }
             catch (Exception)
             {
@@ -326,7 +327,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     _frmUser = new FormUser(user, _wcfServiceClient, this._serverReplicationManipulation, _selectedServer);
                 }
-                _frmUser.ShowDialog(this);
+                using (_frmUser)
+                    _frmUser.ShowDialog(this);
                 lock (_formLock)
                 {
                     _frmUser = null;
