@@ -550,8 +550,9 @@ namespace StreamingServerServiceConfigurationToolWCF
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowError(string.Format("Failed to create user: {0}", ex.Message));
                 return false;
             }
 
@@ -639,8 +640,9 @@ namespace StreamingServerServiceConfigurationToolWCF
                             CommsMessageVersion, new byte[0],
                             Program.LocalSettings.ClientTransport)).Data, typeof(List<Melledor.StreamingServer.Comms.WCF.User>));
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        ShowError("Failed to update user: " + ex.Message);
                         return false;
                     }
 

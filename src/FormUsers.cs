@@ -280,7 +280,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
         private void AddUser()
         {
-            // Any failure here, including an empty reply, is swallowed and no dialog opens.
+            // Any failure here, including an empty reply, is reported and no dialog opens.
             try
             {
                 WCFCommsMessage wcfMessage = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)WCFMessageType.ServiceClientGetLicenceDetails, (int)ProtocolVersion.CurrentMessageVersion, null, Program.LocalSettings.ClientTransport));
@@ -302,8 +302,9 @@ namespace StreamingServerServiceConfigurationToolWCF
                 using (_frmUser)
                     _frmUser.ShowDialog(this);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(this, string.Format("Error adding user: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
             finally
