@@ -653,6 +653,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                 // The encoder list is read only when the reply reports Success.
                 if (reply != null && reply.MessageVersion == (int)Reply.Success)
                     encoders = (List<Stream>)WCFCommsHelper.ByteArrayToObject(reply.Data, typeof(List<Stream>));
+                if (encoders == null)
+                    throw new Exception("Failed to get the encoder list");
                 List<ObjectListViewItem> streams = new List<ObjectListViewItem>();
                 foreach (Stream stream in encoders)
                 {
@@ -718,6 +720,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                 WCFCommsMessage reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.GetEncoders, 1, new byte[] { }, Program.LocalSettings.ClientTransport));
                 if (reply != null && reply.MessageVersion == (int)Reply.Success)
                     encoders = (List<Stream>)WCFCommsHelper.ByteArrayToObject(reply.Data, typeof(List<Stream>));
+                if (encoders == null)
+                    throw new Exception("Failed to get the encoder list");
 
                 List<ObjectListViewItem> streams = new List<ObjectListViewItem>();
                 foreach (Stream stream in encoders)
