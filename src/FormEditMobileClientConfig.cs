@@ -467,7 +467,7 @@ namespace StreamingServerServiceConfigurationToolWCF
         private void dataServers_CellMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
           // A RowIndex of -1 is the header row.
-          if (e.ColumnIndex == 0 || e.RowIndex < 0 || e.RowIndex > _clientServers.Count - 1)
+          if (e.ColumnIndex < 0 || e.RowIndex < 0 || e.RowIndex > _clientServers.Count - 1)
           {
             return;
           }
