@@ -365,16 +365,22 @@ namespace StreamingServerServiceConfigurationToolWCF
                 // update carries every other field of that user as it was read.
                 user.MobileApplictionConfigXml = mobileApplictionConfigXml;
                 StreamingServerServiceWCFInterface.WCFCommsMessage returnMsg2 = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage(16, 1, Melledor.StreamingServer.Comms.WCF.User.ToBytes(user, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                Melledor.StreamingServer.Comms.WCF.User user2 = null;
                 if (returnMsg2 != null && returnMsg2.MessageVersion == 1)
                 {
-                  Melledor.StreamingServer.Comms.WCF.User user2 = Melledor.StreamingServer.Comms.WCF.User.FromBytes(returnMsg2.Data);
+                  user2 = Melledor.StreamingServer.Comms.WCF.User.FromBytes(returnMsg2.Data);
                 }            
+                if (user2 == null)
+                {
+                  MessageBox.Show("User not updated: " + user.Name, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                  return;
+                }
               }
             }
 
             // The form is only reset to the defaults after the loop has run for every selected
-            // user. An exception thrown by any call skips this step and the remaining users, but
-            // users already sent keep the default configuration.
+            // user. A refused update or an exception thrown by any call skips this step and the
+            // remaining users, but users already sent keep the default configuration.
             _mobileApplictionConfigXml = mobileApplictionConfigXml;
             UpdateUIFromData();
             MessageBox.Show("All Clients Mobile Configuration Reset", "Mobile Client Configuration", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -428,9 +434,15 @@ namespace StreamingServerServiceConfigurationToolWCF
                       user.MobileApplictionConfigXml = _mobileApplictionConfigXml;
                       // Each selected user gets an identical copy of the XML produced above.
                       StreamingServerServiceWCFInterface.WCFCommsMessage returnMsg2 = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage(16, 1, Melledor.StreamingServer.Comms.WCF.User.ToBytes(user, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                      Melledor.StreamingServer.Comms.WCF.User user2 = null;
                       if (returnMsg2 != null && returnMsg2.MessageVersion == 1)
                       {
-                        Melledor.StreamingServer.Comms.WCF.User user2 = Melledor.StreamingServer.Comms.WCF.User.FromBytes(returnMsg2.Data);
+                        user2 = Melledor.StreamingServer.Comms.WCF.User.FromBytes(returnMsg2.Data);
+                      }
+                      if (user2 == null)
+                      {
+                        MessageBox.Show("User not updated: " + user.Name, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        return;
                       }
                     }
                   }

@@ -241,6 +241,13 @@ public class UsersTests
                 Assert.Equal("carol,erin -> Mobile Client Configuration", Choose(Ui.Click(ed, "btnCopyToAllClients_Click"), false));
                 Assert.Equal(defaults, Stored(c, "carol").MobileApplictionConfigXml);
                 Assert.Contains("<ShowBandwidth>true</ShowBandwidth>", Stored(c, "erin").MobileApplictionConfigXml);
+                // A user deleted while the choice is open refuses the copy, and that is told.
+                Assert.Equal("Error", Ui.MessageBox(() => Ui.Answer<FormCheckSelectItems>(f =>
+                {
+                    lock (c.Server.State)
+                        c.Server.State.Users.RemoveAll(u => u.Name == "carol");
+                    Ui.Find<Button>(f, "buttonOK").PerformClick();
+                }, Ui.Click(ed, "btnCopyToAllClients_Click"))));
                 ed.Close();
             }, () => editor.ShowDialog()));
     }
