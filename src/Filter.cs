@@ -50,6 +50,6 @@ namespace StreamingServerServiceConfigurationToolWCF
         /// Format is "Operator|Field|Value", for example "AND|Source|abc". A "|" or newline in the
         /// field is not removed.
         /// </summary>
-        public string FilterStringOutput => string.Format("{0}|{1}|{2}", (object)this.Operator.ToString(), (object)this.FilterField, (object)this.FilterValue);
+        public string FilterStringOutput => string.Format("{0}|{1}|{2}", this.Operator.ToString(), this.FilterField, this.FilterValue);
     }
 }

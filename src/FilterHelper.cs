@@ -28,9 +28,9 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 // Each line is one filter. A "\r" left by Windows line endings stays on the last
                 // part and ends up in the value.
-                foreach (string str in filtersString.Split('\n'))
+                foreach (string line in filtersString.Split('\n'))
                 {
-                    string[] split = str.Split('|');
+                    string[] split = line.Split('|');
                     // Lines with fewer than three parts, such as empty lines, are skipped. Parts
                     // after the third are ignored.
                     if (split.Length >= 3)
@@ -63,17 +63,17 @@ namespace StreamingServerServiceConfigurationToolWCF
 
         public static string GetFiltersString(List<Filter> filters)
         {
-            string str = "";
+            string filtersString = "";
             for (int i = 0; i < filters.Count; i++)
             {
                 Filter filter = filters[i];
                 // Separator only between entries, so the output has no trailing newline and an
                 // empty list gives "".
                 if (i > 0)
-                    str += "\n";
-                str += filter.FilterStringOutput;
+                    filtersString += "\n";
+                filtersString += filter.FilterStringOutput;
             }
-            return str;
+            return filtersString;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace StreamingServerServiceConfigurationToolWCF
         bool IsReplicationActive();
         void UpdateManualServersConfigurationFileAndServersDataSource(List<ServerData> manualServerData);
         bool AddReplicationToServer(ServerData selected, ServerToReplicate newServerToAdd);
-        bool RemoveReplicationToServer(ServerData selected, ServerToReplicate newServerToAdd);
+        bool RemoveReplicationToServer(ServerData selected, ServerToReplicate serverToRemove);
         /// <summary>
         /// failedUpdates lists the replicated servers that could not be updated, so a false result
         /// can be reported per server.

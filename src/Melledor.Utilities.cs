@@ -58,8 +58,7 @@ namespace StreamingServerServiceConfigurationToolWCF
         /// <returns>The connection string</returns>
         public static string GenerateWCFConnectionAddressForSSS(string machineName, int port)
         {
-            string conString = string.Format("net.tcp://{0}:{1}/StreamingServerService", machineName, port);
-            return conString;
+            return string.Format("net.tcp://{0}:{1}/StreamingServerService", machineName, port);
         }
 
         /// <summary>
@@ -80,9 +79,8 @@ namespace StreamingServerServiceConfigurationToolWCF
             try
             {
                 //Find machineName and port ( EXPECTING: net.tcp://localhost:8048/StreamingServerService)
-                string str = input;
 
-                int index = str.IndexOf("//");
+                int index = input.IndexOf("//");
                 // Requires at least one character before "//", so an input with no scheme fails.
                 // Everything before "//" is accepted as the scheme without being checked against
                 // net.tcp.
@@ -90,10 +88,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     return false;
                 }
-                string prefix = str.Substring(0, index) + "//";
+                string prefix = input.Substring(0, index) + "//";
 
                 //Start here as far as we are concerned
-                string workingstr = str.Substring(index + 2);
+                string workingstr = input.Substring(index + 2);
                 //Find the end of the urlpart
                 index = workingstr.IndexOf("/");
                 if (index < 1)

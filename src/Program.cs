@@ -11,12 +11,12 @@ namespace StreamingServerServiceConfigurationToolWCF
         // Methods
         public bool IsReplicationConfigurationDataTheSame(ServerData selectedServerData, ServerToReplicate selected, out string errorMessage)
         {
-            bool flag = false;
+            bool isSame = false;
             errorMessage = "";
-            IStreamingServerServiceWCFInterface iface2 = null;
-            DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
-            IStreamingServerServiceWCFInterface interface2 = null;
-            DuplexChannelFactory<IStreamingServerServiceWCFInterface> factory3 = null;
+            IStreamingServerServiceWCFInterface sourceClient = null;
+            DuplexChannelFactory<IStreamingServerServiceWCFInterface> sourceFactory = null;
+            IStreamingServerServiceWCFInterface targetClient = null;
+            DuplexChannelFactory<IStreamingServerServiceWCFInterface> targetFactory = null;
             try
             {
                 // Null arguments return false with a message instead of throwing, so callers can
@@ -30,53 +30,53 @@ namespace StreamingServerServiceConfigurationToolWCF
                 ServerInfo localServerInfo = null;
                 // Both connections are opened before either is checked, so a failure on the second
                 // still leaves the first to be closed by SafeCloseQuickWCFClient in the catch.
-                iface2 = CreateQuickWCFConnection(selectedServerData.MachineName, selectedServerData.WCFPort, out serverInfo, out myChannelFactory);
-                interface2 = CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out localServerInfo, out factory3);
-                if (iface2 == null)
+                sourceClient = CreateQuickWCFConnection(selectedServerData.MachineName, selectedServerData.WCFPort, out serverInfo, out sourceFactory);
+                targetClient = CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out localServerInfo, out targetFactory);
+                if (sourceClient == null)
                 {
                     throw new Exception(string.Format("Failed to create connection to {0} : {1}", selectedServerData.MachineName, selectedServerData.WCFPort));
                 }
-                if (interface2 == null)
+                if (targetClient == null)
                 {
                     throw new Exception(string.Format("Failed to create connection to {0} : {1}", selected.MachineName, selected.WCFPort));
                 }
-                ReplicationData data = null;
-                ReplicationData data2 = null;
+                ReplicationData sourceData = null;
+                ReplicationData targetData = null;
                 // Only MessageVersion 1 replies are decoded; any other version leaves the data
                 // null, which ends as "not the same" below.
-                WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x2a, 1, null, Program.LocalSettings.ClientTransport));
+                WCFCommsMessage message = sourceClient.GenericCall(new WCFCommsMessage(0x2a, 1, null, Program.LocalSettings.ClientTransport));
                 if ((message != null) && (message.MessageVersion == 1))
                 {
-                    data = ReplicationData.FromBytes(message.Data);
+                    sourceData = ReplicationData.FromBytes(message.Data);
                 }
-                message = interface2.GenericCall(new WCFCommsMessage(0x2a, 1, null, Program.LocalSettings.ClientTransport));
+                message = targetClient.GenericCall(new WCFCommsMessage(0x2a, 1, null, Program.LocalSettings.ClientTransport));
                 if ((message != null) && (message.MessageVersion == 1))
                 {
-                    data2 = ReplicationData.FromBytes(message.Data);
+                    targetData = ReplicationData.FromBytes(message.Data);
                 }
                 // A null on either side means no usable reply (null message, wrong version or
                 // failed decode), so this is reported as "not the same" with a message rather than
                 // thrown.
-                if ((data == null) || (data2 == null))
+                if ((sourceData == null) || (targetData == null))
                 {
                     errorMessage = "Cannot evaluate configurations as replication may not be enabled on one or both servers";
-                    flag = false;
+                    isSame = false;
                 }
                 else
                 {
                     // Both sides must have answered with version 1 data to get here; the result is
                     // whatever ReplicationData's == yields for the two decoded objects.
-                    flag = data == data2;
+                    isSame = sourceData == targetData;
                 }
-                SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                SafeCloseQuickWCFClient(interface2, factory3);
-                return flag;
+                SafeCloseQuickWCFClient(sourceClient, sourceFactory);
+                SafeCloseQuickWCFClient(targetClient, targetFactory);
+                return isSame;
             }
             catch (Exception exception)
             {
                 errorMessage = exception.Message;
-                SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                SafeCloseQuickWCFClient(interface2, factory3);
+                SafeCloseQuickWCFClient(sourceClient, sourceFactory);
+                SafeCloseQuickWCFClient(targetClient, targetFactory);
                 return false;
             }
         }
@@ -87,27 +87,27 @@ namespace StreamingServerServiceConfigurationToolWCF
         /// </summary>
         public bool PushReplicationConfigurationData(ServerData selectedServerData, ServerToReplicate selected)
         {
-            IStreamingServerServiceWCFInterface iface2 = null;
-            IStreamingServerServiceWCFInterface iface3 = null;
-            DuplexChannelFactory<IStreamingServerServiceWCFInterface> output = null;
-            DuplexChannelFactory<IStreamingServerServiceWCFInterface> factory3 = null;
+            IStreamingServerServiceWCFInterface sourceClient = null;
+            IStreamingServerServiceWCFInterface targetClient = null;
+            DuplexChannelFactory<IStreamingServerServiceWCFInterface> sourceFactory = null;
+            DuplexChannelFactory<IStreamingServerServiceWCFInterface> targetFactory = null;
             try
             {
                 ServerInfo serverInfo = null;
                 ServerInfo localServerInfo = null;
-                iface2 = CreateQuickWCFConnection(selectedServerData.MachineName, selectedServerData.WCFPort, out serverInfo, out output);
-                iface3 = CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out localServerInfo, out factory3);
-                if (iface2 == null)
+                sourceClient = CreateQuickWCFConnection(selectedServerData.MachineName, selectedServerData.WCFPort, out serverInfo, out sourceFactory);
+                targetClient = CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out localServerInfo, out targetFactory);
+                if (sourceClient == null)
                 {
                     throw new Exception(string.Format("Failed to create connection to {0} : {1}", selectedServerData.MachineName, selectedServerData.WCFPort));
                 }
-                if (iface3 == null)
+                if (targetClient == null)
                 {
                     throw new Exception(string.Format("Failed to create connection to {0} : {1}", selected.MachineName, selected.WCFPort));
                 }
-                bool flag = false;
+                bool accepted = false;
                 ReplicationData data = null;
-                WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x2a, 1, null, Program.LocalSettings.ClientTransport));
+                WCFCommsMessage message = sourceClient.GenericCall(new WCFCommsMessage(0x2a, 1, null, Program.LocalSettings.ClientTransport));
                 if ((message != null) && (message.MessageVersion == 1))
                 {
                     data = ReplicationData.FromBytes(message.Data);
@@ -120,21 +120,21 @@ namespace StreamingServerServiceConfigurationToolWCF
                 }
                 // The payload is zipped or not according to ZipTransportPayloadData, the same
                 // local setting used for every push in this class.
-                message = iface3.GenericCall(new WCFCommsMessage(0x2b, 1, ReplicationData.ToBytes(data, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
-                // A null or wrong-version reply leaves flag false, so the push counts as failed
+                message = targetClient.GenericCall(new WCFCommsMessage(0x2b, 1, ReplicationData.ToBytes(data, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                // A null or wrong-version reply leaves accepted false, so the push counts as failed
                 // without an exception.
                 if ((message != null) && (message.MessageVersion == 1))
                 {
-                    flag = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
+                    accepted = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
                 }
-                SafeCloseQuickWCFClient(iface2, output);
-                SafeCloseQuickWCFClient(iface3, factory3);
-                return flag;
+                SafeCloseQuickWCFClient(sourceClient, sourceFactory);
+                SafeCloseQuickWCFClient(targetClient, targetFactory);
+                return accepted;
             }
             catch (Exception exception)
             {
-                SafeCloseQuickWCFClient(iface2, output);
-                SafeCloseQuickWCFClient(iface3, factory3);
+                SafeCloseQuickWCFClient(sourceClient, sourceFactory);
+                SafeCloseQuickWCFClient(targetClient, targetFactory);
                 // Only the message is kept; the original exception type and stack trace are lost
                 // to the caller.
                 throw new Exception(exception.Message);
@@ -207,7 +207,7 @@ namespace StreamingServerServiceConfigurationToolWCF
         /// </summary>
         public bool RestoreServerWithZip(ServerData selected, byte[] zipData)
         {
-            bool flag = false;
+            bool accepted = false;
             // The tool's own main connection is closed and the UI reset before the restore, so the
             // form shows no state from before the restore once the server has been restored.
             CloseWCFConnection();
@@ -225,11 +225,11 @@ namespace StreamingServerServiceConfigurationToolWCF
                     WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(60, 1, zipData, Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
-                        flag = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
+                        accepted = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
                     }
                 }
                 SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                return flag;
+                return accepted;
             }
             catch (Exception)
             {
@@ -397,7 +397,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 return false;
             }
-            bool flag = true;
+            bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selected.ServersToReplicateTo)
             {
                 IStreamingServerServiceWCFInterface iface2 = null;
@@ -413,14 +413,14 @@ namespace StreamingServerServiceConfigurationToolWCF
                     {
                         failedUpdates.Add(replicate.ToString());
                         SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                        flag = false;
+                        allSucceeded = false;
                         continue;
                     }
-                    bool flag2 = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
-                    if (!flag2)
+                    bool accepted = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
+                    if (!accepted)
                     {
                         failedUpdates.Add(replicate.ToString());
-                        flag = false;
+                        allSucceeded = false;
                     }
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
                 }
@@ -428,10 +428,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     failedUpdates.Add(replicate.ToString());
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                    flag = false;
+                    allSucceeded = false;
                 }
             }
-            return flag;
+            return allSucceeded;
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 return false;
             }
-            bool flag = true;
+            bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selected.ServersToReplicateTo)
             {
                 IStreamingServerServiceWCFInterface iface2 = null;
@@ -454,22 +454,22 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     ServerInfo localServerInfo = null;
                     iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
-                    bool flag2 = false;
+                    bool accepted = false;
                     // The payload is a two-item list, guid first then the stream bytes, so the
                     // stream is serialised twice: once by Stream.ToBytes and again as part of the
                     // list.
-                    System.Collections.Generic.List<object> obj2 = new System.Collections.Generic.List<object>();
-                    obj2.Add(guid);
-                    obj2.Add(Melledor.StreamingServer.Comms.WCF.Stream.ToBytes(stream, Program.LocalSettings.ZipTransportPayloadData));
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x31, 1, WCFCommsHelper.ObjectToByteArray(obj2, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    System.Collections.Generic.List<object> payload = new System.Collections.Generic.List<object>();
+                    payload.Add(guid);
+                    payload.Add(Melledor.StreamingServer.Comms.WCF.Stream.ToBytes(stream, Program.LocalSettings.ZipTransportPayloadData));
+                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x31, 1, WCFCommsHelper.ObjectToByteArray(payload, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
-                        flag2 = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
+                        accepted = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
                     }
-                    if (!flag2)
+                    if (!accepted)
                     {
                         failedUpdates.Add(replicate.ToString());
-                        flag = false;
+                        allSucceeded = false;
                     }
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
                 }
@@ -477,10 +477,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     failedUpdates.Add(replicate.ToString());
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                    flag = false;
+                    allSucceeded = false;
                 }
             }
-            return flag;
+            return allSucceeded;
         }
 
         /// <summary>
@@ -494,7 +494,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 return false;
             }
-            bool flag = true;
+            bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selected.ServersToReplicateTo)
             {
                 IStreamingServerServiceWCFInterface iface2 = null;
@@ -503,16 +503,16 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     ServerInfo localServerInfo = null;
                     iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
-                    bool flag2 = false;
+                    bool accepted = false;
                     WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(50, 1, WCFCommsHelper.ObjectToByteArray(guid, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
-                        flag2 = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
+                        accepted = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
                     }
-                    if (!flag2)
+                    if (!accepted)
                     {
                         failedUpdates.Add(replicate.ToString());
-                        flag = false;
+                        allSucceeded = false;
                     }
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
                 }
@@ -520,10 +520,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     failedUpdates.Add(replicate.ToString());
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                    flag = false;
+                    allSucceeded = false;
                 }
             }
-            return flag;
+            return allSucceeded;
         }
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 return false;
             }
-            bool flag = true;
+            bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selectedServer.ServersToReplicateTo)
             {
                 IStreamingServerServiceWCFInterface iface2 = null;
@@ -558,7 +558,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                     if (user == null)
                     {
                         failedUpdates.Add(replicate.ToString());
-                        flag = false;
+                        allSucceeded = false;
                     }
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
                 }
@@ -566,10 +566,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     failedUpdates.Add(replicate.ToString());
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                    flag = false;
+                    allSucceeded = false;
                 }
             }
-            return flag;
+            return allSucceeded;
         }
 
         /// <summary>
@@ -583,7 +583,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 return false;
             }
-            bool flag = true;
+            bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selectedServer.ServersToReplicateTo)
             {
                 IStreamingServerServiceWCFInterface iface2 = null;
@@ -603,7 +603,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                     if (user == null)
                     {
                         failedUpdates.Add(replicate.ToString());
-                        flag = false;
+                        allSucceeded = false;
                     }
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
                 }
@@ -611,10 +611,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     failedUpdates.Add(replicate.ToString());
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                    flag = false;
+                    allSucceeded = false;
                 }
             }
-            return flag;
+            return allSucceeded;
         }
 
         /// <summary>
@@ -628,7 +628,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 return false;
             }
-            bool flag = true;
+            bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selectedServer.ServersToReplicateTo)
             {
                 IStreamingServerServiceWCFInterface iface2 = null;
@@ -647,7 +647,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                     if (user == null)
                     {
                         failedUpdates.Add(replicate.ToString());
-                        flag = false;
+                        allSucceeded = false;
                     }
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
                 }
@@ -655,10 +655,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     failedUpdates.Add(replicate.ToString());
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                    flag = false;
+                    allSucceeded = false;
                 }
             }
-            return flag;
+            return allSucceeded;
         }
 
         /// <summary>
@@ -672,7 +672,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 return false;
             }
-            bool flag = true;
+            bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selectedServer.ServersToReplicateTo)
             {
                 IStreamingServerServiceWCFInterface iface2 = null;
@@ -688,10 +688,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     failedUpdates.Add(replicate.ToString());
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                    flag = false;
+                    allSucceeded = false;
                 }
             }
-            return flag;
+            return allSucceeded;
         }
 
         /// <summary>
@@ -705,7 +705,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 return false;
             }
-            bool flag = true;
+            bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selectedServer.ServersToReplicateTo)
             {
                 IStreamingServerServiceWCFInterface iface2 = null;
@@ -714,18 +714,18 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     ServerInfo localServerInfo = null;
                     iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
-                    System.Collections.Generic.List<object> obj2 = new System.Collections.Generic.List<object>(new object[] { guid, streamGuid });
-                    iface2.GenericCall(new WCFCommsMessage(0x37, 1, WCFCommsHelper.ObjectToByteArray(obj2, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    System.Collections.Generic.List<object> payload = new System.Collections.Generic.List<object>(new object[] { guid, streamGuid });
+                    iface2.GenericCall(new WCFCommsMessage(0x37, 1, WCFCommsHelper.ObjectToByteArray(payload, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
                 }
                 catch (Exception)
                 {
                     failedUpdates.Add(replicate.ToString());
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                    flag = false;
+                    allSucceeded = false;
                 }
             }
-            return flag;
+            return allSucceeded;
         }
 
         /// <summary>
@@ -754,7 +754,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 return false;
             }
-            bool flag = true;
+            bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selected.ServersToReplicateTo)
             {
                 IStreamingServerServiceWCFInterface iface2 = null;
@@ -763,16 +763,16 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     ServerInfo localServerInfo = null;
                     iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
-                    bool flag2 = false;
+                    bool accepted = false;
                     WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(messageType, 1, data, Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
-                        flag2 = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
+                        accepted = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
                     }
-                    if (!flag2)
+                    if (!accepted)
                     {
                         failedUpdates.Add(replicate.ToString());
-                        flag = false;
+                        allSucceeded = false;
                     }
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
                 }
@@ -780,10 +780,10 @@ namespace StreamingServerServiceConfigurationToolWCF
                 {
                     failedUpdates.Add(replicate.ToString());
                     SafeCloseQuickWCFClient(iface2, myChannelFactory);
-                    flag = false;
+                    allSucceeded = false;
                 }
             }
-            return flag;
+            return allSucceeded;
         }
     }
 }
