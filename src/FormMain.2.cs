@@ -153,7 +153,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             toolStripButtonReplication.Enabled = false;
             txtServerConnectionStatus.Text = "Not Connected To Service";
-            panelConnectionStatus.BackgroundImage = (Bitmap)StreamingServerServiceConfigurationToolWCF.Properties.Resources.cross;
+            panelConnectionStatus.BackgroundImage = StreamingServerServiceConfigurationToolWCF.Properties.Resources.cross;
             toolStripButtonClientLicenses.Visible = false;
 
             toolStripButtonAddStream.Enabled = false;
@@ -186,7 +186,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             _serverProtocolVersion = -1;
             SetServiceName("");
 
-            statusLableServerReplicationActive.Visible = false;
+            statusLabelServerReplicationActive.Visible = false;
             _serverLicence = null;
 
             _serverVersionInfo = "Unknown";
@@ -328,7 +328,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             else
                 statusLabelLicenceExpires.Visible = false;
 
-            statusLableServerReplicationActive.Visible = status.ServerReplicationActive;
+            statusLabelServerReplicationActive.Visible = status.ServerReplicationActive;
 
             Version clientVersion = _clientVersion;
 
@@ -404,7 +404,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
                 // The protocol version is read as a 32-bit int from the start of Data, so it needs
                 // at least 4 bytes. A shorter payload throws and triggers a reconnect.
-                StreamingServerServiceWCFInterface.WCFCommsMessage msgGetProtocol = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((short)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetProtocol, (short)StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
+                StreamingServerServiceWCFInterface.WCFCommsMessage msgGetProtocol = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetProtocol, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
 
                 // A reload after a replication update replaces the version shown, not adds another.
                 txtServerConnectionStatus.Text = txtServerConnectionStatus.Text.Split(new[] { " - Protocol Version: " }, StringSplitOptions.None)[0];
@@ -443,7 +443,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                         if (_formAbout != null)
                             _formAbout.SetServerVersion(_serverVersionInfo);
 
-                    m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((short)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetServerToReplicate, (short)StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
+                    m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetServerToReplicate, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
 
                     if (m == null || m.MessageVersion != StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
                         return;
@@ -484,7 +484,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
                 string serviceName = "Unknown";
                 {
-                    StreamingServerServiceWCFInterface.WCFCommsMessage m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((short)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetServiceName, (short)StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, null, Program.LocalSettings.ClientTransport));
+                    StreamingServerServiceWCFInterface.WCFCommsMessage m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetServiceName, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, null, Program.LocalSettings.ClientTransport));
 
                     if (m != null && m.MessageVersion == StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
                         serviceName = (string)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(m.Data, typeof(string));
@@ -505,7 +505,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 }
 
                 {
-                    StreamingServerServiceWCFInterface.WCFCommsMessage m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((short)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.StreamsList, (short)StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
+                    StreamingServerServiceWCFInterface.WCFCommsMessage m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.StreamsList, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
 
                     if (m == null || m.MessageVersion != StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
                         return;
@@ -532,7 +532,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 _bindingSourcePlayerItems.Clear();
 
                 {
-                    StreamingServerServiceWCFInterface.WCFCommsMessage m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((short)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetPlayerConnections, (short)StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
+                    StreamingServerServiceWCFInterface.WCFCommsMessage m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetPlayerConnections, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
 
                     if (m != null && m.MessageVersion == StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
                     {
@@ -550,15 +550,15 @@ namespace StreamingServerServiceConfigurationToolWCF
                 #region Get External Host Name
                 _externalHostName = "";
                 {
-                    StreamingServerServiceWCFInterface.WCFCommsMessage m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((short)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.SlaveServerInfoGetWithToken, (short)StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
+                    StreamingServerServiceWCFInterface.WCFCommsMessage m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.SlaveServerInfoGetWithToken, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
 
                     if (m != null && m.MessageVersion == StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
                     {
-                        List<object> tmp1 = (List<object>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(m.Data, typeof(List<object>));
+                        List<object> slaveServerInfo = (List<object>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(m.Data, typeof(List<object>));
                         // The host name is read positionally as element 5 of the untyped list
                         // returned by the server. Shorter lists leave it empty.
-                        if (tmp1.Count > 5)
-                            _externalHostName = (string)tmp1[5];
+                        if (slaveServerInfo.Count > 5)
+                            _externalHostName = (string)slaveServerInfo[5];
                     }
                 }
                 #endregion
@@ -568,7 +568,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 // empty user list therefore counts as having no admin.
                 bool validUserCount = false;
                 {
-                    StreamingServerServiceWCFInterface.WCFCommsMessage m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((short)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetUsers, (short)StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
+                    StreamingServerServiceWCFInterface.WCFCommsMessage m = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)Melledor.StreamingServer.Comms.WCF.enCallTypesGeneric.GetUsers, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
 
                     if (m == null || m.MessageVersion != StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
                         return;
@@ -718,11 +718,11 @@ namespace StreamingServerServiceConfigurationToolWCF
             var bindingSource = _bindingSourceStreamsSortable;
             if (bindingSource != null)
             {
-                for (int sorted = 0; sorted < bindingSource.Count; sorted++)
+                for (int i = 0; i < bindingSource.Count; i++)
                 {
-                    if (bindingSource[sorted].Guid == newStream.Guid)
+                    if (bindingSource[i].Guid == newStream.Guid)
                     {
-                        Melledor.StreamingServer.Comms.WCF.Stream.Copy(bindingSource[sorted], newStream);
+                        Melledor.StreamingServer.Comms.WCF.Stream.Copy(bindingSource[i], newStream);
                         return;
                     }
                 }
@@ -743,19 +743,19 @@ namespace StreamingServerServiceConfigurationToolWCF
             var bindingSource = _bindingSourceStreamsSortable;
             if (bindingSource != null)
             {
-                for (int sorted = 0; sorted < bindingSource.Count; sorted++)
+                for (int i = 0; i < bindingSource.Count; i++)
                 {
-                    if (bindingSource[sorted].Guid == newStream.Guid)
+                    if (bindingSource[i].Guid == newStream.Guid)
                     {
-                        if (bindingSource[sorted].StreamState != newStream.StreamState)
+                        if (bindingSource[i].StreamState != newStream.StreamState)
                         {
                             hasStateChanged = true;
                         }
-                        bindingSource[sorted].StreamState = newStream.StreamState;
-                        bindingSource[sorted].Connections = newStream.Connections;
-                        bindingSource[sorted].LastConnected = newStream.LastConnected;
-                        bindingSource[sorted].EncoderIPAddress = newStream.EncoderIPAddress;
-                        bindingSource[sorted].Encryption = newStream.Encryption;
+                        bindingSource[i].StreamState = newStream.StreamState;
+                        bindingSource[i].Connections = newStream.Connections;
+                        bindingSource[i].LastConnected = newStream.LastConnected;
+                        bindingSource[i].EncoderIPAddress = newStream.EncoderIPAddress;
+                        bindingSource[i].Encryption = newStream.Encryption;
 
                         break;
                     }
@@ -810,7 +810,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
                 Melledor.StreamingServer.Comms.WCF.Stream stream = null;
                 List<Melledor.StreamingServer.Comms.WCF.Stream> streams = new List<Melledor.StreamingServer.Comms.WCF.Stream>();
-                List<object> list = null;
+                List<object> payload = null;
                 Melledor.StreamingServer.Comms.WCF.User u = null;
                 Melledor.StreamingServer.Comms.WCF.PlayerConnection player = null; 
 
@@ -825,10 +825,10 @@ namespace StreamingServerServiceConfigurationToolWCF
 
                     case Melledor.StreamingServer.Comms.WCF.enCallbackMessageTypes.ServerStreamStateChanged:
 
-                        list = (List<object>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(msg.Data, typeof(List<object>));
+                        payload = (List<object>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(msg.Data, typeof(List<object>));
                         // The payload is a list of [serialised stream bytes, StreamState,
                         // StreamState], in that order.
-                        StreamStateChanged(Melledor.StreamingServer.Comms.WCF.Stream.FromBytes((byte[])list[0]), (Melledor.StreamingServer.Comms.WCF.StreamState)list[1], (Melledor.StreamingServer.Comms.WCF.StreamState)list[2]);
+                        StreamStateChanged(Melledor.StreamingServer.Comms.WCF.Stream.FromBytes((byte[])payload[0]), (Melledor.StreamingServer.Comms.WCF.StreamState)payload[1], (Melledor.StreamingServer.Comms.WCF.StreamState)payload[2]);
                         break;
 
                     case Melledor.StreamingServer.Comms.WCF.enCallbackMessageTypes.ServerStreamOfflineConnecting:
@@ -838,10 +838,10 @@ namespace StreamingServerServiceConfigurationToolWCF
 
                     case Melledor.StreamingServer.Comms.WCF.enCallbackMessageTypes.ServerStreamCountChanged:
 
-                        list = (List<object>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(msg.Data, typeof(List<object>));
+                        payload = (List<object>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(msg.Data, typeof(List<object>));
                         // The payload is two ints. The casts throw if the server sends another
                         // type, and the catch below then drops the message.
-                        StreamCountChanged((int)list[0], (int)list[1]);
+                        StreamCountChanged((int)payload[0], (int)payload[1]);
                         break;
 
                     case Melledor.StreamingServer.Comms.WCF.enCallbackMessageTypes.ServerAlertNowConnected:
@@ -931,9 +931,9 @@ namespace StreamingServerServiceConfigurationToolWCF
                         break;
 
                     case Melledor.StreamingServer.Comms.WCF.enCallbackMessageTypes.ServerStreamConnectionsChanged:
-                        list = (List<object>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(msg.Data, typeof(List<object>));
+                        payload = (List<object>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(msg.Data, typeof(List<object>));
                         // The payload is [serialised stream bytes, connection count].
-                        Internal_StreamClientsChanged(Melledor.StreamingServer.Comms.WCF.Stream.FromBytes((byte[])list[0]), (int)list[1]);
+                        Internal_StreamClientsChanged(Melledor.StreamingServer.Comms.WCF.Stream.FromBytes((byte[])payload[0]), (int)payload[1]);
                         break;
 
                     case Melledor.StreamingServer.Comms.WCF.enCallbackMessageTypes.ReplicationUpdate:
@@ -952,7 +952,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
                         // The client list is decoded only for message version 1. Other versions of
                         // this notification are ignored.
-                        if (msg.MessageVersion == 1)
+                        if (msg.MessageVersion == StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
                         {
                             List<string> clientList = (List<string>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(msg.Data, typeof(List<string>));
                             WcfClientsChanged(clientList);

@@ -10,7 +10,7 @@ namespace StreamingServerServiceConfigurationToolWCF
     {
         private void StreamStateChanged(Melledor.StreamingServer.Comms.WCF.Stream stream, StreamState newState, StreamState oldState)
         {
-            Interanl_StreamStateChanged(stream, newState, oldState);
+            Internal_StreamStateChanged(stream, newState, oldState);
         }
 
         /// <summary>
@@ -20,7 +20,7 @@ namespace StreamingServerServiceConfigurationToolWCF
         /// GUI. The posted call re-enters the same method on the GUI thread and does the work
         /// there.
         /// </summary>
-        void Interanl_StreamStateChanged(Melledor.StreamingServer.Comms.WCF.Stream stream, StreamState newState, StreamState oldState)
+        void Internal_StreamStateChanged(Melledor.StreamingServer.Comms.WCF.Stream stream, StreamState newState, StreamState oldState)
         {
             if (stream == null)
             {
@@ -34,7 +34,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 this.BeginInvoke(
                     new Action(() =>
                     {
-                        Interanl_StreamStateChanged(stream, newState, oldState);
+                        Internal_StreamStateChanged(stream, newState, oldState);
                     }));
                 return;
             }
@@ -481,10 +481,10 @@ namespace StreamingServerServiceConfigurationToolWCF
 
         private void ConfigManager_UserDynamicStreamChanged(Melledor.StreamingServer.Comms.WCF.User user)
         {
-            Interanl_ConfigManager_UserDynamicStreamChanged(user);
+            Internal_ConfigManager_UserDynamicStreamChanged(user);
         }
 
-        void Interanl_ConfigManager_UserDynamicStreamChanged(Melledor.StreamingServer.Comms.WCF.User user)
+        void Internal_ConfigManager_UserDynamicStreamChanged(Melledor.StreamingServer.Comms.WCF.User user)
         {
             if (user == null)
             {
@@ -497,7 +497,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 this.BeginInvoke(
                     new Action(() =>
                     {
-                        Interanl_ConfigManager_UserDynamicStreamChanged(user);
+                        Internal_ConfigManager_UserDynamicStreamChanged(user);
                     }));
                 return;
             }
@@ -783,12 +783,12 @@ namespace StreamingServerServiceConfigurationToolWCF
         }
 
         #region LUI wcf connection checker
-        private void WcfClientsChanged(List<string> conn)
+        private void WcfClientsChanged(List<string> connections)
         {
             //iterate the rows 
             if (this.InvokeRequired)
             {
-                BeginInvoke(new Del_WcfClientsChanged(WcfClientsChanged), new object[] { conn });
+                BeginInvoke(new Del_WcfClientsChanged(WcfClientsChanged), new object[] { connections });
                 return;
             }
 
@@ -802,9 +802,9 @@ namespace StreamingServerServiceConfigurationToolWCF
             // always matches the latest list from the server.
             _wcfConnections.Clear();
 
-            foreach (string str in conn)
+            foreach (string connection in connections)
             {
-                string[] conData = str.Split(new char[] { '|' });
+                string[] conData = connection.Split(new char[] { '|' });
 
                 //Add to the server list
                 if (conData.Length > 0)
@@ -1032,16 +1032,16 @@ namespace StreamingServerServiceConfigurationToolWCF
                 }
                 else if (dataGridViewStreams.Columns[e.ColumnIndex] == ColumnRecording)
                 {
-                    Melledor.StreamingServer.Comms.WCF.Stream item = dataGridViewStreams.Rows[e.RowIndex].DataBoundItem as Melledor.StreamingServer.Comms.WCF.Stream;
+                    Melledor.StreamingServer.Comms.WCF.Stream stream = dataGridViewStreams.Rows[e.RowIndex].DataBoundItem as Melledor.StreamingServer.Comms.WCF.Stream;
 
-                    if (item != null)
+                    if (stream != null)
                     {
                         // The record button cell draws itself from its Record flag, so the flag is
                         // copied from the bound stream every time the cell is formatted.
-                        DataGridViewRecordButtonCell b = dataGridViewStreams.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewRecordButtonCell;
-                        if (b != null)
+                        DataGridViewRecordButtonCell recordButtonCell = dataGridViewStreams.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewRecordButtonCell;
+                        if (recordButtonCell != null)
                         {
-                            b.Record = item.Recording;
+                            recordButtonCell.Record = stream.Recording;
                         }
                     }
                 }
@@ -1122,16 +1122,16 @@ namespace StreamingServerServiceConfigurationToolWCF
                 return;
 
             List<object> request = new List<object>() { stream.Guid, !stream.Recording };
-            System.Threading.Thread tt = new System.Threading.Thread(() =>
+            System.Threading.Thread recordingThread = new System.Threading.Thread(() =>
             {
                 try
                 {
-                    _wcfServiceClient.GenericCall(new WCFCommsMessage((int)GenericCallCommands.StreamRecordingSet, 1, WCFCommsHelper.ObjectToByteArray(request, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    _wcfServiceClient.GenericCall(new WCFCommsMessage((int)GenericCallCommands.StreamRecordingSet, WCFCommsMessage.csMessageVersion, WCFCommsHelper.ObjectToByteArray(request, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                 }
                 catch (Exception)
                 { }
             });
-            tt.Start();
+            recordingThread.Start();
         }
 
         private void dataGridViewStreams_KeyDown(object sender, KeyEventArgs e)
@@ -1194,14 +1194,14 @@ namespace StreamingServerServiceConfigurationToolWCF
         #region Context menus
         private void contextMenuStreams_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            Melledor.StreamingServer.Comms.WCF.Stream selStr = bindingSourceStreams.Current as Melledor.StreamingServer.Comms.WCF.Stream;
-            editStreamToolStripMenuItem.Enabled = selStr != null;
-            deleteStreamToolStripMenuItem.Enabled = selStr != null;
-            editUsersStripMenuItem.Enabled = selStr != null;
-            disconnectToolStripMenuItem.Enabled = selStr != null;
+            Melledor.StreamingServer.Comms.WCF.Stream selectedStream = bindingSourceStreams.Current as Melledor.StreamingServer.Comms.WCF.Stream;
+            editStreamToolStripMenuItem.Enabled = selectedStream != null;
+            deleteStreamToolStripMenuItem.Enabled = selectedStream != null;
+            editUsersStripMenuItem.Enabled = selectedStream != null;
+            disconnectToolStripMenuItem.Enabled = selectedStream != null;
             // One assignment sets the two separators and the disconnect item at once. They are
             // hidden together when no stream is selected.
-            toolStripSeparator1.Visible = contextMenuStreamsSep1.Visible = disconnectToolStripMenuItem.Visible = selStr != null;
+            toolStripSeparator1.Visible = contextMenuStreamsSep1.Visible = disconnectToolStripMenuItem.Visible = selectedStream != null;
         }
 
         private void editUsersStripMenuItem_Click(object sender, EventArgs e)

@@ -30,11 +30,11 @@ namespace StreamingServerServiceConfigurationToolWCF
 			{
 				try
 				{
-                    Thread tt = new Thread(new ThreadStart(() =>
+                    Thread deleteThread = new Thread(new ThreadStart(() =>
                     {
                         try
                         {
-                            this._wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.StreamDelete, 1, WCFCommsHelper.ObjectToByteArray(stream.Guid, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                            this._wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.StreamDelete, WCFCommsMessage.csMessageVersion, WCFCommsHelper.ObjectToByteArray(stream.Guid, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
 
                             // do 2nd delete, use replication to delete off the other servers
                             if (IsReplicationActive() && _selectedServerForConnect != null)
@@ -52,7 +52,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                             MessageBox.Show(string.Format("Error deleting encoder: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         }
                     }));
-                    tt.Start();
+                    deleteThread.Start();
                 }
                 catch (Exception ex)
 				{
@@ -162,19 +162,19 @@ namespace StreamingServerServiceConfigurationToolWCF
 		{
 			if(_contextPlayerConnection != null)
 			{
-                Thread tt = new Thread(new ThreadStart(() =>
+                Thread disconnectThread = new Thread(new ThreadStart(() =>
                 {
                     try
                     {
                         if(_wcfServiceClient != null)
-                            _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.PlayerConnectionForceDisconnect, 1, PlayerConnection.ToBytes(_contextPlayerConnection, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                            _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.PlayerConnectionForceDisconnect, WCFCommsMessage.csMessageVersion, PlayerConnection.ToBytes(_contextPlayerConnection, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     }
                     catch(Exception ex)
                     {
                         MessageBox.Show(string.Format("Error disconnecting player: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }));
-                tt.Start();
+                disconnectThread.Start();
             }
 		}
 
@@ -182,19 +182,19 @@ namespace StreamingServerServiceConfigurationToolWCF
 		{
 			if(_contextStreamConnection != null)
 			{
-                Thread tt = new Thread(new ThreadStart(() =>
+                Thread disconnectThread = new Thread(new ThreadStart(() =>
                 {
                     try
                     {
                         if(_wcfServiceClient != null)
-                            _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.StreamConnectionForceDisconnect, 1, Stream.ToBytes(_contextStreamConnection, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                            _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.StreamConnectionForceDisconnect, WCFCommsMessage.csMessageVersion, Stream.ToBytes(_contextStreamConnection, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     }
                     catch(Exception ex)
                     {
                         MessageBox.Show(string.Format("Error disconnecting encoder: {0}", ex.Message), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     }
                 }));
-                tt.Start();
+                disconnectThread.Start();
             }
 		}
 
@@ -221,8 +221,8 @@ namespace StreamingServerServiceConfigurationToolWCF
             // check there is an admin user, and if there is not, warn the end-user
             try
             {
-                StreamingServerServiceWCFInterface.WCFCommsMessage response = this._wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.UsersGetList, 1, new byte[0], Program.LocalSettings.ClientTransport));
-                if (response == null || response.MessageVersion != 1)
+                StreamingServerServiceWCFInterface.WCFCommsMessage response = this._wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.UsersGetList, WCFCommsMessage.csMessageVersion, new byte[0], Program.LocalSettings.ClientTransport));
+                if (response == null || response.MessageVersion != WCFCommsMessage.csMessageVersion)
                     return;
 
                 List<User> users = (List<User>)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(List<User>));
@@ -233,7 +233,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                         adminUserFound = true;
                 }
 
-                if (!adminUserFound && !adminUserFound)
+                if (!adminUserFound)
                     MessageBox.Show(this, "No Admin User Detected,\r\nPlease set at least One Admin User", "Admin User", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             catch(Exception)
@@ -383,8 +383,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                     DateTime now = DateTime.Now;
                     for (int i = _serverData.Count - 1; i >= 0; i--)
                     {
-                        ServerData sd = _serverData[i];
-                        if (sd.MachineName != machineName && now - sd.LastUpdated > new TimeSpan(0, 0, 5) && !sd.ManuallyAdded)
+                        ServerData server = _serverData[i];
+                        if (server.MachineName != machineName && now - server.LastUpdated > new TimeSpan(0, 0, 5) && !server.ManuallyAdded)
                         {
                             _serverData.RemoveAt(i);
                         }
@@ -549,8 +549,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                 if (this._udpListener != null)
                 {
                     ep = new IPEndPoint(IPAddress.Any, _udpListenPort);
-                    byte[] b = this._udpListener.EndReceive(ar, ref ep);
-                    fromUDP = Encoding.ASCII.GetString(b);
+                    byte[] receivedBytes = this._udpListener.EndReceive(ar, ref ep);
+                    fromUDP = Encoding.ASCII.GetString(receivedBytes);
                 }
 
                 ParseStringForReplicationItem(fromUDP, ep);
@@ -575,19 +575,19 @@ namespace StreamingServerServiceConfigurationToolWCF
                 return;
             }
 
-            ServerData sd = ServerData.ParseStringForData(dataFromUDP, ep);
-            if (sd == null)
+            ServerData receivedServer = ServerData.ParseStringForData(dataFromUDP, ep);
+            if (receivedServer == null)
                 return;
 
             lock (_serverDataLock)
             {
-                if (!_serverData.Contains(sd))
+                if (!_serverData.Contains(receivedServer))
                 {
-                    if(sd.MachineName == _thisMachineName)
+                    if(receivedServer.MachineName == _thisMachineName)
                     {
-                        sd.ServerName = "^ " + sd.ServerName;
+                        receivedServer.ServerName = "^ " + receivedServer.ServerName;
                     }
-                    _serverData.Add(sd);
+                    _serverData.Add(receivedServer);
                     _serverData.Sort("DisplayString", ListSortDirection.Ascending);
                     serversComboBox.SelectedItem = _selectedServerForConnect;
 
@@ -600,20 +600,20 @@ namespace StreamingServerServiceConfigurationToolWCF
                     return;
                 }
 
-                int index = _serverData.IndexOf(sd);
+                int index = _serverData.IndexOf(receivedServer);
                 if (index > -1 && index < _serverData.Count)
                 {
-                    for (int i = 0; i < sd.ServersToReplicateTo.Count; i++)
+                    for (int i = 0; i < receivedServer.ServersToReplicateTo.Count; i++)
                     {
-                        if (!_serverData[index].ServersToReplicateTo.Contains(sd.ServersToReplicateTo[i]))
+                        if (!_serverData[index].ServersToReplicateTo.Contains(receivedServer.ServersToReplicateTo[i]))
                         {
-                            _serverData[index].ServersToReplicateTo.Add(sd.ServersToReplicateTo[i]);
+                            _serverData[index].ServersToReplicateTo.Add(receivedServer.ServersToReplicateTo[i]);
                         }
                     }
 
                     for (int i = _serverData[index].ServersToReplicateTo.Count - 1; i > -1; i--)
                     {
-                        if (!sd.ServersToReplicateTo.Contains(_serverData[index].ServersToReplicateTo[i]))
+                        if (!receivedServer.ServersToReplicateTo.Contains(_serverData[index].ServersToReplicateTo[i]))
                         {
                             _serverData[index].ServersToReplicateTo.RemoveAt(i);
                         }
@@ -638,7 +638,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 myNetTcpBinding.OpenTimeout = new TimeSpan(0, 0, connectionTimeOut);
                 myNetTcpBinding.SetConnectionTimeOut(connectionTimeOut);
                 myNetTcpBinding.MaxBufferSize = WCF_MAX_BYTES_RECEIVE;
-                myNetTcpBinding.MaxReceivedMessageSize = 104857600;
+                myNetTcpBinding.MaxReceivedMessageSize = WCF_MAX_BYTES_RECEIVE;
                 myNetTcpBinding.ReaderQuotas.MaxArrayLength = WCF_MAX_BYTES_RECEIVE;
                 myNetTcpBinding.OpenTimeout = new TimeSpan(0, 0, connectionTimeOut);
                 myNetTcpBinding.ReceiveTimeout = new TimeSpan(0, 0, connectionTimeOut);
@@ -670,12 +670,12 @@ namespace StreamingServerServiceConfigurationToolWCF
                     }
 
                     bool userConnectionProfileExists = false;
-                    foreach (Melledor.StreamingServer.Comms.WCF.ConnectionProfile cp in Program.LocalSettings.ConnectionProfiles)
+                    foreach (Melledor.StreamingServer.Comms.WCF.ConnectionProfile profile in Program.LocalSettings.ConnectionProfiles)
                     {
-                        if (cp.MachineName == machineName && cp.ServerPort == wcfPort)
+                        if (profile.MachineName == machineName && profile.ServerPort == wcfPort)
                         {
-                            userName = cp.UserName;
-                            password = cp.Password;
+                            userName = profile.UserName;
+                            password = profile.Password;
                             userConnectionProfileExists = true;
                             break;
                         }
@@ -772,8 +772,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                 bool success = false;
                 if (client != null)
                 {
-                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.ServerToReplicateAdd, 1, ServerToReplicate.ToBytes(newServerToAdd, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
-                    if (response != null && response.MessageVersion == 1)
+                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.ServerToReplicateAdd, WCFCommsMessage.csMessageVersion, ServerToReplicate.ToBytes(newServerToAdd, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    if (response != null && response.MessageVersion == WCFCommsMessage.csMessageVersion)
                     {
                         success = (bool)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(bool));
                     }
@@ -801,8 +801,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                 bool success = false;
                 if (client != null)
                 {
-                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.ServerToReplicateRemove, 1, WCFCommsHelper.ObjectToByteArray(serverToRemove, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
-                    if (response != null && response.MessageVersion == 1)
+                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.ServerToReplicateRemove, WCFCommsMessage.csMessageVersion, WCFCommsHelper.ObjectToByteArray(serverToRemove, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    if (response != null && response.MessageVersion == WCFCommsMessage.csMessageVersion)
                     {
                         success = (bool)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(bool));
                     }
@@ -833,8 +833,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                     ServerInfo serverInfo = null;
                     client = this.CreateQuickWCFConnection(serverToUpdate.MachineName, serverToUpdate.WCFPort, out serverInfo, out wcfChannelFactory);
                     bool updated = false;
-                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.ServerToReplicateSync, 1, WCFCommsHelper.ObjectToByteArray(servers, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
-                    if (response != null && response.MessageVersion == 1)
+                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)GenericCallCommands.ServerToReplicateSync, WCFCommsMessage.csMessageVersion, WCFCommsHelper.ObjectToByteArray(servers, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    if (response != null && response.MessageVersion == WCFCommsMessage.csMessageVersion)
                     {
                         updated = (bool)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(bool));
                     }
@@ -869,8 +869,8 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 if (client != null)
                 {
-                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)enCallTypesGeneric.GetServerToReplicate, 1, new byte[0], Program.LocalSettings.ClientTransport));
-                    if (response != null && response.MessageVersion == 1)
+                    StreamingServerServiceWCFInterface.WCFCommsMessage response = client.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)enCallTypesGeneric.GetServerToReplicate, WCFCommsMessage.csMessageVersion, new byte[0], Program.LocalSettings.ClientTransport));
+                    if (response != null && response.MessageVersion == WCFCommsMessage.csMessageVersion)
                     {
                         List<ServerToReplicate> servers = (List<ServerToReplicate>)WCFCommsHelper.ByteArrayToObject(response.Data, typeof(List<ServerToReplicate>));
                         selectedServerData.ServersToReplicateTo.Clear();

@@ -105,7 +105,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 				_selectedStreamForSort = this.dataGridViewStreams.SelectedRows[0].DataBoundItem as Stream;
 			}
 
-			this._bindingSourceStreamsSortableVisableItems.Clear();
+			this._bindingSourceStreamsSortableVisibleItems.Clear();
 
 			foreach (Stream stream in this._bindingSourceStreamsSortable)
 			{
@@ -113,7 +113,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 					|| stream.EncoderIPAddress.ToLower().Contains(findText) || stream.StreamState.ToString().ToLower().Contains(findText)
 					|| stream.EncoderLicenceType.ToString().ToLower().Contains(findText))
 				{
-					this._bindingSourceStreamsSortableVisableItems.Add(stream);
+					this._bindingSourceStreamsSortableVisibleItems.Add(stream);
 				}
 			}
 
@@ -370,8 +370,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
 			}
 
-			string streamsStr = "";
-			streamsStr = $"Streaming:{streaming}  ";
+			string streamsStr = $"Streaming:{streaming}  ";
 
 			// Text is assigned only when it differs, which avoids needless label updates on each
 			// refresh.
@@ -381,59 +380,59 @@ namespace StreamingServerServiceConfigurationToolWCF
 			}
 
 
-			string text = "";
+			string info = "";
 
 			// Zero counts are left out. Two desktop players and one RTSP player give "Desktop:2
 			// RTSP:1   ".
 			if (desktopVSP > 0)
 			{
-				text += $"Desktop:{desktopVSP}   ";
+				info += $"Desktop:{desktopVSP}   ";
 			}
 
 			if (mobileVSP > 0)
 			{
-				text += $"Mobile:{mobileVSP}   ";
+				info += $"Mobile:{mobileVSP}   ";
 			}
 
 			if (proxyVSP > 0)
 			{
-				text += $"Proxy:{proxyVSP}   ";
+				info += $"Proxy:{proxyVSP}   ";
 			}
 
 			if (rtsp > 0)
 			{
-				text += $"RTSP:{rtsp}   ";
+				info += $"RTSP:{rtsp}   ";
 			}
 
 			if (onvif > 0)
 			{
-				text += $"ONVIF:{onvif}   ";
+				info += $"ONVIF:{onvif}   ";
 			}
 
 			if (webClient > 0)
 			{
-				text += $"Web:{webClient}   ";
+				info += $"Web:{webClient}   ";
 			}
 
 			if (webClientAdvTab > 0)
 			{
-				text += $"Web Adv:{webClientAdvTab}   ";
+				info += $"Web Adv:{webClientAdvTab}   ";
 			}
 
 			if (webClientVideo > 0)
 			{
-				text += $"Web Vid:{webClientVideo}   ";
+				info += $"Web Vid:{webClientVideo}   ";
 			}
 
 			if (webClientQuad > 0)
 			{
-				text += $"WebQ:{webClientQuad}";
+				info += $"WebQ:{webClientQuad}";
 			}
 
 
-			if (text != original)
+			if (info != original)
 			{
-				labelPlayerConnectedInfo.Text = text;
+				labelPlayerConnectedInfo.Text = info;
 			}
 
 		}

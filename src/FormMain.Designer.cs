@@ -23,7 +23,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			this.statusLabelLicenceExpires = new System.Windows.Forms.ToolStripStatusLabel();
 			this.toolStripStatusLicenceExceeded = new System.Windows.Forms.ToolStripStatusLabel();
 			this.toolStripStatusInvalidServerInstance = new System.Windows.Forms.ToolStripStatusLabel();
-			this.statusLableServerReplicationActive = new System.Windows.Forms.ToolStripStatusLabel();
+			this.statusLabelServerReplicationActive = new System.Windows.Forms.ToolStripStatusLabel();
 			this.toolStripStatusUDPWarning = new System.Windows.Forms.ToolStripStatusLabel();
 			this.toolStripStatusLabelClientServerVersionMissmatch = new System.Windows.Forms.ToolStripStatusLabel();
 			this.contextMenuStreams = new System.Windows.Forms.ContextMenuStrip(this.components);
@@ -201,7 +201,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			this.statusLabelLicenceExpires,
 			this.toolStripStatusLicenceExceeded,
 			this.toolStripStatusInvalidServerInstance,
-			this.statusLableServerReplicationActive,
+			this.statusLabelServerReplicationActive,
 			this.toolStripStatusUDPWarning,
 			this.toolStripStatusLabelClientServerVersionMissmatch});
 			this.statusStrip1.Location = new System.Drawing.Point(0, 578);
@@ -269,12 +269,12 @@ namespace StreamingServerServiceConfigurationToolWCF
 			this.toolStripStatusInvalidServerInstance.Text = "Invalid Server Instance";
 			this.toolStripStatusInvalidServerInstance.Visible = false;
 			// 
-			// statusLableServerReplicationActive
+			// statusLabelServerReplicationActive
 			// 
-			this.statusLableServerReplicationActive.Name = "statusLableServerReplicationActive";
-			this.statusLableServerReplicationActive.Size = new System.Drawing.Size(150, 17);
-			this.statusLableServerReplicationActive.Text = "Server Replication Active";
-			this.statusLableServerReplicationActive.Visible = false;
+			this.statusLabelServerReplicationActive.Name = "statusLabelServerReplicationActive";
+			this.statusLabelServerReplicationActive.Size = new System.Drawing.Size(150, 17);
+			this.statusLabelServerReplicationActive.Text = "Server Replication Active";
+			this.statusLabelServerReplicationActive.Visible = false;
 			// 
 			// toolStripStatusUDPWarning
 			// 

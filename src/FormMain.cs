@@ -43,7 +43,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 		object _formAboutLock = new object();
 
 
-		Timer _wcfCallbackKeepAliveTimer = new Timer(1000 * 30); //30 secs atm
+		Timer _wcfCallbackKeepAliveTimer = new Timer(KEEP_ALIVE_CHECK_PERIOD_MS); //30 secs atm
 		const int KEEP_ALIVE_CHECK_PERIOD_MS = 1000 * 30;
 
 		string _externalHostName = "";
@@ -81,7 +81,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
 		//Cache stream data from server
 		SortableBindingList<Melledor.StreamingServer.Comms.WCF.Stream> _bindingSourceStreamsSortable = new SortableBindingList<Melledor.StreamingServer.Comms.WCF.Stream>();
-		SortableBindingList<Melledor.StreamingServer.Comms.WCF.Stream> _bindingSourceStreamsSortableVisableItems = new SortableBindingList<Melledor.StreamingServer.Comms.WCF.Stream>();
+		SortableBindingList<Melledor.StreamingServer.Comms.WCF.Stream> _bindingSourceStreamsSortableVisibleItems = new SortableBindingList<Melledor.StreamingServer.Comms.WCF.Stream>();
 
 		SortableBindingList<Melledor.StreamingServer.Comms.WCF.PlayerConnection> _bindingSourcePlayerItems = new SortableBindingList<Melledor.StreamingServer.Comms.WCF.PlayerConnection>();
 		SortableBindingList<Melledor.StreamingServer.Comms.WCF.PlayerConnection> _bindingSourcePlayerVisibleItems = new SortableBindingList<Melledor.StreamingServer.Comms.WCF.PlayerConnection>();
@@ -144,7 +144,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 		private System.Windows.Forms.ComboBox serversComboBox;
 		private System.Windows.Forms.ToolStripButton toolStripButtonReplication;
 		private System.Windows.Forms.ToolStripStatusLabel toolStripStatusUDPWarning;
-		private System.Windows.Forms.ToolStripStatusLabel statusLableServerReplicationActive;
+		private System.Windows.Forms.ToolStripStatusLabel statusLabelServerReplicationActive;
 		private System.Windows.Forms.SplitContainer splitContainer1;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
 		private System.Windows.Forms.Label label1;
@@ -250,7 +250,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 			this.bindingSourceConnectedClients.DataSource = _bindingSourcePlayerVisibleItems;
 			this.dataGridViewConnectedClients.DataSource = this.bindingSourceConnectedClients;
 
-			this.bindingSourceStreams.DataSource = _bindingSourceStreamsSortableVisableItems;
+			this.bindingSourceStreams.DataSource = _bindingSourceStreamsSortableVisibleItems;
 			this.dataGridViewStreams.DataSource = this.bindingSourceStreams;
 
 			SetEncoderColumnsVisibleDependantOnData();
@@ -568,7 +568,7 @@ namespace StreamingServerServiceConfigurationToolWCF
 
             this.toolStripButtonReplication.Enabled = false;
 
-            this.statusLableServerReplicationActive.Visible = false;
+            this.statusLabelServerReplicationActive.Visible = false;
             this.toolStripStatusLabelClientServerVersionMissmatch.Visible = false;
             this.toolStripStatusInvalidServerInstance.Visible = false;
 
@@ -739,20 +739,20 @@ namespace StreamingServerServiceConfigurationToolWCF
                 return null;
             }
             Version version = new Version();
-            string[] array = param.Split(new char[]
+            string[] parts = param.Split(new char[]
             {
                 ','
             });
-            if (array.Length < 0)
+            if (parts.Length < 0)
             {
                 return null;
             }
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < parts.Length; i++)
             {
-                string text = array[i];
+                string part = parts[i];
                 if (i == 0)
                 {
-                    version = Version.Parse(text);
+                    version = Version.Parse(part);
                 }
             }
             return new ServerInfo(version);

@@ -88,7 +88,7 @@ public class ReplicationTests
                 Assert.Equal(new[] { Member(second) }, Group(c.Server));
                 Assert.Equal(new[] { Member(second) }, Shown(f));
                 // The server's replication update reloads the main window.
-                Ui.WaitFor(() => Ui.Field<ToolStripItem>(c.Form, "statusLableServerReplicationActive").Visible);
+                Ui.WaitFor(() => Ui.Field<ToolStripItem>(c.Form, "statusLabelServerReplicationActive").Visible);
                 Assert.Equal("Connected - Protocol Version: 1", c.Status);
 
                 Assert.Equal("Deleted from server", Ui.Says(Ui.Click(f, "btnRemoveReplicationServerToSelected_Click")));
