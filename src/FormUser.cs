@@ -183,21 +183,21 @@ namespace StreamingServerServiceConfigurationToolWCF
             if (_user == null || string.IsNullOrEmpty(_user.DynamicStream))
                 comboDefault.SelectedIndex = 0;
 
-            bool allowed = true;
+            bool allStreamsChecked = true;
             bool boxchecked = false;
 
 
             try
             {
-                StreamingServerServiceWCFInterface.WCFCommsMessage wCFCommsMessage = _wcfServiceClient.GenericCall(
+                StreamingServerServiceWCFInterface.WCFCommsMessage encodersReply = _wcfServiceClient.GenericCall(
                     new WCFCommsMessage(CommandGetEncoders, CommsMessageVersion, new byte[0], Program.LocalSettings.ClientTransport));
 
                 // A missing reply or another message version leaves the form without encoders or
                 // licence limits applied.
-                if (wCFCommsMessage == null || wCFCommsMessage.MessageVersion != CommsMessageVersion)
+                if (encodersReply == null || encodersReply.MessageVersion != CommsMessageVersion)
                     return;
 
-                List<Melledor.StreamingServer.Comms.WCF.Stream> streams = (List<Melledor.StreamingServer.Comms.WCF.Stream>)WCFCommsHelper.ByteArrayToObject(wCFCommsMessage.Data, typeof(List<Melledor.StreamingServer.Comms.WCF.Stream>));
+                List<Melledor.StreamingServer.Comms.WCF.Stream> streams = (List<Melledor.StreamingServer.Comms.WCF.Stream>)WCFCommsHelper.ByteArrayToObject(encodersReply.Data, typeof(List<Melledor.StreamingServer.Comms.WCF.Stream>));
 
                 foreach (Melledor.StreamingServer.Comms.WCF.Stream stream in streams)
                 {
@@ -214,8 +214,8 @@ namespace StreamingServerServiceConfigurationToolWCF
                     // The flag stays true only while every stream so far is assigned to the user,
                     // and once false it stays false. With no streams it stays true, so the
                     // designer default (checked) remains on the disabled select-all box.
-                    if (allowed == true)
-                        allowed = boxchecked;
+                    if (allStreamsChecked == true)
+                        allStreamsChecked = boxchecked;
 
                     _userStreams.Add(new UICheck(stream.Name, boxchecked, stream.Guid));
                 }
@@ -229,7 +229,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 checkBoxSelectAll.Enabled = (streams.Count > 0);
                 // The designer starts this box checked. Unchecking it while the flag is still
                 // suppressed keeps its handler from clearing every stream the user has.
-                if (allowed == false)
+                if (allStreamsChecked == false)
                 {
                     checkBoxSelectAll.Checked = false;
                 }
@@ -480,11 +480,11 @@ namespace StreamingServerServiceConfigurationToolWCF
                 if (row.Cells[ColumnSelected.Name] is DataGridViewCheckBoxCell && ((DataGridViewCheckBoxCell)row.Cells[ColumnSelected.Name]).Value != null && (bool)((DataGridViewCheckBoxCell)row.Cells[ColumnSelected.Name]).Value == true)
                 {
                     // Get the stream guid from the UICheckobject
-                    UICheck item = row.DataBoundItem as UICheck;
+                    UICheck streamCheck = row.DataBoundItem as UICheck;
                     // Rows not bound to a UICheck are skipped, so only streams loaded from the
                     // server can be assigned.
-                    if (item != null)
-                        streams.Add(item.StreamGuid);
+                    if (streamCheck != null)
+                        streams.Add(streamCheck.StreamGuid);
                 }
             }
 
@@ -772,9 +772,9 @@ namespace StreamingServerServiceConfigurationToolWCF
                     if (row.Cells[ColumnSelected.Name] is DataGridViewCheckBoxCell && ((DataGridViewCheckBoxCell)row.Cells[ColumnSelected.Name]).Value != null && (bool)((DataGridViewCheckBoxCell)row.Cells[ColumnSelected.Name]).Value == true)
                     {
                         // Get the stream guid from the UICheckobject
-                        UICheck item = row.DataBoundItem as UICheck;
-                        if (item != null)
-                            streams.Add(item.StreamGuid);
+                        UICheck streamCheck = row.DataBoundItem as UICheck;
+                        if (streamCheck != null)
+                            streams.Add(streamCheck.StreamGuid);
                     }
                 }
 
@@ -972,10 +972,10 @@ namespace StreamingServerServiceConfigurationToolWCF
 
                 // The scan stops as soon as one checked and one unchecked row have both been seen,
                 // since neither flag can change after that.
-                foreach (UICheck item in _userStreams)
+                foreach (UICheck streamCheck in _userStreams)
                 {
                     // If unchecked
-                    if (item.ColumnSelected == false)
+                    if (streamCheck.ColumnSelected == false)
                     {
                         AllSelected = false;  // All streams are no longer selected
 

@@ -608,37 +608,37 @@ namespace StreamingServerServiceConfigurationToolWCF
 
         private void txbQuickFindEncoder_TextChanged(object sender, EventArgs e)
         {
-            String SerachText = txbQuickFindEncoder.Text.ToLower();
+            String searchText = txbQuickFindEncoder.Text.ToLower();
 
             // Binding is suspended while the visible list is cleared and refilled, so the grid is
             // not updated once per removed or added row.
             CurrencyManager cm = (CurrencyManager)this.BindingContext[bindingSourceUsers];
             cm.SuspendBinding();
             _sortUsersVisible.Clear();
-            foreach (User storageQSetting in _sortUsers)
+            foreach (User user in _sortUsers)
             {
                 bool ShowThisRow = false;
 
                 // Matching rule: empty text shows every user; otherwise a case-insensitive
                 // substring match on Name or LastConnectedDisplay. For example, "ad" shows both
                 // "Admin" and "Roadie".
-                if (SerachText.Length == 0)
+                if (searchText.Length == 0)
                 {
                     ShowThisRow = true;
                 }
-                if (storageQSetting.Name.ToLower().Contains(SerachText))
+                if (user.Name.ToLower().Contains(searchText))
                 {
                     ShowThisRow = true;
                 }
 
-                if (storageQSetting.LastConnectedDisplay.ToLower().Contains(SerachText))
+                if (user.LastConnectedDisplay.ToLower().Contains(searchText))
                 {
                     ShowThisRow = true;
                 }
 
                 if (ShowThisRow)
                 {
-                    _sortUsersVisible.Add(storageQSetting);
+                    _sortUsersVisible.Add(user);
                 }
             }
             cm.ResumeBinding();
@@ -654,7 +654,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             // While a search is active, the magnifier panel moves left to x=11 so the cancel
             // button can sit at x=34. When the text is empty, the panel takes that x=34 spot
             // itself.
-            if (SerachText.Length > 0)
+            if (searchText.Length > 0)
             {
                 panel2.Location = new System.Drawing.Point(11, 2);
                 btnCancelEncoderSearch.Visible = true;
