@@ -331,8 +331,8 @@ namespace StreamingServerServiceConfigurationToolWCF
         
         // Message 5 with an empty payload returns the user list. A reply is only used when its
         // MessageVersion is 1.
-        StreamingServerServiceWCFInterface.WCFCommsMessage returnMsg = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage(5, 1, new byte[] { }, Program.LocalSettings.ClientTransport));
-        if (returnMsg != null && returnMsg.MessageVersion == 1)
+        StreamingServerServiceWCFInterface.WCFCommsMessage returnMsg = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)StreamingServerServiceWCFInterface.WCFMessageType.ServiceClientGetUsers, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
+        if (returnMsg != null && returnMsg.MessageVersion == StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
         {
           List<Melledor.StreamingServer.Comms.WCF.User> UserList = (List<Melledor.StreamingServer.Comms.WCF.User>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(returnMsg.Data, typeof(List<Melledor.StreamingServer.Comms.WCF.User>));
           List<ObjectListViewItem> viewItems = new List<ObjectListViewItem>();
@@ -364,13 +364,13 @@ namespace StreamingServerServiceConfigurationToolWCF
                 // The User object from the server list is changed and sent back whole, so the
                 // update carries every other field of that user as it was read.
                 user.MobileApplictionConfigXml = mobileApplictionConfigXml;
-                StreamingServerServiceWCFInterface.WCFCommsMessage returnMsg2 = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage(16, 1, Melledor.StreamingServer.Comms.WCF.User.ToBytes(user, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
-                Melledor.StreamingServer.Comms.WCF.User user2 = null;
-                if (returnMsg2 != null && returnMsg2.MessageVersion == 1)
+                StreamingServerServiceWCFInterface.WCFCommsMessage updateReply = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)StreamingServerServiceWCFInterface.WCFMessageType.ServiceClientUpdateUser, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, Melledor.StreamingServer.Comms.WCF.User.ToBytes(user, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                Melledor.StreamingServer.Comms.WCF.User updatedUser = null;
+                if (updateReply != null && updateReply.MessageVersion == StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
                 {
-                  user2 = Melledor.StreamingServer.Comms.WCF.User.FromBytes(returnMsg2.Data);
+                  updatedUser = Melledor.StreamingServer.Comms.WCF.User.FromBytes(updateReply.Data);
                 }            
-                if (user2 == null)
+                if (updatedUser == null)
                 {
                   MessageBox.Show("User not updated: " + user.Name, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                   return;
@@ -402,8 +402,8 @@ namespace StreamingServerServiceConfigurationToolWCF
 
           try
           {
-      StreamingServerServiceWCFInterface.WCFCommsMessage returnMsg = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage(5, 1, new byte[] { }, Program.LocalSettings.ClientTransport));
-      if (returnMsg != null && returnMsg.MessageVersion == 1)
+      StreamingServerServiceWCFInterface.WCFCommsMessage returnMsg = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)StreamingServerServiceWCFInterface.WCFMessageType.ServiceClientGetUsers, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
+      if (returnMsg != null && returnMsg.MessageVersion == StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
       {
         List<Melledor.StreamingServer.Comms.WCF.User> UserList = (List<Melledor.StreamingServer.Comms.WCF.User>)Melledor.StreamingServer.Comms.WCF.WCFCommsHelper.ByteArrayToObject(returnMsg.Data, typeof(List<Melledor.StreamingServer.Comms.WCF.User>));
                 List<ObjectListViewItem> viewItems = new List<ObjectListViewItem>();
@@ -433,13 +433,13 @@ namespace StreamingServerServiceConfigurationToolWCF
                     {                     
                       user.MobileApplictionConfigXml = _mobileApplictionConfigXml;
                       // Each selected user gets an identical copy of the XML produced above.
-                      StreamingServerServiceWCFInterface.WCFCommsMessage returnMsg2 = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage(16, 1, Melledor.StreamingServer.Comms.WCF.User.ToBytes(user, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
-                      Melledor.StreamingServer.Comms.WCF.User user2 = null;
-                      if (returnMsg2 != null && returnMsg2.MessageVersion == 1)
+                      StreamingServerServiceWCFInterface.WCFCommsMessage updateReply = _wcfServiceClient.GenericCall(new StreamingServerServiceWCFInterface.WCFCommsMessage((int)StreamingServerServiceWCFInterface.WCFMessageType.ServiceClientUpdateUser, StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion, Melledor.StreamingServer.Comms.WCF.User.ToBytes(user, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                      Melledor.StreamingServer.Comms.WCF.User updatedUser = null;
+                      if (updateReply != null && updateReply.MessageVersion == StreamingServerServiceWCFInterface.WCFCommsMessage.csMessageVersion)
                       {
-                        user2 = Melledor.StreamingServer.Comms.WCF.User.FromBytes(returnMsg2.Data);
+                        updatedUser = Melledor.StreamingServer.Comms.WCF.User.FromBytes(updateReply.Data);
                       }
-                      if (user2 == null)
+                      if (updatedUser == null)
                       {
                         MessageBox.Show("User not updated: " + user.Name, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;

@@ -63,7 +63,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             this.chkTimeDateOverlayPermission = new System.Windows.Forms.CheckBox();
             this.chkDateTimeOverlay = new System.Windows.Forms.CheckBox();
             this.chkAutoConnect = new System.Windows.Forms.CheckBox();
-            this.chkPPTAudio = new System.Windows.Forms.CheckBox();
+            this.chkPTTAudio = new System.Windows.Forms.CheckBox();
             this.chkBTMic = new System.Windows.Forms.CheckBox();
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.label20 = new System.Windows.Forms.Label();
@@ -199,7 +199,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             this.tabPage1.Controls.Add(this.chkTimeDateOverlayPermission);
             this.tabPage1.Controls.Add(this.chkDateTimeOverlay);
             this.tabPage1.Controls.Add(this.chkAutoConnect);
-            this.tabPage1.Controls.Add(this.chkPPTAudio);
+            this.tabPage1.Controls.Add(this.chkPTTAudio);
             this.tabPage1.Controls.Add(this.chkBTMic);
             this.tabPage1.Location = new System.Drawing.Point(4, 22);
             this.tabPage1.Name = "tabPage1";
@@ -519,16 +519,16 @@ namespace StreamingServerServiceConfigurationToolWCF
             this.chkAutoConnect.Text = "Auto Connect";
             this.chkAutoConnect.UseVisualStyleBackColor = true;
             // 
-            // chkPPTAudio
+            // chkPTTAudio
             // 
-            this.chkPPTAudio.AutoSize = true;
-            this.chkPPTAudio.Location = new System.Drawing.Point(40, 84);
-            this.chkPPTAudio.Name = "chkPPTAudio";
-            this.chkPPTAudio.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
-            this.chkPPTAudio.Size = new System.Drawing.Size(120, 17);
-            this.chkPPTAudio.TabIndex = 23;
-            this.chkPPTAudio.Text = "Push To Talk Audio";
-            this.chkPPTAudio.UseVisualStyleBackColor = true;
+            this.chkPTTAudio.AutoSize = true;
+            this.chkPTTAudio.Location = new System.Drawing.Point(40, 84);
+            this.chkPTTAudio.Name = "chkPTTAudio";
+            this.chkPTTAudio.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
+            this.chkPTTAudio.Size = new System.Drawing.Size(120, 17);
+            this.chkPTTAudio.TabIndex = 23;
+            this.chkPTTAudio.Text = "Push To Talk Audio";
+            this.chkPTTAudio.UseVisualStyleBackColor = true;
             // 
             // chkBTMic
             // 
@@ -1170,7 +1170,7 @@ namespace StreamingServerServiceConfigurationToolWCF
         private System.Windows.Forms.CheckBox chkAutoConnect;
         private System.Windows.Forms.CheckBox chkArchiveAudio;
         private System.Windows.Forms.CheckBox chkPreEventBuffer;
-        private System.Windows.Forms.CheckBox chkPPTAudio;
+        private System.Windows.Forms.CheckBox chkPTTAudio;
         private System.Windows.Forms.CheckBox chkBTMic;
         private System.Windows.Forms.TabPage tabPage2;
         private System.Windows.Forms.ComboBox cmbDefaultVideoSource;

@@ -80,7 +80,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             configData.ImportConfigFromXml(_mobileApplictionConfigXml);
 
             chkBTMic.Checked = configData.BTMic;
-            chkPPTAudio.Checked = configData.PTTAudio;
+            chkPTTAudio.Checked = configData.PTTAudio;
             chkPreEventBuffer.Checked = configData.PreeventBuffer;
             chkArchiveAudio.Checked = configData.ArchiveAudio;
             // The stored size is 1000 times the shown value: a stored 4000 shows as 4.
@@ -243,7 +243,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             configData.ImportConfigFromXml(_mobileApplictionConfigXml);
 
             configData.BTMic = chkBTMic.Checked;
-            configData.PTTAudio = chkPPTAudio.Checked;
+            configData.PTTAudio = chkPTTAudio.Checked;
             configData.PreeventBuffer = chkPreEventBuffer.Checked;
             configData.ArchiveAudio = chkArchiveAudio.Checked;
             // The cast applies to Value before the multiply, so a shown 4 is stored as 4000, the
@@ -649,7 +649,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 // Built once; every selected encoder receives the same string.
                 string xml = configData.GenerateConfigXml();
                 List<Stream> encoders = null;
-                WCFCommsMessage reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.GetEncoders, 1, new byte[] { }, Program.LocalSettings.ClientTransport));
+                WCFCommsMessage reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.GetEncoders, WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
                 // The encoder list is read only when the reply reports Success.
                 if (reply != null && reply.MessageVersion == (int)Reply.Success)
                     encoders = (List<Stream>)WCFCommsHelper.ByteArrayToObject(reply.Data, typeof(List<Stream>));
@@ -666,13 +666,13 @@ namespace StreamingServerServiceConfigurationToolWCF
                 frmSelect.Owner = this;
                 if (frmSelect.ShowDialog() == DialogResult.OK)
                 {
-                    List<ObjectListViewItem> userItems = frmSelect.SelectedItems;
-                    if (userItems == null || userItems.Count == 0)
+                    List<ObjectListViewItem> selectedItems = frmSelect.SelectedItems;
+                    if (selectedItems == null || selectedItems.Count == 0)
                     {
                         MessageBox.Show("No Items to update", "Update", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
-                    foreach (ObjectListViewItem oItem in userItems)
+                    foreach (ObjectListViewItem oItem in selectedItems)
                     {
                         Stream encoder = oItem.Object as Stream;
                         if (encoder != null)
@@ -684,7 +684,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                             List<object> objectsToSend = new List<object>();
                             objectsToSend.Add(encoder.Guid);
                             objectsToSend.Add(Stream.ToBytes(encoder, Program.LocalSettings.ZipTransportPayloadData));
-                            reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.UpdateEncoder, 1, WCFCommsHelper.ObjectToByteArray(objectsToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                            reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.UpdateEncoder, WCFCommsMessage.csMessageVersion, WCFCommsHelper.ObjectToByteArray(objectsToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                             if (reply == null || reply.MessageVersion != (int)Reply.Success || !true.Equals(WCFCommsHelper.ByteArrayToObject(reply.Data, typeof(bool))))
                             {
                                 MessageBox.Show("Encoder not updated: " + encoder.Name, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -717,7 +717,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             try
             {
                 List<Stream> encoders = null;
-                WCFCommsMessage reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.GetEncoders, 1, new byte[] { }, Program.LocalSettings.ClientTransport));
+                WCFCommsMessage reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.GetEncoders, WCFCommsMessage.csMessageVersion, new byte[] { }, Program.LocalSettings.ClientTransport));
                 if (reply != null && reply.MessageVersion == (int)Reply.Success)
                     encoders = (List<Stream>)WCFCommsHelper.ByteArrayToObject(reply.Data, typeof(List<Stream>));
                 if (encoders == null)
@@ -738,14 +738,14 @@ namespace StreamingServerServiceConfigurationToolWCF
                 frmSelect.Owner = this;
                 if (frmSelect.ShowDialog() == DialogResult.OK)
                 {
-                    List<ObjectListViewItem> userItems = frmSelect.SelectedItems;
-                    if (userItems == null || userItems.Count == 0)
+                    List<ObjectListViewItem> selectedItems = frmSelect.SelectedItems;
+                    if (selectedItems == null || selectedItems.Count == 0)
                     {
                         MessageBox.Show("No Items to update", "Update", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
 
-                    foreach (ObjectListViewItem oItem in userItems)
+                    foreach (ObjectListViewItem oItem in selectedItems)
                     {
                         Stream encoder = oItem.Object as Stream;
                         if (encoder != null)
@@ -754,7 +754,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                             List<object> objectsToSend = new List<object>();
                             objectsToSend.Add(encoder.Guid);
                             objectsToSend.Add(Stream.ToBytes(encoder, Program.LocalSettings.ZipTransportPayloadData));
-                            reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.UpdateEncoder, 1, WCFCommsHelper.ObjectToByteArray(objectsToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                            reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.UpdateEncoder, WCFCommsMessage.csMessageVersion, WCFCommsHelper.ObjectToByteArray(objectsToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                             if (reply == null || reply.MessageVersion != (int)Reply.Success || !true.Equals(WCFCommsHelper.ByteArrayToObject(reply.Data, typeof(bool))))
                             {
                                 MessageBox.Show("Encoder not updated: " + encoder.Name, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
