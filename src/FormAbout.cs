@@ -41,9 +41,9 @@ namespace StreamingServerServiceConfigurationToolWCF
             labelServerVersion.Text = "Server version: " + version;
         }
 
-        public void SetServerIPPortAndName(string text)
+        public void SetServerIPPortAndName(string serverInfo)
         {
-            labelServer.Text = "Server: " + text;
+            labelServer.Text = "Server: " + serverInfo;
         }
 
         public void SetWCFClient(IStreamingServerServiceWCFInterface client, ServerData server)

@@ -45,7 +45,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             // If the stored value is true, setting Checked raises CheckedChanged. That handler
             // writes the same value back and saves the settings once more.
             chkShowManuallyAddedColumn.Checked = _localUserSettings.ShowManuallyAddedColumn;            
-            SetManuallyAddedColumnVisiblity(chkShowManuallyAddedColumn.Checked);
+            SetManuallyAddedColumnVisibility(chkShowManuallyAddedColumn.Checked);
 
             // Only the designer-defined columns are shown. Each is bound through its
             // DataPropertyName.
@@ -58,7 +58,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             // Subscribed before the preselection below, so moving Position there raises
             // CurrentItemChanged. A preselection at the first row does not move it, so the group
             // grid is filled once more after it.
-            _serversDataBindingSource.CurrentItemChanged += _serversReplicationDataBindingSource_CurrentItemChanged;
+            _serversDataBindingSource.CurrentItemChanged += _serversDataBindingSource_CurrentItemChanged;
             dataGridViewReplicationServersForSelected.DataSource = _serversToReplicateToBindingSource;
 
             _serverReplicationManipulation = serverReplicationManipulation;
@@ -81,10 +81,10 @@ namespace StreamingServerServiceConfigurationToolWCF
 
                 _loggedOnServerData.Add(_currentlySelected);
             }
-            _serversReplicationDataBindingSource_CurrentItemChanged(null, null);
+            _serversDataBindingSource_CurrentItemChanged(null, null);
         }
                                                
-        private void _serversReplicationDataBindingSource_CurrentItemChanged(object sender, EventArgs e)
+        private void _serversDataBindingSource_CurrentItemChanged(object sender, EventArgs e)
         {
             try
             {
@@ -114,7 +114,7 @@ namespace StreamingServerServiceConfigurationToolWCF
         {                                                     
             var selected = _serversDataBindingSource.Current as ServerData;
             var manualServers = new BindingList<ServerData>();
-            var notAManualServer = new List<ServerData>();
+            var nonManualServers = new List<ServerData>();
             // Splits the list into manually added servers, which the child form edits, and the
             // rest, which it receives separately.
             foreach (var serverData in _serverData)
@@ -125,7 +125,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                 }
                 else
                 {
-                    notAManualServer.Add(serverData);
+                    nonManualServers.Add(serverData);
                 }
             }
 
@@ -133,7 +133,7 @@ namespace StreamingServerServiceConfigurationToolWCF
             // SafeClose.
             lock (_formManuallyAddedServersLock)
             {
-                _formManuallyAddedServers = new FormManuallyAddedServers(manualServers, notAManualServer);
+                _formManuallyAddedServers = new FormManuallyAddedServers(manualServers, nonManualServers);
                 _formManuallyAddedServers.Owner = this;
             }          
             using (_formManuallyAddedServers)
@@ -151,7 +151,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                     _formManuallyAddedServers.Data.ToList());
                 // The list was rebuilt in place: the selected server, or the first if it is gone.
                 _serversDataBindingSource.Position = Math.Max(0, _serversDataBindingSource.IndexOf(selected));
-                _serversReplicationDataBindingSource_CurrentItemChanged(null, null);
+                _serversDataBindingSource_CurrentItemChanged(null, null);
             }
         }
 
@@ -429,12 +429,12 @@ namespace StreamingServerServiceConfigurationToolWCF
 
         private void chkShowManuallyAddedColumn_CheckedChanged(object sender, EventArgs e)
         {           
-            SetManuallyAddedColumnVisiblity(chkShowManuallyAddedColumn.Checked);
+            SetManuallyAddedColumnVisibility(chkShowManuallyAddedColumn.Checked);
             _localUserSettings.ShowManuallyAddedColumn = chkShowManuallyAddedColumn.Checked;
             _localUserSettings.Save();
         }
 
-        private void SetManuallyAddedColumnVisiblity(bool show)
+        private void SetManuallyAddedColumnVisibility(bool show)
         {           
             // Column 0 is the Manually Added column, by the order the designer adds the columns.
             dataGridViewAvailableServers.Columns[0].Visible = show;

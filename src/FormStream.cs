@@ -141,11 +141,11 @@ namespace StreamingServerServiceConfigurationToolWCF
             {
                 WCFCommsMessage reply;
                 if (_isNew)
-                    reply = _wcfServiceClient.GenericCall(new WCFCommsMessage(0x30, 1, Stream.ToBytes(_stream, zip), Program.LocalSettings.ClientTransport));
+                    reply = _wcfServiceClient.GenericCall(new WCFCommsMessage(0x30, WCFCommsMessage.csMessageVersion, Stream.ToBytes(_stream, zip), Program.LocalSettings.ClientTransport));
                 else
-                    reply = _wcfServiceClient.GenericCall(new WCFCommsMessage(0x31, 1, WCFCommsHelper.ObjectToByteArray(new List<object> { _stream.Guid, Stream.ToBytes(_stream, zip) }, zip), Program.LocalSettings.ClientTransport));
+                    reply = _wcfServiceClient.GenericCall(new WCFCommsMessage((int)CommsCallType.UpdateEncoder, WCFCommsMessage.csMessageVersion, WCFCommsHelper.ObjectToByteArray(new List<object> { _stream.Guid, Stream.ToBytes(_stream, zip) }, zip), Program.LocalSettings.ClientTransport));
 
-                if (reply == null || reply.MessageVersion != 1 || !(WCFCommsHelper.ByteArrayToObject(reply.Data, typeof(bool)) as bool? ?? false))
+                if (reply == null || reply.MessageVersion != WCFCommsMessage.csMessageVersion || !(WCFCommsHelper.ByteArrayToObject(reply.Data, typeof(bool)) as bool? ?? false))
                 {
                     MessageBox.Show(this, "The server did not accept the encoder", "Encoder", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
