@@ -90,13 +90,13 @@ public class LiveUpdateTests
 
             // Another admin tool changes the server: the program's own quick connection stands in for it.
             IStreamingServerServiceWCFInterface other = (IStreamingServerServiceWCFInterface)Ui.Call(c.Form, "CreateQuickWCFConnection", Environment.MachineName, c.Server.Port, null, null);
-            Action<int, object> send = (id, data) => other.GenericCall(new WCFCommsMessage(id, 1, WCFCommsHelper.ObjectToByteArray(data, false), enClientTransport.NetTcp));
+            Action<int, object> send = (id, data) => other.GenericCall(new WCFCommsMessage(id, WCFCommsMessage.csMessageVersion, WCFCommsHelper.ObjectToByteArray(data, false), enClientTransport.NetTcp));
             send(0x30, new Stream { Guid = "g3", Name = "Side Gate" });
             Ui.WaitFor(() => Names(c) == "Front Entrance,Loading Bay,Side Gate" && Ui.Find<Label>(c.Form, "labelStreamCount").Text == "(3/0)");
-            send(0x31, new List<object> { "g3", Stream.ToBytes(new Stream { Name = "Back Gate" }, false) });
+            send((int)CommsCallType.UpdateEncoder, new List<object> { "g3", Stream.ToBytes(new Stream { Name = "Back Gate" }, false) });
             Ui.WaitFor(() => Names(c) == "Back Gate,Front Entrance,Loading Bay");
             // A message of a newer version than the tool knows is dropped.
-            ((IMyContractCallback)c.Form).GenericCallbackFunction(new WCFCommsMessage((int)enCallbackMessageTypes.ServerStreamRemoved, 2, Stream.ToBytes(new Stream { Guid = FrontEntrance }, false), enClientTransport.NetTcp));
+            ((IMyContractCallback)c.Form).GenericCallbackFunction(new WCFCommsMessage((int)enCallbackMessageTypes.ServerStreamRemoved, WCFCommsMessage.csMessageVersion + 1, Stream.ToBytes(new Stream { Guid = FrontEntrance }, false), enClientTransport.NetTcp));
             send(50, "g3");
             Ui.WaitFor(() => Names(c) == "Front Entrance,Loading Bay");
             send((int)GenericCallCommands.PlayerConnectionForceDisconnect, new PlayerConnection { Id = 3 });

@@ -38,8 +38,7 @@ static class Ui
     /// </summary>
     public static string MessageBox(Action action, DialogResult result = DialogResult.OK)
     {
-        Form box = Answer<Form>(f => { f.DialogResult = result; f.Close(); }, action, f => f.GetType().Name == "MessageBoxForm");
-        return box?.Text;
+        return Answer<Form>(f => { f.DialogResult = result; f.Close(); }, action, f => f.GetType().Name == "MessageBoxForm")?.Text;
     }
 
     /// <summary>

@@ -31,7 +31,7 @@ namespace StreamingServer
                 // A payload it cannot read gets a reply without data.
                 data = null;
             }
-            return new WCFCommsMessage(msg.MessageType, 1, data, msg.Transport);
+            return new WCFCommsMessage(msg.MessageType, WCFCommsMessage.csMessageVersion, data, msg.Transport);
         }
 
         static byte[] Zip(object x) => WCFCommsHelper.ObjectToByteArray(x, true);
@@ -253,7 +253,7 @@ namespace StreamingServer
                     using (MemoryStream xml = new MemoryStream())
                     {
                         s.ToXml(xml);
-                        return ZipFile(StateEntry, xml.ToArray());
+                        return ZipOneEntry(StateEntry, xml.ToArray());
                     }
                 case 60:
                     try
@@ -270,7 +270,7 @@ namespace StreamingServer
                     return Zip(true);
                 case 0x45:
                     lock (_logLock)
-                        return ZipFile(Path.GetFileName(_logFile), File.ReadAllBytes(_logFile));
+                        return ZipOneEntry(Path.GetFileName(_logFile), File.ReadAllBytes(_logFile));
                 default:
                     return null;
             }
@@ -309,7 +309,7 @@ namespace StreamingServer
             return data;
         }
 
-        static byte[] ZipFile(string name, byte[] content)
+        static byte[] ZipOneEntry(string name, byte[] content)
         {
             using (MemoryStream output = new MemoryStream())
             {

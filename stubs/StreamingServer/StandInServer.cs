@@ -147,7 +147,7 @@ namespace StreamingServer
         void Notify(enCallbackMessageTypes type, object payload = null)
         {
             byte[] data = payload == null ? null : WCFCommsHelper.ObjectToByteArray(payload, true);
-            _callbacks.Add(new WCFCommsMessage((int)type, 1, data, enClientTransport.NetTcp));
+            _callbacks.Add(new WCFCommsMessage((int)type, WCFCommsMessage.csMessageVersion, data, enClientTransport.NetTcp));
         }
 
         void SendCallbacks()

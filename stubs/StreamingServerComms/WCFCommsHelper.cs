@@ -45,8 +45,8 @@ namespace Melledor.StreamingServer.Comms.WCF
                     input = new GZipStream(input, CompressionMode.Decompress);
                 using (input)
                 {
-                    object obj = new BinaryFormatter().Deserialize(input);
-                    return type.IsInstanceOfType(obj) ? obj : null;
+                    object result = new BinaryFormatter().Deserialize(input);
+                    return type.IsInstanceOfType(result) ? result : null;
                 }
             }
             catch (Exception)
