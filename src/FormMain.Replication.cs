@@ -152,22 +152,22 @@ namespace StreamingServerServiceConfigurationToolWCF
             DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory;
             // The connection is created outside the try, so an exception thrown while creating it
             // reaches the caller instead of producing null.
-            IStreamingServerServiceWCFInterface iface2 = CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out localServerInfo, out myChannelFactory);
+            IStreamingServerServiceWCFInterface client = CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out localServerInfo, out myChannelFactory);
             try
             {
-                if (iface2 != null)
+                if (client != null)
                 {
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x29, 1, null, Program.LocalSettings.ClientTransport));
+                    WCFCommsMessage message = client.GenericCall(new WCFCommsMessage(0x29, 1, null, Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
                         data = message.Data;
                     }
                 }
-                SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                SafeCloseQuickWCFClient(client, myChannelFactory);
             }
             catch (Exception)
             {
-                SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                SafeCloseQuickWCFClient(client, myChannelFactory);
             }
             return data;
         }
@@ -181,22 +181,22 @@ namespace StreamingServerServiceConfigurationToolWCF
             byte[] data = null;
             ServerInfo localServerInfo;
             DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory;
-            IStreamingServerServiceWCFInterface iface2 = CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out localServerInfo, out myChannelFactory);
+            IStreamingServerServiceWCFInterface client = CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out localServerInfo, out myChannelFactory);
             try
             {
-                if (iface2 != null)
+                if (client != null)
                 {
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x45, 1, null, Program.LocalSettings.ClientTransport));
+                    WCFCommsMessage message = client.GenericCall(new WCFCommsMessage(0x45, 1, null, Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
                         data = message.Data;
                     }
                 }
-                SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                SafeCloseQuickWCFClient(client, myChannelFactory);
             }
             catch (Exception)
             {
-                SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                SafeCloseQuickWCFClient(client, myChannelFactory);
             }
             return data;
         }
@@ -214,26 +214,26 @@ namespace StreamingServerServiceConfigurationToolWCF
             ResetUI();
             ServerInfo localServerInfo = null;
             DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
-            IStreamingServerServiceWCFInterface iface2 = CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out localServerInfo, out myChannelFactory);
+            IStreamingServerServiceWCFInterface client = CreateQuickWCFConnection(selected.MachineName, selected.WCFPort, out localServerInfo, out myChannelFactory);
             try
             {
-                if (iface2 != null)
+                if (client != null)
                 {
                     // zipData is passed through unchanged; it is not rezipped according to
                     // ZipTransportPayloadData, so it must already be in the form the server
                     // expects, as from BackupServerAsZip.
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(60, 1, zipData, Program.LocalSettings.ClientTransport));
+                    WCFCommsMessage message = client.GenericCall(new WCFCommsMessage(60, 1, zipData, Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
                         accepted = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
                     }
                 }
-                SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                SafeCloseQuickWCFClient(client, myChannelFactory);
                 return accepted;
             }
             catch (Exception)
             {
-                SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                SafeCloseQuickWCFClient(client, myChannelFactory);
             }
             return false;
         }
@@ -400,19 +400,19 @@ namespace StreamingServerServiceConfigurationToolWCF
             bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selected.ServersToReplicateTo)
             {
-                IStreamingServerServiceWCFInterface iface2 = null;
+                IStreamingServerServiceWCFInterface client = null;
                 DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
                 try
                 {
                     ServerInfo localServerInfo = null;
-                    iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x30, 1, Melledor.StreamingServer.Comms.WCF.Stream.ToBytes(stream, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    client = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
+                    WCFCommsMessage message = client.GenericCall(new WCFCommsMessage(0x30, 1, Melledor.StreamingServer.Comms.WCF.Stream.ToBytes(stream, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     // A null or wrong-version reply lists this server as failed and goes on with the
                     // remaining servers.
                     if ((message == null) || (message.MessageVersion != 1))
                     {
                         failedUpdates.Add(replicate.ToString());
-                        SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                        SafeCloseQuickWCFClient(client, myChannelFactory);
                         allSucceeded = false;
                         continue;
                     }
@@ -422,12 +422,12 @@ namespace StreamingServerServiceConfigurationToolWCF
                         failedUpdates.Add(replicate.ToString());
                         allSucceeded = false;
                     }
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                 }
                 catch (Exception)
                 {
                     failedUpdates.Add(replicate.ToString());
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                     allSucceeded = false;
                 }
             }
@@ -448,12 +448,12 @@ namespace StreamingServerServiceConfigurationToolWCF
             bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selected.ServersToReplicateTo)
             {
-                IStreamingServerServiceWCFInterface iface2 = null;
+                IStreamingServerServiceWCFInterface client = null;
                 DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
                 try
                 {
                     ServerInfo localServerInfo = null;
-                    iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
+                    client = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
                     bool accepted = false;
                     // The payload is a two-item list, guid first then the stream bytes, so the
                     // stream is serialised twice: once by Stream.ToBytes and again as part of the
@@ -461,7 +461,7 @@ namespace StreamingServerServiceConfigurationToolWCF
                     System.Collections.Generic.List<object> payload = new System.Collections.Generic.List<object>();
                     payload.Add(guid);
                     payload.Add(Melledor.StreamingServer.Comms.WCF.Stream.ToBytes(stream, Program.LocalSettings.ZipTransportPayloadData));
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x31, 1, WCFCommsHelper.ObjectToByteArray(payload, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    WCFCommsMessage message = client.GenericCall(new WCFCommsMessage(0x31, 1, WCFCommsHelper.ObjectToByteArray(payload, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
                         accepted = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
@@ -471,12 +471,12 @@ namespace StreamingServerServiceConfigurationToolWCF
                         failedUpdates.Add(replicate.ToString());
                         allSucceeded = false;
                     }
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                 }
                 catch (Exception)
                 {
                     failedUpdates.Add(replicate.ToString());
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                     allSucceeded = false;
                 }
             }
@@ -497,14 +497,14 @@ namespace StreamingServerServiceConfigurationToolWCF
             bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selected.ServersToReplicateTo)
             {
-                IStreamingServerServiceWCFInterface iface2 = null;
+                IStreamingServerServiceWCFInterface client = null;
                 DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
                 try
                 {
                     ServerInfo localServerInfo = null;
-                    iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
+                    client = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
                     bool accepted = false;
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(50, 1, WCFCommsHelper.ObjectToByteArray(guid, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    WCFCommsMessage message = client.GenericCall(new WCFCommsMessage(50, 1, WCFCommsHelper.ObjectToByteArray(guid, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
                         accepted = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
@@ -514,12 +514,12 @@ namespace StreamingServerServiceConfigurationToolWCF
                         failedUpdates.Add(replicate.ToString());
                         allSucceeded = false;
                     }
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                 }
                 catch (Exception)
                 {
                     failedUpdates.Add(replicate.ToString());
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                     allSucceeded = false;
                 }
             }
@@ -540,14 +540,14 @@ namespace StreamingServerServiceConfigurationToolWCF
             bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selectedServer.ServersToReplicateTo)
             {
-                IStreamingServerServiceWCFInterface iface2 = null;
+                IStreamingServerServiceWCFInterface client = null;
                 DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
                 try
                 {
                     ServerInfo localServerInfo = null;
-                    iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
+                    client = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
                     User user = new User(userName, password, streams, dynamicStream, ptz, profile, input, allowFileAccess, allowEventAccess, allowFileDelete, allowEventDelete, allowAlarmOutput, allowAudioOutput, allowUserConfiguration, allowAdmin, allowRecordControl, allowLocalRecord, allowLocalSnapshot, allowEncryptionServices, allowRemoteServices, mobileApplictionConfigXml, isSuperUser, allowVB1xViewer, allowWebViewer, allowWebAdvancedViewer);
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x33, 1, User.ToBytes(user, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    WCFCommsMessage message = client.GenericCall(new WCFCommsMessage(0x33, 1, User.ToBytes(user, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     // The local user is cleared so that a missing or undecodable reply leaves it
                     // null and marks the server as failed.
                     user = null;
@@ -560,12 +560,12 @@ namespace StreamingServerServiceConfigurationToolWCF
                         failedUpdates.Add(replicate.ToString());
                         allSucceeded = false;
                     }
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                 }
                 catch (Exception)
                 {
                     failedUpdates.Add(replicate.ToString());
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                     allSucceeded = false;
                 }
             }
@@ -586,15 +586,15 @@ namespace StreamingServerServiceConfigurationToolWCF
             bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selectedServer.ServersToReplicateTo)
             {
-                IStreamingServerServiceWCFInterface iface2 = null;
+                IStreamingServerServiceWCFInterface client = null;
                 DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
                 try
                 {
                     ServerInfo localServerInfo = null;
-                    iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
+                    client = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
                     User user = new User(userName, password, null, "", ptz, profile, input, allowFileAccess, allowEventAccess, allowFileDelete, allowEventDelete, allowAlarmOutput, allowAudioOutput, allowUserConfiguration, allowAdmin, allowRecordControl, allowLocalRecord, allowLocalSnapshot, allowEncryptionServices, allowRemoteServices, mobileApplictionConfigXml, isSuperUser, allowVB1xViewer, allowWebViewer, allowWebAdvancedViewer);
                     user.Guid = guid;
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x34, 1, User.ToBytes(user, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    WCFCommsMessage message = client.GenericCall(new WCFCommsMessage(0x34, 1, User.ToBytes(user, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     user = null;
                     if ((message != null) && (message.MessageVersion == 1))
                     {
@@ -605,12 +605,12 @@ namespace StreamingServerServiceConfigurationToolWCF
                         failedUpdates.Add(replicate.ToString());
                         allSucceeded = false;
                     }
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                 }
                 catch (Exception)
                 {
                     failedUpdates.Add(replicate.ToString());
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                     allSucceeded = false;
                 }
             }
@@ -631,15 +631,15 @@ namespace StreamingServerServiceConfigurationToolWCF
             bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selectedServer.ServersToReplicateTo)
             {
-                IStreamingServerServiceWCFInterface iface2 = null;
+                IStreamingServerServiceWCFInterface client = null;
                 DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
                 try
                 {
                     ServerInfo localServerInfo = null;
-                    iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
+                    client = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
                     User user = null;
                     UserStreams objToSend = new UserStreams(guid, streams, save);
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(0x35, 1, UserStreams.ToBytes(objToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    WCFCommsMessage message = client.GenericCall(new WCFCommsMessage(0x35, 1, UserStreams.ToBytes(objToSend, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
                         user = User.FromBytes(message.Data);
@@ -649,12 +649,12 @@ namespace StreamingServerServiceConfigurationToolWCF
                         failedUpdates.Add(replicate.ToString());
                         allSucceeded = false;
                     }
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                 }
                 catch (Exception)
                 {
                     failedUpdates.Add(replicate.ToString());
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                     allSucceeded = false;
                 }
             }
@@ -675,19 +675,19 @@ namespace StreamingServerServiceConfigurationToolWCF
             bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selectedServer.ServersToReplicateTo)
             {
-                IStreamingServerServiceWCFInterface iface2 = null;
+                IStreamingServerServiceWCFInterface client = null;
                 DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
                 try
                 {
                     ServerInfo localServerInfo = null;
-                    iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
-                    iface2.GenericCall(new WCFCommsMessage(0x36, 1, WCFCommsHelper.ObjectToByteArray(guid, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    client = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
+                    client.GenericCall(new WCFCommsMessage(0x36, 1, WCFCommsHelper.ObjectToByteArray(guid, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                 }
                 catch (Exception)
                 {
                     failedUpdates.Add(replicate.ToString());
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                     allSucceeded = false;
                 }
             }
@@ -708,20 +708,20 @@ namespace StreamingServerServiceConfigurationToolWCF
             bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selectedServer.ServersToReplicateTo)
             {
-                IStreamingServerServiceWCFInterface iface2 = null;
+                IStreamingServerServiceWCFInterface client = null;
                 DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
                 try
                 {
                     ServerInfo localServerInfo = null;
-                    iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
+                    client = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
                     System.Collections.Generic.List<object> payload = new System.Collections.Generic.List<object>(new object[] { guid, streamGuid });
-                    iface2.GenericCall(new WCFCommsMessage(0x37, 1, WCFCommsHelper.ObjectToByteArray(payload, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    client.GenericCall(new WCFCommsMessage(0x37, 1, WCFCommsHelper.ObjectToByteArray(payload, Program.LocalSettings.ZipTransportPayloadData), Program.LocalSettings.ClientTransport));
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                 }
                 catch (Exception)
                 {
                     failedUpdates.Add(replicate.ToString());
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                     allSucceeded = false;
                 }
             }
@@ -757,14 +757,14 @@ namespace StreamingServerServiceConfigurationToolWCF
             bool allSucceeded = true;
             foreach (ServerToReplicate replicate in selected.ServersToReplicateTo)
             {
-                IStreamingServerServiceWCFInterface iface2 = null;
+                IStreamingServerServiceWCFInterface client = null;
                 DuplexChannelFactory<IStreamingServerServiceWCFInterface> myChannelFactory = null;
                 try
                 {
                     ServerInfo localServerInfo = null;
-                    iface2 = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
+                    client = CreateQuickWCFConnection(replicate.MachineName, replicate.WCFPort, out localServerInfo, out myChannelFactory);
                     bool accepted = false;
-                    WCFCommsMessage message = iface2.GenericCall(new WCFCommsMessage(messageType, 1, data, Program.LocalSettings.ClientTransport));
+                    WCFCommsMessage message = client.GenericCall(new WCFCommsMessage(messageType, 1, data, Program.LocalSettings.ClientTransport));
                     if ((message != null) && (message.MessageVersion == 1))
                     {
                         accepted = (bool) WCFCommsHelper.ByteArrayToObject(message.Data, typeof(bool));
@@ -774,12 +774,12 @@ namespace StreamingServerServiceConfigurationToolWCF
                         failedUpdates.Add(replicate.ToString());
                         allSucceeded = false;
                     }
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                 }
                 catch (Exception)
                 {
                     failedUpdates.Add(replicate.ToString());
-                    SafeCloseQuickWCFClient(iface2, myChannelFactory);
+                    SafeCloseQuickWCFClient(client, myChannelFactory);
                     allSucceeded = false;
                 }
             }
