@@ -8,7 +8,6 @@ namespace StreamingServerServiceConfigurationToolWCF
 
     public partial class FormMain : Form, IMyContractCallback, IServerReplicationManipulation, IMainForm
     {
-        // Methods
         public bool IsReplicationConfigurationDataTheSame(ServerData selectedServerData, ServerToReplicate selected, out string errorMessage)
         {
             bool isSame = false;
